@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using Common.RegistersManager;
-using Common.Utilities;
 
 namespace MBusCommissioning
 {

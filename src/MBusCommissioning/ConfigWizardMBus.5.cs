@@ -7,7 +7,6 @@ namespace MBusCommissioning
     using System.Threading;
     using System.Windows.Forms;
     using Common.CommissioningWait;
-    using Common.XMLHandler;
     using Common.EventArguments;
     using Common.RegistersManager;
 

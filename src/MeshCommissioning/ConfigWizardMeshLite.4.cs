@@ -7,7 +7,6 @@ using System.Text;
 using System.Windows.Forms;
 using Common.ConfigurationFileManager;
 using Common.RegistersManager;
-using Common.RifxRanges;
 using System.Threading;
 
 namespace MeshCommissioning

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using Common;
 using Common.CommissioningInfoFromXml;
 using Common.CommissioningRegisterInfo;
-using Common.GenericRegisterFile;
 
 namespace MeshCommissioning
 {

@@ -13,6 +13,7 @@ using Common.CommissioningSerialManager;
 using Common.CustomQueues.ProducerConsumer.Queues;
 using Common.EventArguments;
 using ZentaNex;
+using SerialMgr = Common.CommissioningSerialManager.SerialMgr;
 
 namespace SOneCommissioning
 {

@@ -101,7 +101,7 @@ namespace ZentaNex
         private bool _bthXE50Flashing;
         private bool _bthProgressBarXE50;
         private FlashingZExxMgr _flashingZExxMgr;
-        private SerialMgr smSerial;
+        private Common.CommissioningSerialManager.SerialMgr smSerial;
         private ConfigWizardQueueZigBee flashingQueue;
         private Thread _thZExxFlashing;
         private Thread _thProgressBarZExx;
@@ -3225,7 +3225,7 @@ namespace ZentaNex
             // fields. They are therefore set before SerialMgr is created.
             _strCom = comportbox.Items[comportbox.SelectedIndex].ToString();
 
-            smSerial = new SerialMgr(this as ICommitSerialView);
+            smSerial = new Common.CommissioningSerialManager.SerialMgr(this as ICommitSerialView);
             smSerial.ErrorSerial += new EventHandler(smSerial_ErrorSerial);
 
             // On failure smSerial is cleared and -1 is returned, so disconnect must not be called
@@ -3266,7 +3266,7 @@ namespace ZentaNex
             for (int g = 0; g < 5; g++)
             {
                 _strBaud = baudrate_[g];
-                smSerial = new SerialMgr(this as ICommitSerialView);
+                smSerial = new Common.CommissioningSerialManager.SerialMgr(this as ICommitSerialView);
                 smSerial.SetWriteTimeout(2000);
                 // The silent error handler is used while probing, so each failed open stays quiet.
                 smSerial.ErrorSerial += new EventHandler(smSerial_ErrorSerial2);
@@ -3350,7 +3350,7 @@ namespace ZentaNex
 
             _bIsStuffed = false;
 
-            smSerial = new SerialMgr(this as ICommitSerialView, _bIsStuffed);
+            smSerial = new Common.CommissioningSerialManager.SerialMgr(this as ICommitSerialView, _bIsStuffed);
 
             smSerial.SetWriteTimeout(2000);
             smSerial.ErrorSerial += new EventHandler(smSerial_ErrorSerial2);
@@ -3389,7 +3389,7 @@ namespace ZentaNex
 
 						 _bIsStuffed = true;
 
-						smSerial = new SerialMgr(this as ICommitSerialView, _bIsStuffed);
+						smSerial = new Common.CommissioningSerialManager.SerialMgr(this as ICommitSerialView, _bIsStuffed);
 
 						smSerial.SetWriteTimeout(2000);
 						smSerial.ErrorSerial += new EventHandler(smSerial_ErrorSerial2);
@@ -3418,7 +3418,7 @@ namespace ZentaNex
 
 							_bIsStuffed = false;
 
-							smSerial = new SerialMgr(this as ICommitSerialView, _bIsStuffed);
+							smSerial = new Common.CommissioningSerialManager.SerialMgr(this as ICommitSerialView, _bIsStuffed);
 
 							smSerial.SetWriteTimeout(2000);
 							smSerial.ErrorSerial += new EventHandler(smSerial_ErrorSerial2);
@@ -3446,7 +3446,7 @@ namespace ZentaNex
 
 								_bIsStuffed = true;
 
-								smSerial = new SerialMgr(this as ICommitSerialView, _bIsStuffed);
+								smSerial = new Common.CommissioningSerialManager.SerialMgr(this as ICommitSerialView, _bIsStuffed);
 
 								smSerial.SetWriteTimeout(2000);
 								smSerial.ErrorSerial += new EventHandler(smSerial_ErrorSerial2);
@@ -3516,7 +3516,7 @@ namespace ZentaNex
                 _strBaud = baudrate_[g];
                 _bFlowControl = false;
                 _bSleepMod = false;
-                smSerial = new SerialMgr(this as ICommitSerialView);
+                smSerial = new Common.CommissioningSerialManager.SerialMgr(this as ICommitSerialView);
                 smSerial.SetWriteTimeout(2000);
                 smSerial.ErrorSerial += new EventHandler(smSerial_ErrorSerial2);
                 // Step k of rate g shows ((g * 4) + k) * 100 / 33. The first open shows 3 % and
@@ -3530,7 +3530,7 @@ namespace ZentaNex
                     //No Flow + Sleep-Check baudrate
                     _bFlowControl = false;
                     _bSleepMod = true;
-                    smSerial = new SerialMgr(this as ICommitSerialView);
+                    smSerial = new Common.CommissioningSerialManager.SerialMgr(this as ICommitSerialView);
                     smSerial.SetWriteTimeout(2000);
                     smSerial.ErrorSerial += new EventHandler(smSerial_ErrorSerial2);
                     ProgressBar(((g * 4) + 2) * 100 / 33, flashingprogressBar);
@@ -3542,7 +3542,7 @@ namespace ZentaNex
                         //Flow + No Sleep-Check baudrate
                         _bFlowControl = true;
                         _bSleepMod = false;
-                        smSerial = new SerialMgr(this as ICommitSerialView);
+                        smSerial = new Common.CommissioningSerialManager.SerialMgr(this as ICommitSerialView);
                         smSerial.SetWriteTimeout(2000);
                         smSerial.ErrorSerial += new EventHandler(smSerial_ErrorSerial2);
                         ProgressBar(((g * 4) + 3) * 100 / 33, flashingprogressBar);
@@ -3554,7 +3554,7 @@ namespace ZentaNex
                             //Flow + Sleep-Check baudrate
                             _bFlowControl = true;
                             _bSleepMod = true;
-                            smSerial = new SerialMgr(this as ICommitSerialView);
+                            smSerial = new Common.CommissioningSerialManager.SerialMgr(this as ICommitSerialView);
                             smSerial.SetWriteTimeout(2000);
                             smSerial.ErrorSerial += new EventHandler(smSerial_ErrorSerial2);
                             ProgressBar(((g * 4) + 4) * 100 / 33, flashingprogressBar);
@@ -3652,7 +3652,7 @@ namespace ZentaNex
                             for (int j1 = 0; j1 < 2; j1++)
                             {
                                 _strNDataBits = ndatabits[j1];
-                                smSerial = new SerialMgr(this as ICommitSerialView);
+                                smSerial = new Common.CommissioningSerialManager.SerialMgr(this as ICommitSerialView);
                                 smSerial.SetWriteTimeout(2000);
                                 smSerial.ErrorSerial += new EventHandler(smSerial_ErrorSerial2);
                                 // Cont counts attempts across all five loops.

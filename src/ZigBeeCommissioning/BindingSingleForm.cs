@@ -5,7 +5,7 @@ using System.Linq;
 using System.Windows.Forms;
 using System.Resources;
 
-using ZigBeeCommissioning.Common.EventArguments;
+using Common.EventArguments;
 
 namespace ZigBeeCommissioning
 {

@@ -4,8 +4,6 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using Common.CommissioningSerialManager;
-using CwCommon = Common.CommissioningConstants.CommissioningConstants.WizardCommon;
-using DialogException = Common.ExceptionFormat.DialogException;
 using ZentaNex;
 using Common.CommissioningConstants;
 using Common.CustomQueues.ProducerConsumer.Queues;
@@ -15,7 +13,7 @@ namespace ZigBeeCommissioning
 {
     public partial class ConfigWizardZigBee : Form
     {
-        public ConfigWizardZigBee(SerialMgr pSerial,int iProtocol, bool bProtCKSupported, bool bCKSEnabled)
+        public ConfigWizardZigBee(Common.CommissioningSerialManager.SerialMgr pSerial,int iProtocol, bool bProtCKSupported, bool bCKSEnabled)
         {
             InitializeComponent();
 

@@ -1,11 +1,9 @@
 using System;
 using System.Collections;
-using ZentaNex.SOURCE.SocketCommunication;
 using ZentaNex.SOURCE.CommonCommissioning;
 using Common.CommissioningSerialManager;
 using Common.EventArguments;
 using Common.CustomQueues.ProducerConsumer.Queues;
-using Common.CustomQueues.ProducerConsumer.Queues.EventArgs;
 using System.Windows.Forms;
 using System.Data;
 

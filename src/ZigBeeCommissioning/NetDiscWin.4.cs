@@ -5,10 +5,7 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using Common;
 using Common.EventArguments;
-using Common.DevicesLibrary;
 using Common.CommissioningSerialManager;
-using Common.CommonCommissioning;
-using Common.ConfigWin;
 using Common.CustomQueues.ProducerConsumer.Queues;
 using ZentaNex.SOURCE.CommonCommissioning;
 

@@ -8,8 +8,6 @@ using System.IO.Ports;
 using System.Threading;
 using System.Windows.Forms;
 using Common;
-using LogFacility;
-using LowLevelApp;
 
 namespace ZigBeeCommissioning
 {

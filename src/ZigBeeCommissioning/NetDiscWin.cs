@@ -3,24 +3,9 @@
  using System.Drawing;
  using System.Threading;
  using System.Windows.Forms;
- using Common.Binding;
- using Common.BindService;
- using Common.CommissioningParser;
  using Common.CommissioningSerialManager;
- using Common.CustomQueues.EventArgs;
- using Common.Enums;
- using Common.ListsZCL;
- using Common.ThreadGUI;
- using Common.TraceAndDebug.ManagementTrace;
- using ZentaNex.APP.CrossTool.Settings;
- using ZentaNex.GUI.ZigBee.Commissioning;
  using ZentaNex.SOURCE.CommonCommissioning;
- using ZentaNex.Source.APP.CrossTool.Settings;
- using ZentaNex.Source.SOURCE.CommonCommissioning;
  using ZentaNex.GUI.Commissioning.ZigBee;
- using Common.SerialCommunication;
- using Common.Commands;
- using Common.Commands.Response;
 
 namespace ZigBeeCommissioning
 {

@@ -88,6 +88,11 @@ namespace Common.CommissioningConstants
         TELEMETRY_CLIENT = 7
     }
     enum SerielErrorCode { OPEN_ERR = 1, WRITE_ERR, READ_ERR, CLOSE_ERR };
+    static class FrameType
+    {
+        // First byte of a MeshLite frame wrapping an application reply; the code fixes no value.
+        public const Byte FRAME_APP_RESP = 0x01;
+    }
 }
 
 namespace Common.CommissioningStuff
@@ -156,6 +161,11 @@ namespace Common.EventArguments
     {
         public const string IN = "IN:   ";
         public const string OUT = "OUT:  ";
+    }
+    static class TYPE
+    {
+        // Type byte of a MeshLite Hayes reply ('n', as MeshMsgType.HAYES_RES); the code fixes no value.
+        public const Byte ACKM0X = 0x6E;
     }
 }
 

@@ -184,7 +184,7 @@ namespace Common.ConfigurationFileManager
                 // "2147483648" overflows and gives -1.
                 Convert.ToInt32(tpLine[1], 10);
             }
-            catch (OverflowException)
+            catch (Exception ex) when (ex is OverflowException || ex is FormatException || ex is ArgumentException)
             {
                 return -1;
             }

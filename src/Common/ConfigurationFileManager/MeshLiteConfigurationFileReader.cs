@@ -165,7 +165,7 @@ namespace Common.ConfigurationFileManager
                 // Base-10 byte parse: 0..255 is accepted and "256" overflows, giving -1.
                 Convert.ToByte(tpLine[1], 10);
             }
-            catch (OverflowException)
+            catch (Exception ex) when (ex is OverflowException || ex is FormatException || ex is ArgumentException)
             {
                 return -1;
             }

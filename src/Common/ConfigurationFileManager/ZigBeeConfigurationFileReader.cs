@@ -166,7 +166,7 @@ namespace Common.ConfigurationFileManager
                 pConf.AttrLen = 0;
                 return -1;
             }
-            catch (FormatException)
+            catch (Exception ex) when (ex is FormatException || ex is ArgumentException)
             {
                 pConf.AttrVal = null;
                 pConf.AttrLen = 0;

@@ -7,7 +7,7 @@ namespace Common.EventArguments
     /// <summary>
     /// Event fired when a frame is received and checked by the State Machine, to forward it to main class
     /// </summary>
-    class SerialFrameReceived : EventArgs
+    class SerialFrameReceived : Common.CustomQueues.EventArgsBase
     {
         /// <summary>
         /// Holds the first byte of the frame, exposed as Type.
@@ -77,9 +77,7 @@ namespace Common.EventArguments
 
                 Buffer.BlockCopy(pFrame, 0, frameReceived, 0, sizeStrForAscii);
 
-                // The last kept byte is excluded from the replacement, so a CR or NUL there passes
-                // through unchanged.
-                for (int i = 0; i < (sizeStrForAscii - 1); i++)
+                for (int i = 0; i < sizeStrForAscii; i++)
                 {
                     if ((frameReceived[i] == 0x0d) || (frameReceived[i] == 0x00))
                     {

@@ -1,11 +1,10 @@
 using System;
 using System.Linq;
 using Common.EventArguments;
-using Common.CommunicationProvider;
+using CommissioningConstants = Common.CommissioningConstants;
 using System.IO.Ports;
 using Common.CommissioningInterfaces;
 using Common;
-using Common.COMPORT;
 using System.Threading;
 using System.Net.Sockets;
 using System.Collections;

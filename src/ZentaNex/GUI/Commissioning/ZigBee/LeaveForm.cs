@@ -1,9 +1,8 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using ZentaNex.Common.Utilities;
 using ZentaNex.Properties;
-using ZentaNex.Common.EventArguments;
+using Common.EventArguments;
 
 namespace ZentaNex.GUI.Commissioning.ZigBee
 {

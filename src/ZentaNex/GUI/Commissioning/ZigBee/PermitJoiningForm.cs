@@ -28,7 +28,7 @@ namespace ZentaNex.GUI.Commissioning.ZigBee
         public void SetNwkAddr(byte[] nwkAddr)
         {
             this._nwkAddr = nwkAddr;
-            string tmp = Common.StringUtilities.ByteArrayToString(nwkAddr);
+            string tmp = ZentaNex.StringUtilities.ByteArrayToString(nwkAddr);
             // Apply sends this upper-case text as the address, not the stored byte array.
             this.tbNwkAddr.Text = tmp.ToUpper();
             this.Refresh();

@@ -1,0 +1,119 @@
+using System;
+using System.Collections.Generic;
+using System.Configuration;
+using System.Net.Sockets;
+using System.Windows.Forms;
+
+namespace ZentaNex
+{
+    /// <summary>
+    /// The start: picks a technology and a connection and opens the commissioning, sniffer or
+    /// flashing window for it. One window per tool and technology (the queues are process-wide).
+    /// </summary>
+    public partial class LauncherForm : Form
+    {
+        private const string COMMISSIONING = "Commissioning";
+        private const string SNIFFER = "Sniffer";
+        private const string FLASHING = "Flashing";
+
+        private Dictionary<string, Form> _openWindows = new Dictionary<string, Form>();
+
+        public LauncherForm()
+        {
+            InitializeComponent();
+            this.Icon = Properties.Resources.JalvemexIco;
+            cbTechnology.SelectedIndex = TypeTechnology.ZIGBEE;
+            tbHost.Text = ConfigurationManager.AppSettings["RemoteHost"];
+            tbPort.Text = ConfigurationManager.AppSettings["RemotePort"];
+        }
+
+        /// <summary>
+        /// The connected socket of a REMOTE window, with the receive timeout that ends the
+        /// windows' read loops; null (and a message) when the connection fails.
+        /// </summary>
+        public Socket OpenSocket()
+        {
+            Socket sock = new Socket(System.Net.Sockets.AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
+            try
+            {
+                sock.Connect(tbHost.Text, int.Parse(tbPort.Text));
+                sock.ReceiveTimeout = 100;
+                return sock;
+            }
+            catch (Exception ex)
+            {
+                sock.Close();
+                MessageBox.Show("Unable to connect to " + tbHost.Text + ":" + tbPort.Text + "\r" + ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return null;
+            }
+        }
+
+        /// <summary>
+        /// Shows the window of a tool for the chosen technology, unless one is open already.
+        /// </summary>
+        public Form OpenWindow(string tool)
+        {
+            int tech = cbTechnology.SelectedIndex;
+            string key = tool + tech;
+            Form window;
+            if (_openWindows.TryGetValue(key, out window))
+            {
+                window.Activate();
+                return window;
+            }
+            Socket sock = null;
+            if (rbRemote.Checked && (tool != COMMISSIONING || tech == TypeTechnology.ZIGBEE))
+            {
+                sock = OpenSocket();
+                if (sock == null)
+                    return null;
+            }
+            window = CreateWindow(tool, tech, sock);
+            if (window == null)
+            {
+                if (sock != null)
+                    sock.Close();
+                MessageBox.Show(tool + " is not available for " + cbTechnology.Text, "Alert", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                return null;
+            }
+            _openWindows[key] = window;
+            window.FormClosed += delegate { _openWindows.Remove(key); };
+            window.Show();
+            return window;
+        }
+
+        private Form CreateWindow(string tool, int tech, Socket sock)
+        {
+            if (tool == COMMISSIONING)
+            {
+                switch (tech)
+                {
+                    case TypeTechnology.MESHLITE:
+                        return new MeshCommissioning.MeshCommissioningMain();
+                }
+            }
+            return null;
+        }
+
+        private void bCommissioning_Click(object sender, EventArgs e)
+        {
+            OpenWindow(COMMISSIONING);
+        }
+
+        private void bSniffer_Click(object sender, EventArgs e)
+        {
+            OpenWindow(SNIFFER);
+        }
+
+        private void bFlashing_Click(object sender, EventArgs e)
+        {
+            OpenWindow(FLASHING);
+        }
+
+        private void rbRemote_CheckedChanged(object sender, EventArgs e)
+        {
+            tbHost.Enabled = rbRemote.Checked;
+            tbPort.Enabled = rbRemote.Checked;
+        }
+    }
+}
