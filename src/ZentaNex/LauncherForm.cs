@@ -12,9 +12,9 @@ namespace ZentaNex
     /// </summary>
     public partial class LauncherForm : Form
     {
-        private const string COMMISSIONING = "Commissioning";
-        private const string SNIFFER = "Sniffer";
-        private const string FLASHING = "Flashing";
+        public const string COMMISSIONING = "Commissioning";
+        public const string SNIFFER = "Sniffer";
+        public const string FLASHING = "Flashing";
 
         private Dictionary<string, Form> _openWindows = new Dictionary<string, Form>();
 
@@ -49,11 +49,10 @@ namespace ZentaNex
         }
 
         /// <summary>
-        /// Shows the window of a tool for the chosen technology, unless one is open already.
+        /// Shows the window of a tool for a technology, unless one is open already.
         /// </summary>
-        public Form OpenWindow(string tool)
+        public Form OpenWindow(string tool, int tech, bool remote)
         {
-            int tech = cbTechnology.SelectedIndex;
             string key = tool + tech;
             Form window;
             if (_openWindows.TryGetValue(key, out window))
@@ -62,7 +61,7 @@ namespace ZentaNex
                 return window;
             }
             Socket sock = null;
-            if (rbRemote.Checked && (tool != COMMISSIONING || tech == TypeTechnology.ZIGBEE))
+            if (remote && (tool != COMMISSIONING || tech == TypeTechnology.ZIGBEE))
             {
                 sock = OpenSocket();
                 if (sock == null)
@@ -73,7 +72,7 @@ namespace ZentaNex
             {
                 if (sock != null)
                     sock.Close();
-                MessageBox.Show(tool + " is not available for " + cbTechnology.Text, "Alert", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                MessageBox.Show(tool + " is not available for " + cbTechnology.Items[tech], "Alert", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return null;
             }
             _openWindows[key] = window;
@@ -97,17 +96,17 @@ namespace ZentaNex
 
         private void bCommissioning_Click(object sender, EventArgs e)
         {
-            OpenWindow(COMMISSIONING);
+            OpenWindow(COMMISSIONING, cbTechnology.SelectedIndex, rbRemote.Checked);
         }
 
         private void bSniffer_Click(object sender, EventArgs e)
         {
-            OpenWindow(SNIFFER);
+            OpenWindow(SNIFFER, cbTechnology.SelectedIndex, rbRemote.Checked);
         }
 
         private void bFlashing_Click(object sender, EventArgs e)
         {
-            OpenWindow(FLASHING);
+            OpenWindow(FLASHING, cbTechnology.SelectedIndex, rbRemote.Checked);
         }
 
         private void rbRemote_CheckedChanged(object sender, EventArgs e)

@@ -1,0 +1,23 @@
+using System.Windows.Forms;
+using MeshCommissioning;
+using Xunit;
+
+namespace ZentaNex.Tests
+{
+    public class LauncherTests
+    {
+        [Fact]
+        public void CommissioningOpensOneMeshConsoleAtATime()
+        {
+            using (LauncherForm launcher = new LauncherForm())
+            {
+                Form window = launcher.OpenWindow(LauncherForm.COMMISSIONING, TypeTechnology.MESHLITE, false);
+                Assert.IsType<MeshCommissioningMain>(window);
+                Assert.Same(window, launcher.OpenWindow(LauncherForm.COMMISSIONING, TypeTechnology.MESHLITE, false));
+                window.Close();
+                Application.DoEvents();
+                Assert.NotSame(window, launcher.OpenWindow(LauncherForm.COMMISSIONING, TypeTechnology.MESHLITE, false));
+            }
+        }
+    }
+}
