@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Windows.Forms;
 using MeshCommissioning;
 using Xunit;
@@ -17,6 +18,20 @@ namespace ZentaNex.Tests
                 window.Close();
                 Application.DoEvents();
                 Assert.NotSame(window, launcher.OpenWindow(LauncherForm.COMMISSIONING, TypeTechnology.MESHLITE, false));
+            }
+        }
+
+        [Fact]
+        public void ARemoteWindowWithNoGatewayOpensNothing()
+        {
+            using (LauncherForm launcher = new LauncherForm())
+            {
+                Form window = null;
+                List<string> boxes = Ui.AnswerMessageBoxes(() =>
+                    window = launcher.OpenWindow(LauncherForm.FLASHING, TypeTechnology.MESHLITE, true));
+                Assert.Null(window);
+                Assert.Single(boxes);
+                Assert.Contains("Unable to connect", boxes[0]);
             }
         }
     }

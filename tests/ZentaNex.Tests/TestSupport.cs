@@ -1,0 +1,110 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Windows.Forms;
+
+namespace ZentaNex.Tests
+{
+    /// <summary>
+    /// Runs stubs/device/standin.py in one mode on a serial port name (and a loopback TCP port).
+    /// </summary>
+    public sealed class DeviceStandIn : IDisposable
+    {
+        public static readonly string Root = FindRoot();
+        private readonly Process _process;
+        public readonly string Port;
+
+        public DeviceStandIn(string mode, string port, int tcp = 0, string extra = "")
+        {
+            Port = port;
+            ProcessStartInfo info = new ProcessStartInfo("python3",
+                "\"" + Path.Combine(Root, "stubs", "device", "standin.py") + "\" --mode " + mode + " --port " + port
+                + (tcp != 0 ? " --tcp " + tcp : "") + " " + extra);
+            info.UseShellExecute = false;
+            info.RedirectStandardOutput = true;
+            _process = Process.Start(info);
+            if (_process.StandardOutput.ReadLine() != "ready")
+                throw new InvalidOperationException("stand-in did not start");
+        }
+
+        public void Dispose()
+        {
+            Process.Start("kill", _process.Id.ToString()).WaitForExit();
+            _process.WaitForExit(3000);
+        }
+
+        private static string FindRoot()
+        {
+            string dir = AppDomain.CurrentDomain.BaseDirectory;
+            while (!Directory.Exists(Path.Combine(dir, "stubs")))
+                dir = Path.GetDirectoryName(dir);
+            return dir;
+        }
+    }
+
+    /// <summary>
+    /// The GUI thread's helpers: wait while pumping messages, and answer message boxes.
+    /// </summary>
+    public static class Ui
+    {
+        /// <summary>Pumps the message loop until the condition holds or the time runs out.</summary>
+        public static bool WaitFor(Func<bool> condition, int ms)
+        {
+            DateTime end = DateTime.Now.AddMilliseconds(ms);
+            while (!condition())
+            {
+                if (DateTime.Now > end)
+                    return false;
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(10);
+            }
+            return true;
+        }
+
+        /// <summary>
+        /// Runs the action and closes each message box it opens (answering with its default
+        /// button); returns the texts of the boxes, title first.
+        /// </summary>
+        public static List<string> AnswerMessageBoxes(Action action)
+        {
+            List<string> texts = new List<string>();
+            Timer timer = new Timer();
+            timer.Interval = 100;
+            timer.Tick += delegate
+            {
+                foreach (Form form in new List<Form>(FormsOpen()))
+                {
+                    if (form.GetType().Name != "MessageBoxForm")
+                        continue;
+                    texts.Add(form.Text + ": " + MessageText(form));
+                    form.Close();
+                }
+            };
+            timer.Start();
+            try
+            {
+                action();
+            }
+            finally
+            {
+                timer.Stop();
+                timer.Dispose();
+            }
+            return texts;
+        }
+
+        private static IEnumerable<Form> FormsOpen()
+        {
+            foreach (Form form in Application.OpenForms)
+                yield return form;
+        }
+
+        private static string MessageText(Form box)
+        {
+            System.Reflection.FieldInfo field = box.GetType().GetField("msgbox_text",
+                System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+            return field == null ? "" : (string)field.GetValue(box);
+        }
+    }
+}
