@@ -6,6 +6,7 @@ using Common.CommissioningWait;
 using System.Threading;
 
 using Common.CommissioningSerialManager;
+using Common.ConfigurationFileManager;
 using Common.RegistersManager;
 
 namespace ZigBeeCommissioning
@@ -853,6 +854,316 @@ namespace ZigBeeCommissioning
         private void bSmpDescrRead_MouseHover(object sender, EventArgs e)
         {
             GenericButton_MouseHover((Button)sender, "Read the Simple Descriptor");
+        }
+
+        private void bApply_Click(object sender, EventArgs e)
+        {
+            PleaseWait pWait = new PleaseWait();
+            List<ZigBeeRegister> listOfReg = new List<ZigBeeRegister>();
+            InitEmptyApplyAll(ref listOfReg);
+
+            this.Enabled = false;
+            pWait.Show();
+            Thread.Sleep(1000);
+
+            _smSerial.FrameReceivedWizard += new EventHandler(smSerial_FrameReceivedWizard);
+            GUI_ReadValues(ref listOfReg);
+            int ret = ApplyAllRegisters(listOfReg);
+            pWait.EnableClose = true;
+            pWait.Close();
+            _smSerial.FrameReceivedWizard -= new EventHandler(smSerial_FrameReceivedWizard);
+
+            if (ret == -1)
+                MessageBox.Show("Unexpected Error on ZigBee communication", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            else
+                MessageBox.Show("Registers setting completed", "Success", MessageBoxButtons.OK, MessageBoxIcon.Information);
+
+            this.Enabled = true;
+            this.Activate();
+        }
+
+        private void bApply_MouseHover(object sender, EventArgs e)
+        {
+            GenericButton_MouseHover((Button)sender, "Applies the current configuration to the module connected to the serial port");
+        }
+
+        private void bReadAll_Click(object sender, EventArgs e)
+        {
+            PleaseWait pWait = new PleaseWait();
+            this.Enabled = false;
+            pWait.Show();
+            Thread.Sleep(1000);
+            List<ZigBeeRegister> listOfReg = new List<ZigBeeRegister>();
+            InitiEmptyReadAll(ref listOfReg);
+            _smSerial.FrameReceivedWizard += new EventHandler(smSerial_FrameReceivedWizard);
+            // ReadAllRegisters returns -1 when some register did not answer. The values are
+            // shown only when all did.
+            int ret = ReadAllRegisters(ref listOfReg);
+            pWait.EnableClose = true;
+            pWait.Close();
+            _smSerial.FrameReceivedWizard -= new EventHandler(smSerial_FrameReceivedWizard);
+            if (ret == -1)
+            {
+                MessageBox.Show("Unexpected Error on ZigBee communication", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
+            else
+            {
+                MessageBox.Show("Refresh Values Terminated", "Success", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                GUI_LoadValues(listOfReg);
+            }
+            this.Enabled = true;
+            this.Activate();
+        }
+
+        private void bReadAll_MouseHover(object sender, EventArgs e)
+        {
+            GenericButton_MouseHover((Button)sender, "Reads the configuration of the module connected to the serial port");
+        }
+
+        private void bSave_Click(object sender, EventArgs e)
+        {
+            sfdConfiguration.FileName = "";
+            sfdConfiguration.ShowDialog();
+
+            if (sfdConfiguration.FileName == "")
+            {
+                return;
+            }
+
+            List<ZigBeeRegister> listOfReg = new List<ZigBeeRegister>();
+            InitEmptyRegisterList(ref listOfReg);
+
+            // Values are read from the GUI after the dialog, so the file holds what the fields
+            // hold at this point.
+            GUI_ReadValues(ref listOfReg);
+            ZigBeeConfigurationFileWriter writer = new ZigBeeConfigurationFileWriter(sfdConfiguration.FileName);
+            writer.WriteConfigurations(listOfReg);
+
+            MessageBox.Show("Configuration Saved", "Success", MessageBoxButtons.OK, MessageBoxIcon.Information);
+            this.Activate();
+        }
+
+        private void bSave_MouseHover(object sender, EventArgs e)
+        {
+            GenericButton_MouseHover((Button)sender, "Saves the configuration shown into a file");
+        }
+
+        private void bLoad_Click(object sender, EventArgs e)
+        {
+            List<ZigBeeRegister> listOfReg = new List<ZigBeeRegister>();
+
+            openFileLoad.FileName = "";
+            openFileLoad.ShowDialog();
+
+            if (openFileLoad.FileName == "")
+            {
+                return;
+            }
+
+            ZigBeeConfigurationFileReader reader = new ZigBeeConfigurationFileReader(openFileLoad.FileName);
+
+            if (reader.ReadConfigurations(ref listOfReg) == -1)
+            {
+                MessageBox.Show("Bad Configuration file", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
+            else
+            {
+                MessageBox.Show("Configuration Loaded", "Success", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                GUI_LoadValues(listOfReg);
+            }
+            this.Activate();
+        }
+
+        private void bLoad_MouseHover(object sender, EventArgs e)
+        {
+            GenericButton_MouseHover((Button)sender, "Loads a configuration file into the fields (Apply Values writes it)");
+        }
+
+        /// <summary>
+        /// Sends the reset, tells the main window (which drops the link) and closes. The code
+        /// fixes no reset code: command 0x10 with parameter 0x00 for the soft reset and 0x01 for
+        /// the hard one (factory values).
+        /// </summary>
+        private void SendReset(byte pType)
+        {
+            byte[] vals = new byte[3] { 0x02, 0x10, pType };
+
+            _smSerial.SendDataZigBee(vals, _bIsCKSEnabled);
+            // Lets the reply arrive before the main window closes the port.
+            Thread.Sleep(200);
+
+            ResetSent(this, EventArgs.Empty);
+            this.Close();
+        }
+
+        private void bSoftReset_Click(object sender, EventArgs e)
+        {
+            SendReset(0x00);
+        }
+
+        private void bHardReset_Click(object sender, EventArgs e)
+        {
+            SendReset(0x01);
+        }
+
+        /// <summary>
+        /// Asks the module to start (or join) the network and shows the status of the reply.
+        /// The code fixes no command: 0x16 without parameters, answered by 0x17 with a status.
+        /// </summary>
+        private void bStartNet_Click(object sender, EventArgs e)
+        {
+            byte[] vals = new byte[2] { 0x01, 0x16 };
+
+            _smSerial.FrameReceivedWizard += new EventHandler(smSerial_FrameReceivedWizard);
+            _smSerial.SendDataZigBee(vals, _bIsCKSEnabled);
+
+            Common.EventArguments.SerialFrameReceivedZigBee args = (Common.EventArguments.SerialFrameReceivedZigBee)cwqQueue.Consume(2500);
+            if (args == null)
+                args = (Common.EventArguments.SerialFrameReceivedZigBee)cwqQueue.Consume(2500);
+            _smSerial.FrameReceivedWizard -= new EventHandler(smSerial_FrameReceivedWizard);
+
+            if (args == null)
+                MessageBox.Show("The module does not respond", "Start Network", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            else if (args.CommandType != 0x17 || args.Status != (byte)Status.ZSUCCESS)
+                MessageBox.Show("Start Network\rError = 0x" + args.Status.ToString("X2"), "Start Network", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            else
+                MessageBox.Show("Network started", "Start Network", MessageBoxButtons.OK, MessageBoxIcon.Information);
+
+            this.Activate();
+        }
+
+        private void tbLnkKeyIEEE_TextChanged(object sender, EventArgs e)
+        {
+            GenericTextChanged((TextBox)sender);
+        }
+
+        private void tbLnkKeyIEEE_KeyDown(object sender, KeyEventArgs e)
+        {
+            GenericKeyDown(e);
+        }
+
+        private void tbNwkKey_TextChanged(object sender, EventArgs e)
+        {
+            GenericTextChanged((TextBox)sender);
+        }
+
+        private void tbNwkKey_KeyDown(object sender, KeyEventArgs e)
+        {
+            GenericKeyDown(e);
+        }
+
+        private void tbExtPanId_TextChanged(object sender, EventArgs e)
+        {
+            GenericTextChanged((TextBox)sender);
+        }
+
+        private void tbExtPanId_KeyDown(object sender, KeyEventArgs e)
+        {
+            GenericKeyDown(e);
+        }
+
+        private void tbTrustCenter_KeyDown(object sender, KeyEventArgs e)
+        {
+            GenericKeyDown(e);
+        }
+
+        private void tbPowerAtten_TextChanged(object sender, EventArgs e)
+        {
+            GenericTextBox_TextChanged((TextBox)sender, 0x02, "1");
+        }
+
+        private void tbPowerAtten_Leave(object sender, EventArgs e)
+        {
+            GenericTextBox_Leave((TextBox)sender, 0x02, "Output Power Attenuation");
+        }
+
+        private void tbPowerAtten_MouseHover(object sender, EventArgs e)
+        {
+            GeneralTextBox_MouseHover((TextBox)sender, 0x02);
+        }
+
+        private void tbInterFrameDelay_TextChanged(object sender, EventArgs e)
+        {
+            GenericTextBox_TextChanged((TextBox)sender, 0xC9, "100");
+        }
+
+        private void tbInterFrameDelay_Leave(object sender, EventArgs e)
+        {
+            GenericTextBox_Leave((TextBox)sender, 0xC9, "Fragmentation Inter Frame Delay");
+        }
+
+        private void tbInterFrameDelay_MouseHover(object sender, EventArgs e)
+        {
+            GeneralTextBox_MouseHover((TextBox)sender, 0xC9);
+        }
+
+        private void tbSleepingTime_TextChanged(object sender, EventArgs e)
+        {
+            GenericTextBox_TextChanged((TextBox)sender, 0x56, "3");
+        }
+
+        private void tbSleepingTime_Leave(object sender, EventArgs e)
+        {
+            GenericTextBox_Leave((TextBox)sender, 0x56, "Sleeping Time");
+        }
+
+        private void tbSleepingTime_MouseHover(object sender, EventArgs e)
+        {
+            GeneralTextBox_MouseHover((TextBox)sender, 0x56);
+        }
+
+        private void cbIsAssociated_CheckedChanged(object sender, EventArgs e)
+        {
+            // The trust center can be written only to an associated module.
+            gbTrustCenter.Enabled = cbIsAssociated.Checked;
+        }
+
+        private void cbStbPin_CheckedChanged(object sender, EventArgs e)
+        {
+            // With the stand-by pin the sleeping time is not used (it is sent as 0xFF).
+            tbSleepingTime.Enabled = !cbStbPin.Checked;
+        }
+
+        private void rbSecurityEn_CheckedChanged(object sender, EventArgs e)
+        {
+            gbPreconfNwkKey.Enabled = rbSecurityEn.Checked;
+            gbPreconfLnkKey.Enabled = rbSecurityEn.Checked;
+        }
+
+        private void rbSecurityDis_CheckedChanged(object sender, EventArgs e)
+        {
+            gbPreconfNwkKey.Enabled = rbSecurityEn.Checked;
+            gbPreconfLnkKey.Enabled = rbSecurityEn.Checked;
+        }
+
+        private void gbPreconfLnkKey_EnabledChanged(object sender, EventArgs e)
+        {
+            gbLnkKeyIEEE.Enabled = gbPreconfLnkKey.Enabled && rbLnkKeyEn.Checked;
+        }
+
+        private void rbLnkKeyEn_CheckedChanged(object sender, EventArgs e)
+        {
+            gbLnkKeyIEEE.Enabled = gbPreconfLnkKey.Enabled && rbLnkKeyEn.Checked;
+        }
+
+        private void rbLnkKeyDis_CheckedChanged(object sender, EventArgs e)
+        {
+            gbLnkKeyIEEE.Enabled = gbPreconfLnkKey.Enabled && rbLnkKeyEn.Checked;
+        }
+
+        private void gbPreconfNwkKey_EnabledChanged(object sender, EventArgs e)
+        {
+            gbNwkKey.Enabled = gbPreconfNwkKey.Enabled && rbNwkKeyEn.Checked;
+        }
+
+        private void rbNwkKeyEn_CheckedChanged(object sender, EventArgs e)
+        {
+            gbNwkKey.Enabled = gbPreconfNwkKey.Enabled && rbNwkKeyEn.Checked;
+        }
+
+        private void rbNwkKeyDis_CheckedChanged(object sender, EventArgs e)
+        {
+            gbNwkKey.Enabled = gbPreconfNwkKey.Enabled && rbNwkKeyEn.Checked;
         }
     }
 }

@@ -160,7 +160,7 @@ namespace ZigBeeCommissioning
             this.gbWinSzAdv = new System.Windows.Forms.GroupBox();
             this.rbFrWinSzAdv1 = new System.Windows.Forms.RadioButton();
             this.rbFrWinSzAdv2 = new System.Windows.Forms.RadioButton();
-            this.radioButton1 = new System.Windows.Forms.RadioButton();
+            this.rbFrWinSzAdvOff = new System.Windows.Forms.RadioButton();
             this.rbFrWinSzAdv3 = new System.Windows.Forms.RadioButton();
             this.bApplyFrgWnAdv = new System.Windows.Forms.Button();
             this.bReadFrgWnAdv = new System.Windows.Forms.Button();
@@ -1935,7 +1935,7 @@ namespace ZigBeeCommissioning
             // 
             this.gbWinSzAdv.Controls.Add(this.rbFrWinSzAdv1);
             this.gbWinSzAdv.Controls.Add(this.rbFrWinSzAdv2);
-            this.gbWinSzAdv.Controls.Add(this.radioButton1);
+            this.gbWinSzAdv.Controls.Add(this.rbFrWinSzAdvOff);
             this.gbWinSzAdv.Controls.Add(this.rbFrWinSzAdv3);
             this.gbWinSzAdv.Location = new System.Drawing.Point(13, 37);
             this.gbWinSzAdv.Name = "gbWinSzAdv";
@@ -1966,16 +1966,16 @@ namespace ZigBeeCommissioning
             this.rbFrWinSzAdv2.Text = "2";
             this.rbFrWinSzAdv2.UseVisualStyleBackColor = true;
             // 
-            // radioButton1
+            // rbFrWinSzAdvOff
             // 
-            this.radioButton1.AutoSize = true;
-            this.radioButton1.Location = new System.Drawing.Point(40, 30);
-            this.radioButton1.Name = "radioButton1";
-            this.radioButton1.Size = new System.Drawing.Size(37, 17);
-            this.radioButton1.TabIndex = 5;
-            this.radioButton1.TabStop = true;
-            this.radioButton1.Text = "FF";
-            this.radioButton1.UseVisualStyleBackColor = true;
+            this.rbFrWinSzAdvOff.AutoSize = true;
+            this.rbFrWinSzAdvOff.Location = new System.Drawing.Point(40, 30);
+            this.rbFrWinSzAdvOff.Name = "rbFrWinSzAdvOff";
+            this.rbFrWinSzAdvOff.Size = new System.Drawing.Size(37, 17);
+            this.rbFrWinSzAdvOff.TabIndex = 5;
+            this.rbFrWinSzAdvOff.TabStop = true;
+            this.rbFrWinSzAdvOff.Text = "FF";
+            this.rbFrWinSzAdvOff.UseVisualStyleBackColor = true;
             // 
             // rbFrWinSzAdv3
             // 

@@ -170,7 +170,7 @@ namespace ZigBeeCommissioning
         private TextBox tbFrWinEPAdv;
         private GroupBox gbSleepingTimeAdv;
         private TextBox tbSleepingTimeAdv;
-        private RadioButton radioButton1;
+        private RadioButton rbFrWinSzAdvOff;
         private GroupBox gbNwkMultic;
         private CheckBox cbNwkMultic;
         private GroupBox gbNonMembRad;

@@ -2,12 +2,10 @@
 using System;
 using System.Windows.Forms;
 using Common.CommissioningSerialManager;
-using Common.CommissioningMessages;
 using ZentaNex;
 using Common.CommissioningConstants;
 using Common.CustomQueues.ProducerConsumer.Queues;
 using Common.EventArguments;
-using Common.Files;
 using Common;
 using System.Text;
 using System.Drawing;

@@ -45,16 +45,16 @@ namespace ZigBeeCommissioning
             byte DstAddrMode = 0;
             byte DstEndPoint = 0;
             byte[] GrpAddr = new byte[2];
-            SrcNwkAddr = this.StringToByteArray(srcNwkAddr);
+            SrcNwkAddr = StringToByteArray(srcNwkAddr);
             SrcEndPoint = System.Convert.ToByte(sEPSource, 16);
-            Cluster = this.StringToByteArray(sCluster);
-            DstNwkAddr = this.StringToByteArray(dstNwkAddr);
+            Cluster = StringToByteArray(sCluster);
+            DstNwkAddr = StringToByteArray(dstNwkAddr);
             DstAddrMode = System.Convert.ToByte(sDstAddrMode, 16);
             DstEndPoint = System.Convert.ToByte(sEPDestination, 16);
             // The group address is parsed only in group mode (0x01); in any other mode GrpAddr
             // stays two zero bytes, and those are still passed to the request builder.
             if (DstAddrMode == 0x01)
-                GrpAddr = this.StringToByteArray(sGrpAddr);
+                GrpAddr = StringToByteArray(sGrpAddr);
 
             RetCode errCode = RetCode.SUCCESS;
             string command_type = "";
@@ -73,7 +73,7 @@ namespace ZigBeeCommissioning
             byte[] ClusterNecessary = new byte[2];
             ClusterNecessary[0] = Cluster[1];
             ClusterNecessary[1] = Cluster[0];
-            Cluster_String = this.ByteArrayToString(ClusterNecessary);
+            Cluster_String = ByteArrayToString(ClusterNecessary);
 
             string GrpAddr_String = "";
             string GrpAddr_Reversed = "";
@@ -84,8 +84,8 @@ namespace ZigBeeCommissioning
                 byte[] GrpAddrNecessary = new byte[2];
                 GrpAddrNecessary[0] = GrpAddr[1];
                 GrpAddrNecessary[1] = GrpAddr[0];
-                GrpAddr_String = this.ByteArrayToString(GrpAddrNecessary);
-                GrpAddr_Reversed = this.ByteArrayToString(this.ReverseByteArray(GrpAddrNecessary));
+                GrpAddr_String = ByteArrayToString(GrpAddrNecessary);
+                GrpAddr_Reversed = ByteArrayToString(ReverseByteArray(GrpAddrNecessary));
             }
 
             // The bind request addresses devices by IEEE address, so both network addresses are
@@ -102,8 +102,8 @@ namespace ZigBeeCommissioning
             }
             // SrcHex keeps the received byte order for the command list; SrcString is the reversed
             // form used in the log.
-            SrcHex = this.ByteArrayToString(SrcIEEEAddr);
-            SrcString = this.ByteArrayToString(this.ReverseByteArray(SrcIEEEAddr));
+            SrcHex = ByteArrayToString(SrcIEEEAddr);
+            SrcString = ByteArrayToString(ReverseByteArray(SrcIEEEAddr));
 
             if ((errCode = this.commandIEEEAddrRequest_Jalvemex(DstNwkAddr, ref DstIEEEAddr)) == RetCode.ERROR)
             {
@@ -114,8 +114,8 @@ namespace ZigBeeCommissioning
                 this.LbLevel.Refresh();
                 return;
             }
-            DstHex = this.ByteArrayToString(DstIEEEAddr);
-            DstString = this.ByteArrayToString(this.ReverseByteArray(DstIEEEAddr));
+            DstHex = ByteArrayToString(DstIEEEAddr);
+            DstString = ByteArrayToString(ReverseByteArray(DstIEEEAddr));
 
             if (bisBind == true) command_type = "Bind ";
             else command_type = "Unbind ";
@@ -737,7 +737,7 @@ namespace ZigBeeCommissioning
                 byte[] MAC_Address = new byte[2];
                 MAC_Address[0] = System.Convert.ToByte(stringaClicked[0], 16);
                 MAC_Address[1] = System.Convert.ToByte(stringaClicked[1], 16);
-                string MAC_Address_String = this.ByteArrayToString(MAC_Address);
+                string MAC_Address_String = ByteArrayToString(MAC_Address);
 
                 DataTable TableBindingList = new DataTable();
 

@@ -44,8 +44,8 @@ namespace ZigBeeCommissioning
                     ZentaNex.SOURCE.CommonCommissioning.XmlReadFromFile e1 = new ZentaNex.SOURCE.CommonCommissioning.XmlReadFromFile(name, path);
                     e1.readFileXml(e1.getPath());
                     netFromFile = e1.getGenealogicTree();
-                    this.labelPANIDDx.Text = "PAN-ID: " + netFromFile.panIdString;
-                    this.labelChannelDx.Text = "Channel: " + netFromFile.currentChannelString;
+                    this.labelPANIDDx.Text = "PAN-ID: " + netFromFile.get_panIdString();
+                    this.labelChannelDx.Text = "Channel: " + netFromFile.get_currentChannelString();
                     this.labelDiscoveredDx.Text = "Devices discovered: " + netFromFile.countNode();
                     this.labelNotRespondingDx.Text = "Devices not responding: " + netFromFile.countNodeNotRil();
                 }
@@ -93,7 +93,7 @@ namespace ZigBeeCommissioning
             d3.Text = "Receiver on when idle: " + root.getROWI();
             d3.BackColor = System.Drawing.Color.LightBlue;
             System.Windows.Forms.ToolStripMenuItem e3 = new ToolStripMenuItem();
-            e3.Text = "Pan ID: " + netFromFile.panIdString;
+            e3.Text = "Pan ID: " + netFromFile.get_panIdString();
             e3.BackColor = System.Drawing.Color.LightBlue;
 
             System.Windows.Forms.ToolStripMenuItem f3 = new ToolStripMenuItem();
