@@ -51,6 +51,7 @@ namespace ZigBeeCommissioning{
             double valueTime = Convert.ToDouble(textBoxTime.Text);
             globalWaitingTimeForEachDevice = valueTime;
             netDiscovered = null;
+            is_aborted = false;
             GenealogicTree netDisc = null;
             EventArgsBase eventArg1;
 
@@ -300,8 +301,7 @@ namespace ZigBeeCommissioning{
             startDiscoveryMessage[1] = (byte)0x2b; // 43
             startDiscoveryMessage[2] = (byte)0x2b; // 43
 
-            // The first start message is sent with the checksum flag set to false. The retries
-            // below use _bProtWithCks.
+            // The start message has no length byte, so it and its retries go without the checksum.
             smDisc.SendDataZigBee(startDiscoveryMessage, false);
             bool receivingFlag = false;
 
@@ -336,7 +336,7 @@ namespace ZigBeeCommissioning{
             // Up to four start attempts in total, each with the same wait rule.
             if (!receivingFlag)
             {
-                smDisc.SendDataZigBee(startDiscoveryMessage, _bProtWithCks);
+                smDisc.SendDataZigBee(startDiscoveryMessage, false);
 
                 for (int j = 0; j < cycleDiscoveryToAcquireAllMsgs; )
                 {
@@ -360,7 +360,7 @@ namespace ZigBeeCommissioning{
 
             if (!receivingFlag)
             {
-                smDisc.SendDataZigBee(startDiscoveryMessage, _bProtWithCks);
+                smDisc.SendDataZigBee(startDiscoveryMessage, false);
 
                 for (int j = 0; j < cycleDiscoveryToAcquireAllMsgs; )
                 {
@@ -384,7 +384,7 @@ namespace ZigBeeCommissioning{
 
             if (!receivingFlag)
             {
-                smDisc.SendDataZigBee(startDiscoveryMessage, _bProtWithCks);
+                smDisc.SendDataZigBee(startDiscoveryMessage, false);
 
                 for (int j = 0; j < cycleDiscoveryToAcquireAllMsgs; )
                 {

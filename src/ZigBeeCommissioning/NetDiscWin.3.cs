@@ -56,7 +56,7 @@ namespace ZigBeeCommissioning
             // the answer.
             Byte[] restartNwk = new byte[3] { 0x2B, 0x2B, 0x2B };
             #region sending 0x2B
-            smDisc.SendDataZigBee(restartNwk, _bProtWithCks); // invio 3 volte 0x2B
+            smDisc.SendDataZigBee(restartNwk, false); // invio 3 volte 0x2B
             bool received = false;
             int timeout = 0;
             while (timeout < iters)
@@ -85,7 +85,7 @@ namespace ZigBeeCommissioning
             }
             if (!received) // riprovo..!!
             {
-                smDisc.SendDataZigBee(restartNwk, _bProtWithCks);
+                smDisc.SendDataZigBee(restartNwk, false);
                 timeout = 0;
                 while (timeout < iters)
                 {
@@ -111,7 +111,7 @@ namespace ZigBeeCommissioning
 
             if (!received) // riprovo..!!
             {
-                smDisc.SendDataZigBee(restartNwk, _bProtWithCks);
+                smDisc.SendDataZigBee(restartNwk, false);
                 timeout = 0;
                 while (timeout < iters)
                 {
@@ -137,7 +137,7 @@ namespace ZigBeeCommissioning
 
             if (!received) // riprovo..!!
             {
-                smDisc.SendDataZigBee(restartNwk, _bProtWithCks);
+                smDisc.SendDataZigBee(restartNwk, false);
                 timeout = 0;
                 while (timeout < iters)
                 {
@@ -291,9 +291,9 @@ namespace ZigBeeCommissioning
             //  informazioni ritornate da IsAssociated: 5 corrisponde all'indice dell'unico byte di risposta il resto caratteri di protocollo
             returnInfo_ita = returnDataInspection.RawData;
 
-            // The association flag is read from index 5 only when the reply is exactly 6 bytes
-            // long. Any other length leaves it at 0, and discovery stops as "not associated".
-            if (returnInfo_ita.Length == 6)
+            // The association flag is read from index 5 only when the reply is 6 bytes long, or 7
+            // with the checksum. Any other length leaves it at 0, and discovery stops as "not associated".
+            if (returnInfo_ita.Length == 6 || returnInfo_ita.Length == 7)
                 isAssociated = returnInfo_ita[5];
 
             if (isAssociated == 0x00)

@@ -741,6 +741,10 @@ namespace ZigBeeCommissioning
                 progressBarNew.Refresh();
                 LbLevel.Text = "";
                 LbLevel.Refresh();
+                if (_iConnection == 0)
+                    _smSerial.FrameReceivedDiscovery -= new EventHandler(smSerial_FrameReceivedDiscovery);
+                else
+                    _smSocket.FrameReceivedDiscovery -= new EventHandler(smSocket_FrameReceivedDiscovery);
                 return;
             }
 

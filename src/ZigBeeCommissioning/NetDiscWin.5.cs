@@ -740,6 +740,10 @@ namespace ZigBeeCommissioning
                 progressBarNew.Value = 0;
                 progressBarNew.Refresh();
                 LbLevel.Refresh();
+                if (_iConnection == 0)
+                    _smSerial.FrameReceivedDiscovery -= new EventHandler(smSerial_FrameReceivedDiscovery);
+                else
+                    _smSocket.FrameReceivedDiscovery -= new EventHandler(smSocket_FrameReceivedDiscovery);
                 return RetCode.ERROR;
             }
 
@@ -905,6 +909,10 @@ namespace ZigBeeCommissioning
                 progressBarNew.Value = 0;
                 progressBarNew.Refresh();
                 LbLevel.Refresh();
+                if (_iConnection == 0)
+                    _smSerial.FrameReceivedDiscovery -= new EventHandler(smSerial_FrameReceivedDiscovery);
+                else
+                    _smSocket.FrameReceivedDiscovery -= new EventHandler(smSocket_FrameReceivedDiscovery);
                 return;
             }
 

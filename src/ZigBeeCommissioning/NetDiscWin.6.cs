@@ -310,15 +310,14 @@ namespace ZigBeeCommissioning
                 }
             }
 
-            // A second send runs only if the first got no matching reply. This resend asks for
-            // start index 0 rather than startIndex.
+            // A second send runs only if the first got no matching reply, for the same start index.
             if (bResponse == false)
             {
                 /* Get Binding_List from the specific device Jalvemex - 2nd time */
                 if (this._iConnection == 0)
-                    this._smSerial.SendDataZigBee(this.CreateBindingListMessage_JALVEMEX(bNwkAddr, 0x00), this._bProtWithCks);
+                    this._smSerial.SendDataZigBee(this.CreateBindingListMessage_JALVEMEX(bNwkAddr, startIndex), this._bProtWithCks);
                 else
-                    this._smSocket.SendDataZigBee(this.CreateBindingListMessage_JALVEMEX(bNwkAddr, 0x00), this._bProtWithCks);
+                    this._smSocket.SendDataZigBee(this.CreateBindingListMessage_JALVEMEX(bNwkAddr, startIndex), this._bProtWithCks);
 
                 retry = 0;
                 while (retry < check)
@@ -340,8 +339,7 @@ namespace ZigBeeCommissioning
                 }
             }
 
-            // After two unanswered sends the method returns ERROR here. This exit happens before
-            // the unsubscribe below.
+            // After two unanswered sends the method removes the handler and returns ERROR here.
             if (bResponse == false)
             {
                 System.Windows.Forms.MessageBox.Show("The device is not responding to BindingList request ",
@@ -349,10 +347,14 @@ namespace ZigBeeCommissioning
                 this.progressBarNew.Value = 0;
                 this.progressBarNew.Refresh();
                 this.LbLevel.Refresh();
+                if (_iConnection == 0)
+                    _smSerial.FrameReceivedDiscovery -= new EventHandler(smSerial_FrameReceivedDiscovery);
+                else
+                    _smSocket.FrameReceivedDiscovery -= new EventHandler(smSocket_FrameReceivedDiscovery);
                 return RetCode.ERROR;
             }
 
-            // The handler is removed only on this path, after a matching frame has been received.
+            // On this path the handler is removed after a matching frame has been received.
             if (this._iConnection == 0)
                 this._smSerial.FrameReceivedDiscovery -= this.smSerial_FrameReceivedDiscovery;
             else
@@ -485,7 +487,7 @@ namespace ZigBeeCommissioning
                 }
             }
 
-            // Returns ERROR here without removing the frame handler.
+            // Returns ERROR here after removing the frame handler.
             if (bResponse == false)
             {
                 System.Windows.Forms.MessageBox.Show("WARNING: the device is not responding",
@@ -493,6 +495,10 @@ namespace ZigBeeCommissioning
                 this.progressBarNew.Value = 0;
                 this.progressBarNew.Refresh();
                 this.LbLevel.Refresh();
+                if (_iConnection == 0)
+                    _smSerial.FrameReceivedDiscovery -= new EventHandler(smSerial_FrameReceivedDiscovery);
+                else
+                    _smSocket.FrameReceivedDiscovery -= new EventHandler(smSocket_FrameReceivedDiscovery);
                 return RetCode.ERROR;
             }
 
@@ -634,7 +640,7 @@ namespace ZigBeeCommissioning
                 }
             }
 
-            // No reply after both sends returns ERROR before the handler is removed.
+            // No reply after both sends removes the handler and returns ERROR.
             if (bResponse == false)
             {
                 System.Windows.Forms.MessageBox.Show("WARNING: the device is not responding",
@@ -642,6 +648,10 @@ namespace ZigBeeCommissioning
                 this.progressBarNew.Value = 0;
                 this.progressBarNew.Refresh();
                 this.LbLevel.Refresh();
+                if (_iConnection == 0)
+                    _smSerial.FrameReceivedDiscovery -= new EventHandler(smSerial_FrameReceivedDiscovery);
+                else
+                    _smSocket.FrameReceivedDiscovery -= new EventHandler(smSocket_FrameReceivedDiscovery);
                 return RetCode.ERROR;
             }
 

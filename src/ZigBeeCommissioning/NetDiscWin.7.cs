@@ -359,6 +359,10 @@ namespace ZigBeeCommissioning
 				this.progressBarNew.Refresh();
 				this.LbLevel.Text = "";
 				this.LbLevel.Refresh();
+				if (_iConnection == 0)
+					_smSerial.FrameReceivedDiscovery -= new EventHandler(smSerial_FrameReceivedDiscovery);
+				else
+					_smSocket.FrameReceivedDiscovery -= new EventHandler(smSocket_FrameReceivedDiscovery);
 				return;
 			}
 			
@@ -520,6 +524,10 @@ namespace ZigBeeCommissioning
 				this.progressBarNew.Refresh();
 				this.LbLevel.Text = "";
 				this.LbLevel.Refresh();
+				if (_iConnection == 0)
+					_smSerial.FrameReceivedDiscovery -= new EventHandler(smSerial_FrameReceivedDiscovery);
+				else
+					_smSocket.FrameReceivedDiscovery -= new EventHandler(smSocket_FrameReceivedDiscovery);
 				return;
 			}
 			
@@ -771,6 +779,10 @@ namespace ZigBeeCommissioning
 				this.progressBarNew.Value = 0;
 				this.progressBarNew.Refresh();
 				this.LbLevel.Refresh();
+				if (_iConnection == 0)
+					_smSerial.FrameReceivedDiscovery -= new EventHandler(smSerial_FrameReceivedDiscovery);
+				else
+					_smSocket.FrameReceivedDiscovery -= new EventHandler(smSocket_FrameReceivedDiscovery);
 				return RetCode.ERROR;
 			}
 			

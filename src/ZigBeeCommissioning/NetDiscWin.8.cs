@@ -47,8 +47,8 @@ namespace ZigBeeCommissioning
             textBoxTime.Enabled = false;
 			checkBox1.Enabled = false;
 			
-			// _leaveNwkAddrChild is set by the leave form's DstNwkAddrChildLv event and is never
-			// cleared here, so once set every later leave uses the MAC address.
+			// _leaveNwkAddrChild is set by the leave form's DstNwkAddrChildLv event and cleared when
+			// the form closes, so while it is set further clicks fill the MAC address.
 			if (!_leaveNwkAddrChild) 
 			{
 				string[] sA =new string[2];
@@ -109,6 +109,7 @@ namespace ZigBeeCommissioning
 		private void _leaveForm_LeaveFormClosed(object sender, EventArgs e)
 		{
 			_leaveForm = null;
+			_leaveNwkAddrChild = false;
 
 			bStart.Enabled = true;
 			bSave.Enabled = true;
@@ -373,9 +374,9 @@ namespace ZigBeeCommissioning
 			plus[1] = 0x2b;
 			plus[2] = 0x2b;
 			if (_iConnection == 0)
-				this._smSerial.SendDataZigBee(plus, _bProtWithCks);
+				this._smSerial.SendDataZigBee(plus, false);
 			else
-				this._smSocket.SendDataZigBee(plus, _bProtWithCks);
+				this._smSocket.SendDataZigBee(plus, false);
 
 			for (int i = 0; i < doPolling ; )
 			{
@@ -399,9 +400,9 @@ namespace ZigBeeCommissioning
 			if (!answ)
 			{
 				if (_iConnection == 0)
-					this._smSerial.SendDataZigBee(plus, _bProtWithCks);
+					this._smSerial.SendDataZigBee(plus, false);
 				else
-					this._smSocket.SendDataZigBee(plus, _bProtWithCks);
+					this._smSocket.SendDataZigBee(plus, false);
 
 				for (int i = 0; i < doPolling ; )
 				{

@@ -155,8 +155,8 @@ namespace ZigBeeCommissioning
 
 
             // Items are added in this order, so the menu shows information first and then
-            // commands. The AFDirectRequest item icpa w is created but is not in this list.
-            this.menu3.Items.AddRange(new ToolStripMenuItem[] { r3,m3, b3, c3, d3, e3, f3, h3, g3, i3, icp, j3, j4, j5, icpq, icpa });
+            // commands.
+            this.menu3.Items.AddRange(new ToolStripMenuItem[] { r3,m3, b3, c3, d3, e3, f3, h3, g3, i3, icp, j3, j4, j5, icpq, icpa, icpw });
             #endregion
 
             // The tree is cleared before the update starts, and BeginUpdate holds off redrawing
