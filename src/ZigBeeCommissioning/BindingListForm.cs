@@ -44,8 +44,10 @@ namespace ZigBeeCommissioning
             // A null nwk_hex throws here. The upper-cased text is what Refresh later sends.
             tbNwkAddrSrc.Text = nwk_hex.ToUpper();
             dGridViewSource.AutoSizeRowsMode = DataGridViewAutoSizeRowsMode.DisplayedCells;
-            dGridViewSource.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.DisplayedCells;
             dGridViewSource.DataSource = datatable;
+            // Mono: an automatic column size mode throws whenever the binding adds columns, so the
+            // columns are sized once here.
+            dGridViewSource.AutoResizeColumns(DataGridViewAutoSizeColumnsMode.DisplayedCells);
             dGridViewSource.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
             tbRefreshSource.Enabled = true;
         }
@@ -55,8 +57,10 @@ namespace ZigBeeCommissioning
             tbNwkAddrDst.Text = nwk_hex.ToUpper();           
             DataGridTableStyle dataGridTable = new DataGridTableStyle();
             dGridViewDestination.AutoSizeRowsMode = DataGridViewAutoSizeRowsMode.DisplayedCells;
-            dGridViewDestination.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.DisplayedCells;
             dGridViewDestination.DataSource = datatable;
+            // Mono: an automatic column size mode throws whenever the binding adds columns, so the
+            // columns are sized once here.
+            dGridViewDestination.AutoResizeColumns(DataGridViewAutoSizeColumnsMode.DisplayedCells);
             dGridViewDestination.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
             tbRefreshDestination.Enabled = true;
         }
