@@ -80,7 +80,10 @@ namespace ZigBeeCommissioning{
             _thStartDiscovery.Abort();
             _thStartDiscovery.Join();
 
-            // A short pause before the abort thread is stopped.
+            // Mono: an abort does not reach a thread idle in its message loop, so the abort window
+            // is closed through that loop first. A short pause before the abort thread is stopped.
+            if (aAbortForm != null && aAbortForm.IsHandleCreated)
+                aAbortForm.BeginInvoke(new MethodInvoker(aAbortForm.Close));
             Thread.Sleep(50);
             _thAbortButton.Abort();
             _thStartDiscovery.Join();

@@ -926,6 +926,7 @@ namespace ZigBeeCommissioning
         private void AbortButtonThread()
         {
             AbortForm netCommEdit = new AbortForm();
+            aAbortForm = netCommEdit;
             System.Windows.Forms.Application.Run(netCommEdit);
             if (close_abort_window)
             {
