@@ -87,6 +87,10 @@ namespace ZentaNex
             {
                 switch (tech)
                 {
+                    case TypeTechnology.ZIGBEE:
+                        if (sock != null)
+                            return new ZigBeeCommissioning.ZigBeeCommissioningMain(TypeConnection.REMOTE, sock);
+                        return new ZigBeeCommissioning.ZigBeeCommissioningMain();
                     case TypeTechnology.MESHLITE:
                         return new MeshCommissioning.MeshCommissioningMain();
                 }

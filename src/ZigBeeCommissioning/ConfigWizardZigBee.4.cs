@@ -980,17 +980,26 @@ namespace ZigBeeCommissioning
         }
 
         /// <summary>
-        /// Sends the reset, tells the main window (which drops the link) and closes. The code
-        /// fixes no reset code: command 0x10 with parameter 0x00 for the soft reset and 0x01 for
-        /// the hard one (factory values).
+        /// Sends the reset, shows the module's answer, tells the main window (which drops the
+        /// link) and closes. The code fixes no reset code: command 0x10 with parameter 0x00 for
+        /// the soft reset and 0x01 for the hard one (factory values), answered by 0x11 and a
+        /// status.
         /// </summary>
-        private void SendReset(byte pType)
+        private void SendReset(byte pType, string pName)
         {
             byte[] vals = new byte[3] { 0x02, 0x10, pType };
 
+            _smSerial.FrameReceivedWizard += new EventHandler(smSerial_FrameReceivedWizard);
             _smSerial.SendDataZigBee(vals, _bIsCKSEnabled);
-            // Lets the reply arrive before the main window closes the port.
-            Thread.Sleep(200);
+            Common.EventArguments.SerialFrameReceivedZigBee args = (Common.EventArguments.SerialFrameReceivedZigBee)cwqQueue.Consume(2500);
+            _smSerial.FrameReceivedWizard -= new EventHandler(smSerial_FrameReceivedWizard);
+
+            // The message box also lets the main window show the frames before it stops its
+            // console thread.
+            if (args == null || args.CommandType != 0x11 || args.Status != (byte)Status.ZSUCCESS)
+                MessageBox.Show("The module does not respond", pName, MessageBoxButtons.OK, MessageBoxIcon.Error);
+            else
+                MessageBox.Show(pName + " Command Sent", pName, MessageBoxButtons.OK, MessageBoxIcon.Information);
 
             ResetSent(this, EventArgs.Empty);
             this.Close();
@@ -998,12 +1007,12 @@ namespace ZigBeeCommissioning
 
         private void bSoftReset_Click(object sender, EventArgs e)
         {
-            SendReset(0x00);
+            SendReset(0x00, "Soft Reset");
         }
 
         private void bHardReset_Click(object sender, EventArgs e)
         {
-            SendReset(0x01);
+            SendReset(0x01, "Hard Reset");
         }
 
         /// <summary>

@@ -546,7 +546,8 @@ namespace ZigBeeCommissioning
             cbCOM.Items.Clear();
             _strSerialPortArray = SerialPort.GetPortNames();
             cbCOM.Items.AddRange(_strSerialPortArray);
-            cbCOM.SelectedIndex = com;
+            if (cbCOM.Items.Count > 0)
+                cbCOM.SelectedIndex = com;
             cbZBProt.SelectedIndex = protocol;
             if (cbZBProt.SelectedIndex == 1)
             {
@@ -1232,7 +1233,7 @@ namespace ZigBeeCommissioning
                 this.sourceAutoComplete_cbHex.AddRange(new string[] { cbHex.Text.ToString() });
 
                 int already_present_hex_in_file=0;
-                // History lines are written with Environment.NewLine ("\r\n"). Split('\n') leaves
+                // History lines are written with "\r\n". Split('\n') leaves
                 // a '\r' on each line, which is trimmed, and skips the empty element after the
                 // last newline. "01 \r\nAB \r\n" yields "01 " and "AB ".
                 string[] hex_file_content = File.ReadAllText(path_cbHex).Split('\n'); //tante stringhe quante sono le validi
@@ -1265,9 +1266,9 @@ namespace ZigBeeCommissioning
                     this.cbHex.Items.AddRange(hex_file_content);
 
                     // Append only when the command is new, so the file holds each command once.
-                    // The line ending must stay Environment.NewLine for the readers above and in
-                    // bConnect_Click.
-                    File.AppendAllText(path_cbHex, cbHex.Text + Environment.NewLine);
+                    // The line ending must stay "\r\n" for the readers above and in bConnect_Click
+                    // (Environment.NewLine is "\n" under Mono on Linux).
+                    File.AppendAllText(path_cbHex, cbHex.Text + "\r\n");
                 }                
                 cbHex.Text = "";
             }

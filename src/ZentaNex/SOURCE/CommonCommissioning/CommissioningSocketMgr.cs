@@ -196,7 +196,7 @@ namespace ZentaNex.SOURCE.CommonCommissioning
         {
             int iErrCode = 0;
             int bytesRead = 0;
-            byte[] pSendCommand = new byte[3] { 0x02, 0x14, 0x06 };
+            byte[] pSendCommand = new byte[3] { 0x02, 0x14, 0x09 };
 
             byte[] checksum  = new byte[4]{0x03 ,0x14,0x09 , 0x20};
             byte[] bufferReceivedData = new byte[7];

@@ -1,0 +1,188 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Windows.Forms;
+using Xunit;
+using ZigBeeCommissioning;
+
+namespace ZentaNex.Tests
+{
+    public class ZigBeeTests
+    {
+        private const string Port = "/dev/ttyUSB6";
+        private const int RemotePort = 5006;        // not the shipped 5000: other areas' stand-ins may hold it
+        private const BindingFlags Any = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
+
+        [Fact]
+        public void ConsoleConnectsSendsRawFramesKeepsTheLogAndDisconnects()
+        {
+            using (new DeviceStandIn("zigbee", Port))
+            using (LauncherForm launcher = new LauncherForm())
+            {
+                ZigBeeCommissioningMain main = (ZigBeeCommissioningMain)launcher.OpenWindow(LauncherForm.COMMISSIONING, TypeTechnology.ZIGBEE, false);
+                Connect(main);
+                RichTextBox log = Get<RichTextBox>(main, "rtbDisplay");
+                Assert.Equal(6, Get<ComboBox>(main, "cbCommands").Items.Count);
+
+                SendHex(main, "02 14 04");
+                Assert.True(Ui.WaitFor(() => Flat(log).Contains("IN:   10 15 00 04 0c 5a 42 50 52 4f 31 2d 30 32 2e 30 31"), 3000), log.Text);
+                Assert.Contains("OUT:  02 14 04", Flat(log));
+
+                string file = TempFile(".rtf");
+                Answer(() => Get<Button>(main, "bSave").PerformClick(), file);
+                Get<Button>(main, "bClear").PerformClick();
+                Assert.DoesNotContain("OUT:", log.Text);
+                Answer(() => Get<Button>(main, "bLoad").PerformClick(), file);
+                Assert.Contains("OUT:  02 14 04", Flat(log));
+
+                Assert.Contains("Disconnect: Exit Configuration Mode", Answer(() => Get<Button>(main, "bConnect").PerformClick()));
+                Assert.Equal("Connect", Get<Button>(main, "bConnect").Text);
+                main.Close();
+                File.Delete(file);
+            }
+        }
+
+        [Fact]
+        public void ConsoleWorksOverTheRemoteSocket()
+        {
+            using (new DeviceStandIn("zigbee", Port, RemotePort))
+            using (LauncherForm launcher = new LauncherForm())
+            {
+                Get<TextBox>(launcher, "tbPort").Text = RemotePort.ToString();
+                ZigBeeCommissioningMain main = (ZigBeeCommissioningMain)launcher.OpenWindow(LauncherForm.COMMISSIONING, TypeTechnology.ZIGBEE, true);
+                Assert.False(Get<GroupBox>(main, "gbSerial").Enabled);
+                Get<Button>(main, "bConnect").PerformClick();
+                Assert.Equal("Disconnect", Get<Button>(main, "bConnect").Text);
+                Assert.False(Get<Button>(main, "bConfigWizard").Enabled);     // the wizard is serial only
+                Ui.WaitFor(() => false, 300);                                  // the receiver's first flush
+
+                SendHex(main, "02 14 50");
+                RichTextBox log = Get<RichTextBox>(main, "rtbDisplay");
+                Assert.True(Ui.WaitFor(() => Flat(log).Contains("IN:   06 15 00 50 02 62 1a"), 3000));
+
+                Assert.Contains("Disconnect: Exit Configuration Mode", Answer(() => Get<Button>(main, "bConnect").PerformClick()));
+                main.Close();
+            }
+        }
+
+        [Fact]
+        public void WizardReadsAppliesSavesLoadsAndResets()
+        {
+            using (new DeviceStandIn("zigbee", Port))
+            using (LauncherForm launcher = new LauncherForm())
+            {
+                ZigBeeCommissioningMain main = (ZigBeeCommissioningMain)launcher.OpenWindow(LauncherForm.COMMISSIONING, TypeTechnology.ZIGBEE, false);
+                Connect(main);
+                Assert.Empty(Answer(() => Get<Button>(main, "bConfigWizard").PerformClick()));   // range file found
+                ConfigWizardZigBee wizard = Get<ConfigWizardZigBee>(main, "_cwWiz");
+                Assert.Equal("PAN_C", Get<TextBox>(wizard, "tbTypeOfDevice").Text);
+                Assert.True(Get<GroupBox>(wizard, "gbAdvancedAttr").Enabled);
+
+                Assert.Contains("Success: Refresh Values Terminated", Answer(() => Get<Button>(wizard, "bReadAll").PerformClick()));
+                Assert.Equal("ZBPRO1-02.01", Get<TextBox>(wizard, "tbStackVer").Text);
+                Assert.Equal("621A", Get<TextBox>(wizard, "tbPanId").Text);
+                Assert.Equal("15", Get<TextBox>(wizard, "tbCurrentCh").Text);
+                TextBox power = Get<TextBox>(wizard, "tbPowerAtten");
+                TextBox bindTimeout = Get<TextBox>(wizard, "tbEDBindTimout");
+                Assert.Equal("1", power.Text);
+
+                power.Text = "7";
+                bindTimeout.Text = "2A";
+                Get<CheckBox>(wizard, "cbRCh11").Checked = false;
+                List<string> applied = Answer(() => Get<Button>(wizard, "bApply").PerformClick());
+                Assert.True(applied.Contains("Success: Registers setting completed"), string.Join("|", applied));
+                string file = TempFile(".txt");
+                Answer(() => Get<Button>(wizard, "bSave").PerformClick(), file);
+                Assert.Contains("\n2=7\n", File.ReadAllText(file));
+                power.Text = "3";
+                bindTimeout.Text = "00";
+                Get<CheckBox>(wizard, "cbRCh11").Checked = true;
+                Answer(() => Get<Button>(wizard, "bReadAll").PerformClick());
+                Assert.Equal("7", power.Text);                                  // read back from the module
+                Assert.Equal("2A", bindTimeout.Text);
+                Assert.False(Get<CheckBox>(wizard, "cbRCh11").Checked);
+                Assert.True(Get<CheckBox>(wizard, "cbRCh12").Checked);
+                power.Text = "3";
+                Assert.Contains("Success: Configuration Loaded", Answer(() => Get<Button>(wizard, "bLoad").PerformClick(), file));
+                Assert.Equal("7", power.Text);
+
+                Assert.Contains("Start Network: Network started", Answer(() => Get<Button>(wizard, "bStartNet").PerformClick()));
+                Answer(() => Get<Button>(wizard, "bReadAll").PerformClick());
+                Assert.Equal("12", Get<TextBox>(wizard, "tbCurrentCh").Text);  // lowest channel of the new mask
+
+                Ui.WaitFor(() => false, 1500);     // the console shows its backlog (its thread waits on the UI)
+                Assert.Equal(new[] { "Soft Reset: Soft Reset Command Sent", "Info: You need to reconnect to the module" },
+                    Answer(() => Get<Button>(wizard, "bSoftReset").PerformClick()));
+                Assert.Null(Get<ConfigWizardZigBee>(main, "_cwWiz"));
+                Assert.Equal("Connect", Get<Button>(main, "bConnect").Text);
+                main.Close();
+                File.Delete(file);
+            }
+        }
+
+        private static void Connect(ZigBeeCommissioningMain main)
+        {
+            ComboBox com = Get<ComboBox>(main, "cbCOM");
+            com.SelectedIndex = com.Items.IndexOf(Port);
+            Get<Button>(main, "bConnect").PerformClick();
+            Assert.Equal("Disconnect", Get<Button>(main, "bConnect").Text);
+            Ui.WaitFor(() => false, 300);          // the receiver starts by emptying the line
+        }
+
+        private static void SendHex(ZigBeeCommissioningMain main, string hex)
+        {
+            Get<ComboBox>(main, "cbHex").Text = hex;
+            Get<Button>(main, "bSend").PerformClick();
+        }
+
+        /// <summary>The console text with its 39-character line breaks taken out.</summary>
+        private static string Flat(RichTextBox log)
+        {
+            return log.Text.Replace("\r", "").Replace("\n", "");
+        }
+
+        private static T Get<T>(object owner, string field)
+        {
+            return (T)owner.GetType().GetField(field, Any).GetValue(owner);
+        }
+
+        private static string TempFile(string extension)
+        {
+            return Path.Combine(Path.GetTempPath(), "zigbee-" + Guid.NewGuid().ToString("N") + extension);
+        }
+
+        /// <summary>
+        /// Runs the action answering its message boxes, and its file dialogs with the given names.
+        /// </summary>
+        private static List<string> Answer(Action action, params string[] files)
+        {
+            Queue<string> names = new Queue<string>(files);
+            Timer timer = new Timer();
+            timer.Interval = 100;
+            timer.Tick += delegate
+            {
+                foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
+                {
+                    if (form.GetType().Name != "DialogForm" || names.Count == 0)
+                        continue;
+                    object dialog = form.GetType().GetField("owner", Any).GetValue(form);
+                    ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", Any).GetValue(dialog)).Text = names.Dequeue();
+                    typeof(FileDialog).GetMethod("OnClickOpenSaveButton", Any).Invoke(dialog, new object[] { null, EventArgs.Empty });
+                }
+            };
+            timer.Start();
+            try
+            {
+                return Ui.AnswerMessageBoxes(action);
+            }
+            finally
+            {
+                timer.Stop();
+                timer.Dispose();
+            }
+        }
+    }
+}
