@@ -15,6 +15,7 @@ namespace ZentaNex.Tests
     {
         private const string Port = "/dev/ttyUSB7";
         private const string Mode = "zigbee";
+        private const int RemotePort = 5007;        // not the shipped 5000: other areas' stand-ins may hold it
 
         private static object Call(object target, string name, params object[] args)
         {
@@ -332,6 +333,24 @@ namespace ZentaNex.Tests
                 Assert.Equal("a", rows.Rows[0][3]);
                 list.Close();
                 Application.DoEvents();
+
+                // A table entry: the gateway's endpoint 1 binds cluster 0008 to group 1234.
+                Command(disc, "00-00", "Bind/Unbind(Table_Entry)");
+                BindingSingleForm single = Get<BindingSingleForm>(disc, "_bindingSingleForm");
+                Pick(single, "treeViewSource", "EndPoint: 1", "Cluster Output: 0008");
+                Get<RadioButton>(single, "rbGrpAddr").Checked = true;
+                Get<TextBox>(single, "tbGrpAddr").Text = "1234";
+                Get<Button>(single, "bBinding").PerformClick();
+                Assert.EndsWith("DstAddrMode: 01\nDestinatio Addr: 1234\nDestination EndPoint: FF\nStatus: SUCCESS", Log(disc));
+                single.Close();
+                Application.DoEvents();
+                Command(disc, "00-00", "BindingList");
+                list = Get<BindingListForm>(disc, "_bindingListForm");
+                rows = (System.Data.DataTable)Get<DataGridView>(list, "dGridViewSource").DataSource;
+                Assert.Equal(2, rows.Rows.Count);
+                Assert.Equal(new object[] { "1234", "NA", "0008" }, new[] { rows.Rows[1][2], rows.Rows[1][3], rows.Rows[1][4] });
+                list.Close();
+                Application.DoEvents();
                 Close(main, disc);
             }
         }
@@ -480,6 +499,28 @@ namespace ZentaNex.Tests
                 Ui.AnswerMessageBoxes(() => main.Close());
                 Application.DoEvents();
                 _launcher.Dispose();
+            }
+        }
+    
+        [Fact]
+        public void DiscoveryRunsOverTheRemoteSocketWithTheChecksumOn()
+        {
+            using (new DeviceStandIn(Mode, Port, RemotePort, "--cks"))
+            using (LauncherForm launcher = new LauncherForm())
+            {
+                Get<TextBox>(launcher, "tbPort").Text = RemotePort.ToString();
+                ZigBeeCommissioningMain main = (ZigBeeCommissioningMain)launcher.OpenWindow(LauncherForm.COMMISSIONING, TypeTechnology.ZIGBEE, true);
+                Get<Button>(main, "bConnect").PerformClick();
+                Assert.True(Get<bool>(main, "_bCKSEnabled"));
+                Get<Button>(main, "bStartDiscovery").PerformClick();
+                NetDiscWin disc = Get<NetDiscWin>(main, "_netDiscWin");
+                Get<TextBox>(disc, "textBoxTime").Text = "1";
+                Call(disc, "bStart_Click", null, EventArgs.Empty);
+                Assert.Equal(7, Get<TreeView>(disc, "treeView1").GetNodeCount(true));
+                disc.Close();
+                Application.DoEvents();
+                Ui.AnswerMessageBoxes(() => main.Close());
+                Application.DoEvents();
             }
         }
     }
