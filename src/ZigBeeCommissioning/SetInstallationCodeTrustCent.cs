@@ -274,17 +274,18 @@ namespace ZigBeeCommissioning
         private void  PopulateInstalCodeSzIdTable()
         {            
             // Columns are Speed Id and code size in bytes without CRC. Entries past the second are
-            // outside the two grid columns.
+            // outside the two grid columns, so only the first two are added (Mono throws on more
+            // values than columns; Windows drops them).
             string[] row1 = new string[] { "0", "6" ,"8" };
             string[] row2 = new string[] { "1", "8" ,"10"};
             string[] row3 = new string[] { "2", "12","14"};
             string[] row4 = new string[] { "3", "16","18"};
 
 
-            dgInstalCodeSzId.Rows.Add(row1);
-            dgInstalCodeSzId.Rows.Add(row2);
-            dgInstalCodeSzId.Rows.Add(row3);
-            dgInstalCodeSzId.Rows.Add(row4);
+            dgInstalCodeSzId.Rows.Add(row1[0], row1[1]);
+            dgInstalCodeSzId.Rows.Add(row2[0], row2[1]);
+            dgInstalCodeSzId.Rows.Add(row3[0], row3[1]);
+            dgInstalCodeSzId.Rows.Add(row4[0], row4[1]);
             // Row headers are hidden so the two 80-pixel columns fit the fixed, scroll-free grid.
             dgInstalCodeSzId.RowHeadersVisible = false;
 
