@@ -27,7 +27,11 @@ namespace ZentaNex.Tests
                 RichTextBox log = Get<RichTextBox>(main, "rtbDisplay");
                 Assert.Equal(6, Get<ComboBox>(main, "cbCommands").Items.Count);
 
+                string history = Path.Combine(Application.StartupPath, "TMP", "ZigBee", "cbHex.txt");
+                File.WriteAllText(history, "");
                 SendHex(main, "02 14 04");
+                SendHex(main, "02 14 04");
+                Assert.Equal("02 14 04 \r\n", File.ReadAllText(history));     // kept once, whole
                 Assert.True(Ui.WaitFor(() => Flat(log).Contains("IN:   10 15 00 04 0c 5a 42 50 52 4f 31 2d 30 32 2e 30 31"), 3000), log.Text);
                 Assert.Contains("OUT:  02 14 04", Flat(log));
 
@@ -38,6 +42,7 @@ namespace ZentaNex.Tests
                 Answer(() => Get<Button>(main, "bLoad").PerformClick(), file);
                 Assert.Contains("OUT:  02 14 04", Flat(log));
 
+                Drain();
                 Assert.Contains("Disconnect: Exit Configuration Mode", Answer(() => Get<Button>(main, "bConnect").PerformClick()));
                 Assert.Equal("Connect", Get<Button>(main, "bConnect").Text);
                 main.Close();
@@ -54,6 +59,11 @@ namespace ZentaNex.Tests
                 Get<TextBox>(launcher, "tbPort").Text = RemotePort.ToString();
                 ZigBeeCommissioningMain main = (ZigBeeCommissioningMain)launcher.OpenWindow(LauncherForm.COMMISSIONING, TypeTechnology.ZIGBEE, true);
                 Assert.False(Get<GroupBox>(main, "gbSerial").Enabled);
+                ComboBox protocol = Get<ComboBox>(main, "cbZBProt");
+                protocol.SelectedIndex = 0;
+                Assert.Equal(new[] { "Info: ZB Protocol 2007 not supported via GPRS/GSM" },
+                    Answer(() => Get<Button>(main, "bConnect").PerformClick()));
+                protocol.SelectedIndex = 1;
                 Get<Button>(main, "bConnect").PerformClick();
                 Assert.Equal("Disconnect", Get<Button>(main, "bConnect").Text);
                 Assert.False(Get<Button>(main, "bConfigWizard").Enabled);     // the wizard is serial only
@@ -63,6 +73,7 @@ namespace ZentaNex.Tests
                 RichTextBox log = Get<RichTextBox>(main, "rtbDisplay");
                 Assert.True(Ui.WaitFor(() => Flat(log).Contains("IN:   06 15 00 50 02 62 1a"), 3000));
 
+                Drain();
                 Assert.Contains("Disconnect: Exit Configuration Mode", Answer(() => Get<Button>(main, "bConnect").PerformClick()));
                 main.Close();
             }
@@ -113,7 +124,7 @@ namespace ZentaNex.Tests
                 Answer(() => Get<Button>(wizard, "bReadAll").PerformClick());
                 Assert.Equal("12", Get<TextBox>(wizard, "tbCurrentCh").Text);  // lowest channel of the new mask
 
-                Ui.WaitFor(() => false, 1500);     // the console shows its backlog (its thread waits on the UI)
+                Drain();
                 Assert.Equal(new[] { "Soft Reset: Soft Reset Command Sent", "Info: You need to reconnect to the module" },
                     Answer(() => Get<Button>(wizard, "bSoftReset").PerformClick()));
                 Assert.Null(Get<ConfigWizardZigBee>(main, "_cwWiz"));
@@ -123,6 +134,126 @@ namespace ZentaNex.Tests
             }
         }
 
+        [Theory]
+        [InlineData(false)]
+        [InlineData(true)]
+        public void AModuleWithTheChecksumOnIsTalkedToWithIt(bool remote)
+        {
+            using (new DeviceStandIn("zigbee", Port, RemotePort, "--cks"))
+            using (LauncherForm launcher = new LauncherForm())
+            {
+                Get<TextBox>(launcher, "tbPort").Text = RemotePort.ToString();
+                ZigBeeCommissioningMain main = (ZigBeeCommissioningMain)launcher.OpenWindow(LauncherForm.COMMISSIONING, TypeTechnology.ZIGBEE, remote);
+                if (remote)
+                    Get<Button>(main, "bConnect").PerformClick();
+                else
+                    Connect(main);
+                Assert.True(Get<bool>(main, "_bProtWithCKSupported"));
+                Assert.True(Get<bool>(main, "_bCKSEnabled"));
+                Drain();
+                Assert.Contains("Disconnect: Exit Configuration Mode", Answer(() => Get<Button>(main, "bConnect").PerformClick()));
+                main.Close();
+            }
+        }
+
+        [Fact]
+        public void ApplyingSerialSpeedAndChecksumSwitchesTheLink()
+        {
+            using (new DeviceStandIn("zigbee", Port))
+            using (LauncherForm launcher = new LauncherForm())
+            {
+                ZigBeeCommissioningMain main = (ZigBeeCommissioningMain)launcher.OpenWindow(LauncherForm.COMMISSIONING, TypeTechnology.ZIGBEE, false);
+                Connect(main);
+                Answer(() => Get<Button>(main, "bConfigWizard").PerformClick());
+                ConfigWizardZigBee wizard = Get<ConfigWizardZigBee>(main, "_cwWiz");
+                Answer(() => Get<Button>(wizard, "bReadAll").PerformClick());
+
+                Get<RadioButton>(wizard, "rb57600baud").Checked = true;
+                Get<CheckBox>(wizard, "cbSerProtCKS").Checked = true;
+                Assert.Contains("Success: Registers setting completed", Answer(() => Get<Button>(wizard, "bApply").PerformClick()));
+                Assert.Equal("57600", Get<ComboBox>(main, "cbBaud").Text);
+                Assert.True(Get<bool>(main, "_bCKSEnabled"));
+
+                Get<RadioButton>(wizard, "rb115200baud").Checked = true;
+                Get<CheckBox>(wizard, "cbSerProtCKS").Checked = false;
+                Assert.Contains("Success: Refresh Values Terminated", Answer(() => Get<Button>(wizard, "bReadAll").PerformClick()));
+                Assert.True(Get<RadioButton>(wizard, "rb57600baud").Checked);   // read with the checksum
+                Assert.True(Get<CheckBox>(wizard, "cbSerProtCKS").Checked);
+                wizard.Close();
+                Drain();
+                Assert.Contains("Disconnect: Exit Configuration Mode", Answer(() => Get<Button>(main, "bConnect").PerformClick()));
+                main.Close();
+            }
+        }
+
+        [Fact]
+        public void TheWizardRefusesAStackOtherThanTheOneChosen()
+        {
+            using (new DeviceStandIn("zigbee", Port))
+            using (LauncherForm launcher = new LauncherForm())
+            {
+                ZigBeeCommissioningMain main = (ZigBeeCommissioningMain)launcher.OpenWindow(LauncherForm.COMMISSIONING, TypeTechnology.ZIGBEE, false);
+                Get<ComboBox>(main, "cbZBProt").SelectedIndex = 0;             // 2007, the module is PRO
+                Connect(main);
+                Drain();
+                Assert.Equal(new[] { "Error: ZB Protocol selected mismatch", "Info: You need to reconnect to the module" },
+                    Answer(() => Get<Button>(main, "bConfigWizard").PerformClick()));
+                Assert.Null(Get<ConfigWizardZigBee>(main, "_cwWiz"));
+                Assert.Equal("Connect", Get<Button>(main, "bConnect").Text);
+                main.Close();
+            }
+        }
+
+        [Theory]
+        [InlineData(true)]
+        [InlineData(false)]
+        public void TheWizardChecksValuesAgainstTheRangesOfTheFileOrItsOwn(bool rangeFile)
+        {
+            string ranges = Path.Combine(Application.StartupPath, "ConfigTool", "ZigBee", "Info_ZB_PRO_02_01.xml");
+            if (!rangeFile)
+                File.Move(ranges, ranges + ".away");
+            try
+            {
+                using (new DeviceStandIn("zigbee", Port))
+                using (LauncherForm launcher = new LauncherForm())
+                {
+                    ZigBeeCommissioningMain main = (ZigBeeCommissioningMain)launcher.OpenWindow(LauncherForm.COMMISSIONING, TypeTechnology.ZIGBEE, false);
+                    Connect(main);
+                    List<string> boxes = Answer(() => Get<Button>(main, "bConfigWizard").PerformClick());
+                    Assert.Equal(rangeFile ? 0 : 2, boxes.Count);
+                    ConfigWizardZigBee wizard = Get<ConfigWizardZigBee>(main, "_cwWiz");
+
+                    TextBox ep = Get<TextBox>(wizard, "tbFrWinEPAdv");
+                    ep.Text = "F5";
+                    Assert.Equal(new[] { "Fragmentation Window EP: Value out of Range" }, Answer(() => Handler(wizard, "tbEPFrWinSzAdv_Leave", ep)));
+                    Assert.Equal("01", ep.Text);
+                    TextBox power = Get<TextBox>(wizard, "tbPowerAtten");
+                    Assert.Equal(new[] { "Error: Value Overflow" }, Answer(() => power.Text = "300"));
+                    Assert.Equal("1", power.Text);
+
+                    string file = TempFile(".txt");
+                    File.WriteAllText(file, "02=5\nZZ=1\n");
+                    Assert.Equal(new[] { "Error: Bad Configuration file" }, Answer(() => Get<Button>(wizard, "bLoad").PerformClick(), file));
+                    Assert.Equal("1", power.Text);
+                    File.Delete(file);
+                    wizard.Close();
+                    Drain();
+                    Answer(() => Get<Button>(main, "bConnect").PerformClick());
+                    main.Close();
+                }
+            }
+            finally
+            {
+                if (!rangeFile)
+                    File.Move(ranges + ".away", ranges);
+            }
+        }
+
+        private static void Handler(Form form, string name, object sender)
+        {
+            form.GetType().GetMethod(name, Any).Invoke(form, new object[] { sender, EventArgs.Empty });
+        }
+
         private static void Connect(ZigBeeCommissioningMain main)
         {
             ComboBox com = Get<ComboBox>(main, "cbCOM");
@@ -130,6 +261,15 @@ namespace ZentaNex.Tests
             Get<Button>(main, "bConnect").PerformClick();
             Assert.Equal("Disconnect", Get<Button>(main, "bConnect").Text);
             Ui.WaitFor(() => false, 300);          // the receiver starts by emptying the line
+        }
+
+        /// <summary>
+        /// Lets the console show the frames it holds: its thread waits on the UI thread for each,
+        /// and disconnect and reset join it while the UI thread does not pump.
+        /// </summary>
+        private static void Drain()
+        {
+            Ui.WaitFor(() => false, 1500);
         }
 
         private static void SendHex(ZigBeeCommissioningMain main, string hex)
