@@ -176,7 +176,7 @@ namespace ZentaNex.GUI.Commissioning.ZigBee
             Console.WriteLine(filepath);
             // Counts the capture's packets addressed to this PAN. A count of zero only raises a
             // warning; processing goes on, and later filters then return no lines.
-            if ((countLinesInString(appFilter("-r \"" + filepath + "\" -R wpan.dst_pan==0x" + pan + "\"")) == 0))
+            if ((countLinesInString(appFilter("-r \"" + filepath + "\" -R \"wpan.dst_pan==0x" + pan + "\"")) == 0))
             {
                 MessageBox.Show("PAN-ID is not correct!", "Warning", MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
