@@ -433,7 +433,7 @@ namespace MeshCommissioning
                         this.cbRadioPwNEX0.SelectedIndex = cbRadioPwNEX0.FindStringExact("+10dBm/10mW");
                         break;
                     case "2":
-                        this.cbRadioPwNEX0.SelectedIndex = cbRadioPwNEX0.FindStringExact("+14dBm//25mW");
+                        this.cbRadioPwNEX0.SelectedIndex = cbRadioPwNEX0.FindStringExact("+14dBm/25mW");
                         break;
                     case "3":
                         this.cbRadioPwNEX0.SelectedIndex = cbRadioPwNEX0.FindStringExact("+20dBm/100mW");

@@ -57,7 +57,9 @@ namespace MeshCommissioning
             wWait.Show();
             // The frame handler is attached only around each query so the wizard receives module
             // replies just while it waits for them; each detach matches its attach, so handlers
-            // never accumulate over the load.
+            // never accumulate over the load. Frames left in the shared queue (e.g. by discovery)
+            // are drained first, as the other consumers do.
+            while (cwqQueue.Consume(500) != null) cwqQueue.Consume(50);
             _smSerial.FrameReceivedWizard += new System.EventHandler(this.smSerial_FrameReceivedWizard);
             strVersion = GetFwVersion();
             _smSerial.FrameReceivedWizard -= new System.EventHandler(this.smSerial_FrameReceivedWizard);

@@ -724,7 +724,7 @@ namespace MeshCommissioning
                 {
                     String[] strVect_StringBuffer = File.ReadAllText(path_cbHex).Split('\n');
 
-                    // Each entry is written with Environment.NewLine ("\r\n" on Windows).
+                    // Each entry is written with "\r\n".
                     // Splitting on '\n' therefore leaves a '\r' on every entry and an empty string
                     // after the last one. The loop strips the '\r' from all but that last element:
                     // "AA\r\nBB\r\n" gives "AA", "BB", "". The empty entry is added to the lists
@@ -1282,7 +1282,7 @@ namespace MeshCommissioning
                     cbRcpt.Items.Clear();
                     cbRcpt.Items.AddRange(strVect_StringBuffer_Rcpt);
                     //store in non-volatile memory
-                    File.AppendAllText(path_cbRcpt, cbRcpt.Text + Environment.NewLine);
+                    File.AppendAllText(path_cbRcpt, cbRcpt.Text + "\r\n");
 
                 }
                 cbRcpt.Text = "";
@@ -1320,7 +1320,7 @@ namespace MeshCommissioning
                     cbData.Items.Clear();
                     cbData.Items.AddRange(strVect_StringBuffer_Data);
                     //store in non-volatile memory
-                    File.AppendAllText(path_cbData, cbData.Text + Environment.NewLine);
+                    File.AppendAllText(path_cbData, cbData.Text + "\r\n");
 
                 }
                 cbData.Text = "";
@@ -1407,7 +1407,7 @@ namespace MeshCommissioning
                         cbHex.Items.Clear();
                         cbHex.Items.AddRange(strVect_StringBuffer);
                         //store in non-volatile memory
-                        File.AppendAllText(path_cbHex, cbHex.Text + Environment.NewLine);
+                        File.AppendAllText(path_cbHex, cbHex.Text + "\r\n");
                     }
                     cbHex.Text = "";
                     smSerial.SendData(byCommandHex);

@@ -699,7 +699,7 @@ namespace MeshCommissioning
                                 case "14":
                                     return "865.300 MHz";
                                 case "15":
-                                    return "865.400 MHz";
+                                    return "865.500 MHz";
                                 case "16":
                                     return "865.700 MHz";
                                 case "17":

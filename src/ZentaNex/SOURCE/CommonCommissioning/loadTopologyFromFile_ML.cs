@@ -98,9 +98,8 @@ namespace ZentaNex.SOURCE.CommonCommissioning
                     ClientID_byte[0] = Convert.ToByte(ClientID[0], 16);
                     ClientID_byte[1] = Convert.ToByte(ClientID[1], 16); 
                     
-                    // The parent is parsed only when neither ID byte is 255. A node with only one
-                    // byte at 255 keeps a 00-00 parent.
-                    if(ClientID_byte[0]!=255 && ClientID_byte[1]!=255)
+                    // The parent is parsed for every node but the coordinator (FF-FF).
+                    if(ClientID_byte[0]!=255 || ClientID_byte[1]!=255)
                         {
                             ParentID_byte[0] = Convert.ToByte(ParentID[0], 16);
                             ParentID_byte[1] = Convert.ToByte(ParentID[1], 16);
@@ -122,11 +121,11 @@ namespace ZentaNex.SOURCE.CommonCommissioning
                     //creo l'indirizzo del coordinator
                     if (ClientID_byte[0] == 255 && ClientID_byte[1] == 255)
                         {
-                              this.net = new netMeshLite(ClientID_byte, SerialNumber_byte, Wakeup, Type, period, Firmware, this.nwkid, this.rb, this.netperiod);
+                              this.net = new netMeshLite(ClientID_byte, SerialNumber_byte, Type, Wakeup, period, Firmware, this.nwkid, this.rb, this.netperiod);
                         }
                         else
                         {
-                             this.net.addDescendant(ClientID_byte, ParentID_byte, SerialNumber_byte, Wakeup, Type, period, Firmware);
+                             this.net.addDescendant(ClientID_byte, ParentID_byte, SerialNumber_byte, Type, Wakeup, period, Firmware);
                         }
                         
                 }//end node==device
