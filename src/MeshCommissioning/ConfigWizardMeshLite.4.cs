@@ -1172,6 +1172,9 @@ namespace MeshCommissioning
         /// <param name="pDefault"></param>
         private void GenericTextBox_EnabledChanged(TextBox pBox, int pRegister, string pDefault)
         {
+            // Under Mono a message box disables the open forms through Enabled, which raises this
+            // already during Load's first message, before the ranges exist.
+            if (_rifxRanges == null) return;
             int default_val = _rifxRanges.FindDefaultFromRegister(pRegister);
 
             // An empty box gets a default when it is disabled, so reading or saving a disabled
