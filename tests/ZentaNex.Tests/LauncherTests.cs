@@ -1,4 +1,7 @@
 using System.Collections.Generic;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
 using System.Windows.Forms;
 using MeshCommissioning;
 using Xunit;
@@ -26,6 +29,12 @@ namespace ZentaNex.Tests
         {
             using (LauncherForm launcher = new LauncherForm())
             {
+                TcpListener closed = new TcpListener(IPAddress.Loopback, 0);
+                closed.Start();
+                int port = ((IPEndPoint)closed.LocalEndpoint).Port;
+                closed.Stop();
+                ((TextBox)typeof(LauncherForm).GetField("tbPort", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .GetValue(launcher)).Text = port.ToString();
                 Form window = null;
                 List<string> boxes = Ui.AnswerMessageBoxes(() =>
                     window = launcher.OpenWindow(LauncherForm.FLASHING, TypeTechnology.MESHLITE, true));
