@@ -884,10 +884,10 @@ namespace ZentaNex
                 tempStr.parity = 0;
                 tempStr.stopbits = 0;
                 tmporport = comportbox.Items[comportbox.SelectedIndex].ToString();
-                // Strips the three-letter prefix from the port name, so COM12 becomes 12. This
-                // only runs for the local link, so on the socket link tempStr keeps its default
-                // values.
-                comport = tmporport.Remove(0, 3);
+                // Takes the digits that end the port name, so COM12 becomes 12 (and /dev/ttyUSB0
+                // 0 under Mono). This only runs for the local link, so on the socket link tempStr
+                // keeps its default values.
+                comport = System.Text.RegularExpressions.Regex.Match(tmporport, @"\d+$").Value;
                 tempStr.serialcom = int.Parse(comport);
             }
             // SelectedItem is non-null here because of the IsPlatformSelected check at the top of
@@ -904,8 +904,8 @@ namespace ZentaNex
                 case (int)ProductIndexes.LE50_868_SO:
                     // Takes the file name's text before its first dot. For example,
                     // C:\fw\GC.B00.01.06.hex gives GC.
-                    string[] helpstring = filepath.Text.Split('\\');
-                    int j5 = filepath.Text.Split('\\').Length - 1;
+                    string[] helpstring = filepath.Text.Split('\\', '/');
+                    int j5 = filepath.Text.Split('\\', '/').Length - 1;
                     string tempfw1 = helpstring[j5].Split('.')[0];
                     // Warns unless the prefix is GC. The two sniffer images are accepted by exact
                     // file name, but only when the platform is NE50-868 Mesh.
@@ -1121,8 +1121,8 @@ namespace ZentaNex
                     break;
                 case (int)ProductIndexes.NE50_433_Mesh:
                 case (int)ProductIndexes.LE50_433_SO:
-                    string[] helpstring1 = filepath.Text.Split('\\');
-                    int j4 = filepath.Text.Split('\\').Length - 1;
+                    string[] helpstring1 = filepath.Text.Split('\\', '/');
+                    int j4 = filepath.Text.Split('\\', '/').Length - 1;
                     string tempfw2 = helpstring1[j4].Split('.')[0];
                     if (tempfw2 != "GD")
                     {
@@ -1267,8 +1267,8 @@ namespace ZentaNex
                     _thProgressBarXE50.Start();
                     break;
                 case (int)ProductIndexes.ME50_169_WMbus:
-                    string[] helpstring2 = filepath.Text.Split('\\');
-                    int j3 = filepath.Text.Split('\\').Length - 1;
+                    string[] helpstring2 = filepath.Text.Split('\\', '/');
+                    int j3 = filepath.Text.Split('\\', '/').Length - 1;
                     string tempfw3 = helpstring2[j3].Split('.')[0];
                     if (tempfw3 != "GI")
                     {
@@ -1358,8 +1358,8 @@ namespace ZentaNex
                     _thProgressBarXE50.Start();
                     break;
                 case (int)ProductIndexes.ME70_169_WMbus:
-                    string[] helpstring3 = filepath.Text.Split('\\');
-                    int j2 = filepath.Text.Split('\\').Length - 1;
+                    string[] helpstring3 = filepath.Text.Split('\\', '/');
+                    int j2 = filepath.Text.Split('\\', '/').Length - 1;
                     string tempfw4 = helpstring3[j2].Split('.')[0];
                     if (tempfw4 != "GL")
                     {
@@ -1450,8 +1450,8 @@ namespace ZentaNex
                 case (int)ProductIndexes.LE70_915_SO:
                 case (int)ProductIndexes.LE51_868_SO:
                 case (int)ProductIndexes.LT70_868_SO:
-                    string[] helpstring4 = filepath.Text.Split('\\');
-                    int j1 = filepath.Text.Split('\\').Length - 1;
+                    string[] helpstring4 = filepath.Text.Split('\\', '/');
+                    int j1 = filepath.Text.Split('\\', '/').Length - 1;
                     string tempfw5 = helpstring4[j1].Split('.')[0];
                     // These four platforms accept three file prefixes.
                     if (tempfw5 != "GJ" && tempfw5 != "GO" && tempfw5 != "GP")
@@ -1571,8 +1571,8 @@ namespace ZentaNex
                     _thProgressBarXE50.Start();
                     break;
                 case (int)ProductIndexes.NE70_868_Mesh:
-                    string[] helpstring5 = filepath.Text.Split('\\');
-                    int j6 = filepath.Text.Split('\\').Length - 1;
+                    string[] helpstring5 = filepath.Text.Split('\\', '/');
+                    int j6 = filepath.Text.Split('\\', '/').Length - 1;
                     string tempfw6 = helpstring5[j6].Split('.')[0];
                     if (tempfw6 != "GJ")
                     {
@@ -1641,12 +1641,10 @@ namespace ZentaNex
                                 DialogResult dr = MessageBox.Show("Due to the configuration of the module the Automatic Switch Prog may take a long time\n\nDo you want to continue anyway?", "Error", System.Windows.Forms.MessageBoxButtons.YesNo, System.Windows.Forms.MessageBoxIcon.Error);
                                 if (dr == DialogResult.Yes)
                                 {
-                                    // After the prompt, the Mesh probe runs a second time before
-                                    // the WM-Bus probe; the S-One probe is not tried for NE70.
-                                    result = connectForBootloaderCommand_ML();
+                                    result = connectForBootloaderCommand_WMbus();
                                     if (!result)
                                     {
-                                        result = connectForBootloaderCommand_WMbus();
+                                        result = connectForBootloaderCommand_SO();
                                     }
                                 }
                                 else
@@ -3657,7 +3655,7 @@ namespace ZentaNex
                                 smSerial.ErrorSerial += new EventHandler(smSerial_ErrorSerial2);
                                 // Cont counts attempts across all five loops.
                                 Cont = Cont + 1;
-                                ProgressBar(Cont * 100 / 144, flashingprogressBar);
+                                ProgressBar(Cont * 100 / 288, flashingprogressBar);
                                 Refresh();
                                 if (smSerial.OpenSerialSOne() == -1)
                                 {

@@ -91,6 +91,8 @@ namespace ZentaNex
                         return new MeshCommissioning.MeshCommissioningMain();
                 }
             }
+            if (tool == FLASHING)
+                return sock == null ? new FlashingManagerWindow(tech) : new FlashingManagerWindow(tech, TypeConnection.REMOTE, sock);
             return null;
         }
 
