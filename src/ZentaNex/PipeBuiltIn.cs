@@ -21,7 +21,7 @@ namespace ZentaNex
 
         public int OpenPipe()
         {
-            npssPipeStream = new NamedPipeServerStream(sPipeName, PipeDirection.Out, 1, PipeTransmissionMode.Message, PipeOptions.WriteThrough, 65536, 65536);
+            npssPipeStream = new NamedPipeServerStream(sPipeName, PipeDirection.Out, 1, Type.GetType("Mono.Runtime") != null ? PipeTransmissionMode.Byte : PipeTransmissionMode.Message, PipeOptions.WriteThrough, 65536, 65536);
             // Blocks the calling thread until a client opens the pipe.
             npssPipeStream.WaitForConnection();
             return 0;

@@ -61,6 +61,7 @@ namespace ZentaNex
                      break;
              }
             thSerialRead = new System.Threading.Thread(SerialThreadRead);
+            thSerialRead.IsBackground = true;
             thSerialRead.Start();
         }
 
@@ -352,7 +353,8 @@ namespace ZentaNex
 
                             if (_infosniffer.Source == 0)
                             {
-                                if (_readBuffer[length] != 0xAA || _readBuffer[length - 1] != 0xAA || _readBuffer[length - 2] != 0xAA)
+                                int last = (_infosniffer.Mode == 4) ? length : length + 1;
+                                if (_readBuffer[last] != 0xAA || _readBuffer[last - 1] != 0xAA || _readBuffer[last - 2] != 0xAA)
                                 {
                                     bAlive = config.ThreadAlive;
                                     continue;

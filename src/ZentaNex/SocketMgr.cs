@@ -202,6 +202,7 @@ namespace ZentaNex
                     break;
             }
             thSocketRead = new Thread(SocketThreadRead);
+            thSocketRead.IsBackground = true;
             thSocketRead.Start();
         }
 
@@ -512,9 +513,10 @@ namespace ZentaNex
 
                             if (_infosniffer.Source == 0)
                             {
-                                if (aSocketBuffer[iCount] != 170 ||
-                                    aSocketBuffer[iCount - 1] != 170 ||
-                                    aSocketBuffer[iCount - 2] != 170)
+                                int last = (_infosniffer.Mode == 4) ? iCount : iCount + 1;
+                                if (aSocketBuffer[last] != 170 ||
+                                    aSocketBuffer[last - 1] != 170 ||
+                                    aSocketBuffer[last - 2] != 170)
                                 {
                                     bAlive = config.ThreadAlive;
                                     continue;

@@ -5,14 +5,15 @@ using System.Windows.Forms;
 using System.IO;
 using ZentaNex.Properties;
 
-namespace ZentaNex.GUI
+namespace ZentaNex.GUI.Commissioning
 {
     /// <summary>
     /// Window that shows the current topology-change alarm text and the path of the alarm log file.
     /// </summary>
-    public class ChangesTopologyLog : Form
+    public class SnifferWindowsAlarmMonitor : Form
     {
         private delegate void ClearLog(String text);
+        private delegate void LightSignal(bool empty);
 
         public EventHandler clearTopolChange;
 
@@ -24,7 +25,7 @@ namespace ZentaNex.GUI
         private OpenFileDialog openLogDialog;
         private Label lbPathLog;
 
-        public ChangesTopologyLog()
+        public SnifferWindowsAlarmMonitor()
         {
             InitializeComponent();
             this.Icon = Resources.JalvemexIco;
@@ -34,9 +35,27 @@ namespace ZentaNex.GUI
         /// <summary>
         /// Replaces the whole window content with the text; it does not append.
         /// </summary>
-        public void writeLog(string text)
+        public void string2Renew(string text)
         {
             LogClearing(text);
+        }
+
+        /// <summary>
+        /// The alarm light: the Clear Alarm button turns green when nothing was found (empty),
+        /// red otherwise.
+        /// </summary>
+        public void lightSignal(bool empty)
+        {
+            if (this.bClear.InvokeRequired)
+            {
+                try
+                {
+                    this.Invoke(new LightSignal(lightSignal), new object[] { empty });
+                }
+                catch { }
+            }
+            else
+                bClear.BackColor = empty ? Color.LimeGreen : Color.Red;
         }
         #endregion
 
@@ -46,6 +65,7 @@ namespace ZentaNex.GUI
             richTextBox_ChangesLog.Clear();
             // The header is written before clearTopolChange is raised, with the button as sender.
             richTextBox_ChangesLog.AppendText("Change Topology - Alarm:\n\r");
+            lightSignal(true);
             clearTopolChange(sender, e);
         }
 
@@ -84,7 +104,7 @@ namespace ZentaNex.GUI
         /// <summary>
         /// The path box is read-only, so this is the only way the Open button gets a path.
         /// </summary>
-        public void writePathLog(string pathlog)
+        public void string2InitRenew(string pathlog)
         {
             tbPathLog.Text = pathlog;
         }
