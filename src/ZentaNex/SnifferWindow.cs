@@ -649,8 +649,14 @@ namespace ZentaNex
                 startbutton.Enabled = true;
                 browserbutton.Enabled = true;
                 bAlarmMonitor.Enabled = false;
-                b_startPacketAnalizer.Enabled = true;
+                b_startPacketAnalizer.Enabled = GetTechnology() != 2;
                 closebutton.Enabled = true;
+                this.textBoxPANID1.Enabled = true;
+                this.textBoxPANID2.Enabled = true;
+                this.textBoxPANID3.Enabled = true;
+                this.textBoxPANID4.Enabled = true;
+                this.textBoxPANID5.Enabled = true;
+                this.checkboxPANID_ANY.Enabled = true;
                 return;
             }
 
@@ -665,6 +671,20 @@ namespace ZentaNex
             else
             {
                 MessageBox.Show("Invalid Analyzer path", "Error", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                this.closebutton.Enabled = true;
+                this.startbutton.Enabled = true;
+                this.browserbutton.Enabled = true;
+                this.bAlarmMonitor.Enabled = false;
+                this.textBoxPANID1.Enabled = true;
+                this.textBoxPANID2.Enabled = true;
+                this.textBoxPANID3.Enabled = true;
+                this.textBoxPANID4.Enabled = true;
+                this.textBoxPANID5.Enabled = true;
+                this.checkboxPANID_ANY.Enabled = true;
+                if (GetTechnology() == 1 || GetTechnology() == 0)
+                    this.b_startPacketAnalizer.Enabled = true;
+                else if(GetTechnology() == 2)
+                    this.b_startPacketAnalizer.Enabled = false;
                 return;
             }
 
