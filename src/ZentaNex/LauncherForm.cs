@@ -93,6 +93,16 @@ namespace ZentaNex
             }
             if (tool == FLASHING)
                 return sock == null ? new FlashingManagerWindow(tech) : new FlashingManagerWindow(tech, TypeConnection.REMOTE, sock);
+            if (tool == SNIFFER)
+            {
+                switch (tech)
+                {
+                    case TypeTechnology.ZIGBEE:
+                    case TypeTechnology.MESHLITE:
+                    case TypeTechnology.MBUS:
+                        return sock == null ? new SnifferWindow(tech) : new SnifferWindow(tech, TypeConnection.REMOTE, sock);
+                }
+            }
             return null;
         }
 

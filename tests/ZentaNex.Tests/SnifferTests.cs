@@ -1,0 +1,198 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+using Xunit;
+
+namespace ZentaNex.Tests
+{
+    public class SnifferTests
+    {
+        private const string Port = "/dev/ttyUSB8";
+
+        private static object Get(object o, string name)
+        {
+            return o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(o);
+        }
+
+        private static T Control<T>(Form window, string name)
+        {
+            return (T)Get(window, name);
+        }
+
+        /// <summary>Runs the action; the folder dialog it opens is answered with the folder (null: cancelled).</summary>
+        private static List<string> AnswerFolderDialog(string folder, Action action)
+        {
+            Timer timer = new Timer();
+            timer.Interval = 100;
+            timer.Tick += delegate
+            {
+                foreach (Form form in Application.OpenForms)
+                {
+                    if (form.GetType().Name != "DialogForm")
+                        continue;
+                    object dialog = Get(form, "owner");
+                    if (!(dialog is FolderBrowserDialog))
+                        continue;
+                    dialog.GetType().GetField("selectedPath", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(dialog, folder);
+                    form.DialogResult = folder == null ? DialogResult.Cancel : DialogResult.OK;
+                    break;
+                }
+            };
+            timer.Start();
+            try
+            {
+                return Ui.AnswerMessageBoxes(action);
+            }
+            finally
+            {
+                timer.Dispose();
+            }
+        }
+
+        private static string NewFolder()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "sniffer8-" + Guid.NewGuid().ToString("N").Substring(0, 8));
+            Directory.CreateDirectory(folder);
+            return folder;
+        }
+
+        private static string Tshark(string capture, string filter, string fields)
+        {
+            ProcessStartInfo info = new ProcessStartInfo(Path.Combine(DeviceStandIn.Root, "stubs", "tshark.exe"),
+                "-r \"" + capture + "\" -R \"" + filter + "\" -Tfields " + fields);
+            info.UseShellExecute = false;
+            info.RedirectStandardOutput = true;
+            using (Process p = Process.Start(info))
+                return p.StandardOutput.ReadToEnd();
+        }
+
+        /// <summary>Opens the window as the launcher does and prepares a start on the stand-in.</summary>
+        private static SnifferWindow Open(LauncherForm launcher, int tech, bool remote)
+        {
+            SnifferWindow window = (SnifferWindow)launcher.OpenWindow(LauncherForm.SNIFFER, tech, remote);
+            if (!remote)
+                Control<ComboBox>(window, "serialcombox").SelectedItem = Port;
+            Control<TextBox>(window, "snifferpath").Text = Path.Combine(DeviceStandIn.Root, "stubs", "wireshark.exe");
+            return window;
+        }
+
+        /// <summary>Ends "Wireshark" as its window's closing would, and waits for the window to take it in.</summary>
+        private static void CloseWireshark(SnifferWindow window)
+        {
+            Process wireshark = (Process)Get(window, "wiresharkprocess");
+            Process.Start("kill", wireshark.Id.ToString()).WaitForExit();
+            Assert.True(Ui.WaitFor(() => Control<Button>(window, "startbutton").Enabled, 60000));
+        }
+
+        private static string Capture(string folder)
+        {
+            return Directory.GetFiles(folder, "*_Captured.PCAP")[0];
+        }
+
+        [Fact]
+        public void ZigBeeCaptureLogsTopologyChangesAndTheMonitorShowsThem()
+        {
+            string folder = NewFolder();
+            using (new DeviceStandIn("sniffer_zigbee", Port, 0, "--period 0.1"))
+            using (LauncherForm launcher = new LauncherForm())
+            {
+                SnifferWindow window = Open(launcher, TypeTechnology.ZIGBEE, false);
+                List<string> boxes = AnswerFolderDialog(folder, () => Control<Button>(window, "startbutton").PerformClick());
+                Assert.Empty(boxes);
+                Assert.True(Ui.WaitFor(() => File.Exists(Path.Combine(folder, Path.GetFileName((string)Get(window, "topologyChangeFileName")))), 40000));
+
+                Control<Button>(window, "bAlarmMonitor").PerformClick();
+                Form monitor = (Form)Get(window, "alarmForm");
+                RichTextBox text = Control<RichTextBox>(monitor, "richTextBox_ChangesLog");
+                Button clear = Control<Button>(monitor, "bClear");
+                Assert.Contains("message:", text.Text);
+                Assert.Equal(System.Drawing.Color.Red, clear.BackColor);
+                clear.PerformClick();
+                Assert.Equal("Change Topology - Alarm:\n", text.Text.Replace("\r", ""));
+                Assert.Equal(System.Drawing.Color.LimeGreen, clear.BackColor);
+                monitor.Close();
+
+                CloseWireshark(window);
+                string log = File.ReadAllText((string)Get(window, "topologyChangeFileName"));
+                Assert.Contains("Packet number:", log);
+                Assert.Contains("PAN Id: 0x1a2b", log);
+                string capture = Capture(folder);
+                Assert.NotEqual("", Tshark(capture, "wpan.dst_pan==0x1a2b", "-e frame.number"));
+                Assert.Contains("-", Tshark(capture, "wpan.rssi<0", "-e wpan.rssi"));
+                Control<Button>(window, "closebutton").PerformClick();
+            }
+        }
+        [Theory]
+        [InlineData(TypeTechnology.MESHLITE, true, "sniffer_mesh", "NE50-868-GC.M0S 13 Band", "Abs value dBm", "meshlite.type==0x64 && meshlite.rssi>3")]
+        [InlineData(TypeTechnology.MBUS, false, "sniffer_mbus", "TinyLite", "R2", "wmbus.M==ff:01 && wmbus.A==a0:56:34:12:01:07")]
+        [InlineData(TypeTechnology.MBUS, true, "sniffer_mbus --source 1", "ME50-868", "Q", "wmbus.M==ff:01 && wmbus.A==b0:56:34:12:01:07")]
+        public void LiveCaptureWritesTheSniffersFramesIntoTheCaptureFile(int tech, bool remote, string mode, string source, string option, string filter)
+        {
+            string folder = NewFolder();
+            string[] modeAndExtra = mode.Split(new[] { ' ' }, 2);
+            using (new DeviceStandIn(modeAndExtra[0], Port, 5000, modeAndExtra.Length > 1 ? modeAndExtra[1] : ""))
+            using (LauncherForm launcher = new LauncherForm())
+            {
+                SnifferWindow window = Open(launcher, tech, remote);
+                Control<ComboBox>(window, "cbSource").SelectedItem = source;
+                Control<ComboBox>(window, tech == TypeTechnology.MESHLITE ? "cb4" : "cb3").SelectedItem = option;
+                Assert.Empty(AnswerFolderDialog(folder, () => Control<Button>(window, "startbutton").PerformClick()));
+                Ui.WaitFor(() => false, 4000);
+                CloseWireshark(window);
+                Assert.NotEqual("", Tshark(Capture(folder), filter, "-e frame.number"));
+                Control<Button>(window, "closebutton").PerformClick();
+            }
+        }
+        [Fact]
+        public void APanIdFilterLogsNoChangesOfAnotherPan()
+        {
+            string folder = NewFolder();
+            using (new DeviceStandIn("sniffer_zigbee", Port, 0, "--period 0.1"))
+            using (LauncherForm launcher = new LauncherForm())
+            {
+                SnifferWindow window = Open(launcher, TypeTechnology.ZIGBEE, false);
+                Control<CheckBox>(window, "checkboxPANID_ANY").Checked = false;
+                Control<TextBox>(window, "textBoxPANID1").Text = "00FF";
+                Assert.Empty(AnswerFolderDialog(folder, () => Control<Button>(window, "startbutton").PerformClick()));
+                Ui.WaitFor(() => false, 3000);
+                CloseWireshark(window);
+                string log = File.ReadAllText((string)Get(window, "topologyChangeFileName"));
+                Assert.StartsWith("Info: no changes in network topology", log);
+                Assert.NotEqual("", Tshark(Capture(folder), "wpan.cmd==0x01", "-e frame.number"));
+                Control<Button>(window, "closebutton").PerformClick();
+            }
+        }
+
+        /// <summary>
+        /// A start that cannot go on gives the window back as it was: a device that does not answer
+        /// as a ZigBee sniffer, a path that is not Wireshark's, a folder dialog cancelled.
+        /// </summary>
+        [Theory]
+        [InlineData(TypeTechnology.ZIGBEE, "sniffer_mesh", "wireshark.exe", true, "Tips: Check options selected")]
+        [InlineData(TypeTechnology.ZIGBEE, "sniffer_zigbee", "tshark.exe", true, "Error: Invalid Analyzer path")]
+        [InlineData(TypeTechnology.MBUS, "sniffer_mbus", "wireshark.exe", false, "Error: You must select a directory!")]
+        public void AStartThatFailsGivesTheWindowBack(int tech, string mode, string program, bool folderChosen, string message)
+        {
+            using (new DeviceStandIn(mode, Port))
+            using (LauncherForm launcher = new LauncherForm())
+            {
+                SnifferWindow window = Open(launcher, tech, false);
+                Control<TextBox>(window, "snifferpath").Text = Path.Combine(DeviceStandIn.Root, "stubs", program);
+                List<string> boxes = AnswerFolderDialog(folderChosen ? NewFolder() : null,
+                    () => Control<Button>(window, "startbutton").PerformClick());
+                Assert.Equal(new[] { message }, boxes);
+                Assert.Null(Get(window, "wiresharkprocess"));
+                foreach (string name in new[] { "startbutton", "closebutton", "browserbutton" })
+                    Assert.True(Control<Button>(window, name).Enabled, name);
+                Assert.True(Control<CheckBox>(window, "checkboxPANID_ANY").Enabled);
+                Assert.False(Control<Button>(window, "bAlarmMonitor").Enabled);
+                Assert.Equal(tech != TypeTechnology.MBUS, Control<Button>(window, "b_startPacketAnalizer").Enabled);
+                Control<Button>(window, "closebutton").PerformClick();
+                Assert.True(window.IsDisposed);
+            }
+        }
+    }
+}
