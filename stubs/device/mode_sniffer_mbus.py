@@ -12,7 +12,8 @@ while (flat battery) and comes back. Frames as the program reads them:
   other modes: [H] L C M0 M1 A0..A5 CRC CRC CI .. CRC CRC (format A, a CRC after each block);
                H (a byte below 9) comes before L on every second meter;
   mode Q:      N C M0 M1 A0..A5 CI .. (N counts the bytes after it, no CRCs);
-then, with --source 0 (TinyLite, default) AA AA AA, with --source 1 (ME50/ME70) one RSSI byte.
+then, with --source 0 (TinyLite, default) AA AA AA, with --source 1 (ME50/ME70) one RSSI byte
+(not in mode Q).
 
     python3 standin.py --mode sniffer_mbus --port /dev/ttyUSB8 [--source 1]
 """
@@ -89,6 +90,8 @@ class Mode(HayesSniffer):
                 out = b"\x02" + out          # a header byte before L
         if self.source == 0:
             return out + b"\xAA\xAA\xAA"
+        if self.registers.get(MODE_REG) == 4:
+            return out
         return out + bytes([self.random.randint(60, 120)])
 
     def heard(self, meter, elapsed):

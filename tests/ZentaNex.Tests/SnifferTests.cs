@@ -120,16 +120,16 @@ namespace ZentaNex.Tests
                 Assert.Contains("Packet number:", log);
                 Assert.Contains("PAN Id: 0x1a2b", log);
                 string capture = Capture(folder);
-                Assert.NotEqual("", Tshark(capture, "wpan.dst_pan==0x1a2b", "-e frame.number"));
+                Assert.Equal("", Tshark(capture, "!(wpan.fcs_ok && (wpan.dst_pan==0x1a2b || wpan.frame_type==2))", "-e frame.number"));
                 Assert.Contains("-", Tshark(capture, "wpan.rssi<0", "-e wpan.rssi"));
                 Control<Button>(window, "closebutton").PerformClick();
             }
         }
         [Theory]
-        [InlineData(TypeTechnology.MESHLITE, true, "sniffer_mesh", "NE50-868-GC.M0S 13 Band", "Abs value dBm", "meshlite.type==0x64 && meshlite.rssi>3")]
-        [InlineData(TypeTechnology.MBUS, false, "sniffer_mbus", "TinyLite", "R2", "wmbus.M==ff:01 && wmbus.A==a0:56:34:12:01:07")]
-        [InlineData(TypeTechnology.MBUS, true, "sniffer_mbus --source 1", "ME50-868", "Q", "wmbus.M==ff:01 && wmbus.A==b0:56:34:12:01:07")]
-        public void LiveCaptureWritesTheSniffersFramesIntoTheCaptureFile(int tech, bool remote, string mode, string source, string option, string filter)
+        [InlineData(TypeTechnology.MESHLITE, true, "sniffer_mesh", "NE50-868-GC.M0S 13 Band", "Abs value dBm", "meshlite.system==1 && meshlite.rssi>3", "meshlite.type==0x64")]
+        [InlineData(TypeTechnology.MBUS, false, "sniffer_mbus", "TinyLite", "R2", "wmbus.C==0x44", "wmbus.M==ff:01 && wmbus.A==a0:56:34:12:01:07")]
+        [InlineData(TypeTechnology.MBUS, true, "sniffer_mbus --source 1", "ME50-868", "Q", "wmbus.C==0x44", "wmbus.M==ff:01 && wmbus.A==b0:56:34:12:01:07")]
+        public void LiveCaptureWritesTheSniffersFramesIntoTheCaptureFile(int tech, bool remote, string mode, string source, string option, string every, string some)
         {
             string folder = NewFolder();
             string[] modeAndExtra = mode.Split(new[] { ' ' }, 2);
@@ -142,7 +142,8 @@ namespace ZentaNex.Tests
                 Assert.Empty(AnswerFolderDialog(folder, () => Control<Button>(window, "startbutton").PerformClick()));
                 Ui.WaitFor(() => false, 4000);
                 CloseWireshark(window);
-                Assert.NotEqual("", Tshark(Capture(folder), filter, "-e frame.number"));
+                Assert.Equal("", Tshark(Capture(folder), "!(" + every + ")", "-e frame.number"));
+                Assert.NotEqual("", Tshark(Capture(folder), some, "-e frame.number"));
                 Control<Button>(window, "closebutton").PerformClick();
             }
         }
