@@ -1,7 +1,10 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
+using System.Drawing;
 using System.IO;
 using System.Reflection;
+using ZentaNex.GUI.Commissioning.ZigBee;
 using System.Windows.Forms;
 using Xunit;
 
@@ -9,6 +12,9 @@ namespace ZentaNex.Tests
 {
     public class SnifferToolsTests
     {
+        private const string Port = "/dev/ttyUSB9";
+        private static readonly string Stubs = Path.Combine(DeviceStandIn.Root, "stubs");
+
         // ---------- helpers ----------
 
         private static object Field(object o, string name)
@@ -39,8 +45,11 @@ namespace ZentaNex.Tests
             }
         }
 
-        /// <summary>Runs the action; each file dialog it opens is answered with the next path.</summary>
-        private static void AnswerFileDialogs(Action action, params string[] paths)
+        /// <summary>
+        /// Runs the action; each file dialog it opens is answered with the next path (a folder
+        /// dialog with its folder), each message box closed. Returns the message boxes' texts.
+        /// </summary>
+        private static List<string> AnswerFileDialogs(Action action, params string[] paths)
         {
             Queue<string> next = new Queue<string>(paths);
             Timer timer = new Timer();
@@ -52,8 +61,14 @@ namespace ZentaNex.Tests
                     if (form.GetType().Name != "DialogForm" || !form.Visible)
                         continue;
                     object dialog = Field(form, "owner");
-                    if (!(dialog is FileDialog) || next.Count == 0)
+                    if (next.Count == 0)
                         continue;
+                    if (dialog is FolderBrowserDialog)
+                    {
+                        ((FolderBrowserDialog)dialog).SelectedPath = next.Dequeue();
+                        form.DialogResult = DialogResult.OK;
+                        break;
+                    }
                     Get<ComboBox>(dialog, "fileNameComboBox").Text = next.Dequeue();
                     Call(dialog, "OnClickOpenSaveButton", null, EventArgs.Empty);
                     break;
@@ -62,7 +77,7 @@ namespace ZentaNex.Tests
             timer.Start();
             try
             {
-                action();
+                return Ui.AnswerMessageBoxes(action);
             }
             finally
             {
@@ -76,6 +91,119 @@ namespace ZentaNex.Tests
             string dir = Path.Combine(Path.GetTempPath(), "snifftools-" + Guid.NewGuid().ToString("N").Substring(0, 8));
             Directory.CreateDirectory(dir);
             return dir;
+        }
+
+        /// <summary>
+        /// A live capture from the launcher's sniffer window (the capture file the analysis
+        /// tools read); returns the window, idle again, and the capture file.
+        /// </summary>
+        private static SnifferWindow Capture(LauncherForm launcher, int tech, string dir, int ms)
+        {
+            SnifferWindow window = (SnifferWindow)launcher.OpenWindow(LauncherForm.SNIFFER, tech, false);
+            Get<ComboBox>(window, "serialcombox").SelectedItem = Port;
+            Get<TextBox>(window, "snifferpath").Text = Path.Combine(Stubs, "wireshark.exe");
+            Assert.Empty(AnswerFileDialogs(() => Get<Button>(window, "startbutton").PerformClick(), dir));
+            Ui.WaitFor(() => false, ms);
+            Process.Start("kill", Get<Process>(window, "wiresharkprocess").Id.ToString()).WaitForExit();
+            Assert.True(Ui.WaitFor(() => Get<Button>(window, "startbutton").Enabled, 60000));
+            return window;
+        }
+
+        private static string Tshark(string args)
+        {
+            ProcessStartInfo info = new ProcessStartInfo(Path.Combine(Stubs, "tshark.exe"), args);
+            info.UseShellExecute = false;
+            info.RedirectStandardOutput = true;
+            using (Process p = Process.Start(info))
+                return p.StandardOutput.ReadToEnd();
+        }
+
+        // ---------- ZigBee packet analyser ----------
+
+        /// <summary>The stand-in sniffer's network as ZigBee discovery writes it (PAN 1A2B, channel 11).</summary>
+        private const string ZigBeeTopology = "<?xml version=\"1.0\" encoding=\"utf-8\"?><!--t--><!--c--><!--p-->"
+            + "<ZigBee_Network_by_Jalvemex_Wireless_Solutions>"
+            + "<Device><PanID_and_Channel>1A-2B 11</PanID_and_Channel><NetworkAddress>00-00</NetworkAddress><MACAddress>00-12-4B-00-00-00-00-01</MACAddress><Receiver_on_when_idle>1</Receiver_on_when_idle><TypeOfDevice>Coordinator</TypeOfDevice></Device>"
+            + "<Device><Father>00-00 nothing</Father><NetworkAddress>10-01</NetworkAddress><MACAddress>00-12-4B-00-00-00-00-11</MACAddress><Receiver_on_when_idle>1</Receiver_on_when_idle><TypeOfDevice>Router</TypeOfDevice></Device>"
+            + "<Device><Father>00-00 nothing</Father><NetworkAddress>10-02</NetworkAddress><MACAddress>00-12-4B-00-00-00-00-12</MACAddress><Receiver_on_when_idle>1</Receiver_on_when_idle><TypeOfDevice>Router</TypeOfDevice></Device>"
+            + "<Device><Father>10-01 nothing</Father><NetworkAddress>20-01</NetworkAddress><MACAddress>00-12-4B-00-00-00-00-21</MACAddress><Receiver_on_when_idle>0</Receiver_on_when_idle><TypeOfDevice>End Device</TypeOfDevice></Device>"
+            + "</ZigBee_Network_by_Jalvemex_Wireless_Solutions>";
+
+        private static List<string> Analyse(PacketAnalyzer win, string radio, string capture, string topology)
+        {
+            Get<RadioButton>(win, radio).Checked = true;
+            AnswerFileDialogs(() => Get<Button>(win, "bLoadPcapFile").PerformClick(), capture);
+            AnswerFileDialogs(() => Get<Button>(win, "bLoadTopology").PerformClick(), topology);
+            return AnswerFileDialogs(() => Get<Button>(win, "bSelectandStart").PerformClick(), Path.Combine(Stubs, "tshark.exe"));
+        }
+
+        private static DataGridViewRow Row(DataGridView grid, string link)
+        {
+            foreach (DataGridViewRow r in grid.Rows)
+                if (r.Cells[0].Value != null && r.Cells[0].Value.ToString() == link)
+                    return r;
+            return null;
+        }
+
+        private static TreeNode Node(TreeNodeCollection nodes, string text)
+        {
+            foreach (TreeNode n in nodes)
+            {
+                if (n.Text == text)
+                    return n;
+                TreeNode found = Node(n.Nodes, text);
+                if (found != null)
+                    return found;
+            }
+            return null;
+        }
+
+        [Fact]
+        public void ZigBeePacketAnalyserShowsLinksAndRoutesOfALiveCapture()
+        {
+            string dir = TempDir();
+            string topology = Path.Combine(dir, "topology.xml");
+            File.WriteAllText(topology, ZigBeeTopology);
+            using (new DeviceStandIn("sniffer_zigbee", Port, 0, "--period 0.03 --seed 9"))
+            using (LauncherForm launcher = new LauncherForm())
+            {
+                SnifferWindow sniffer = Capture(launcher, TypeTechnology.ZIGBEE, dir, 5000);
+                string capture = Directory.GetFiles(dir, "*_Captured.PCAP")[0];
+                Get<Button>(sniffer, "b_startPacketAnalizer").PerformClick();
+                PacketAnalyzer win = Get<PacketAnalyzer>(sniffer, "packetAnalyzerWin");
+
+                // MAC mode: count, mean and variance of RSSI and LQI per MAC link, from the file.
+                Assert.Empty(Analyse(win, "radioButton1", capture, topology));
+                DataGridViewRow link = Row(Get<DataGridView>(win, "dataGridView1"), "0x1001-0x0000");
+                string[] rssi = Tshark("-r \"" + capture + "\" -R \"wpan.src_addr16==0x1001 && wpan.dst_addr16==0x0000\" -Tfields -e wpan.rssi -e wpan.correlation")
+                    .Split(new[] { "\r\n" }, StringSplitOptions.RemoveEmptyEntries);
+                double sum = 0, lqi = 0;
+                foreach (string line in rssi)
+                {
+                    sum += double.Parse(line.Split('\t')[0]);
+                    lqi += double.Parse(line.Split('\t')[1]);
+                }
+                Assert.Equal(rssi.Length, (int)link.Cells[1].Value);
+                Assert.Equal(Math.Round(sum / rssi.Length, 4), (double)link.Cells[2].Value);
+                Assert.Equal(Math.Round(lqi / rssi.Length, 4), (double)link.Cells[4].Value);
+                Assert.InRange((double)link.Cells[4].Value, 100, 110);
+
+                // Network mode: routes per NWK pair; a row click colours the route in the tree.
+                Assert.Empty(Analyse(win, "radioButton2", capture, topology));
+                DataGridView grid = Get<DataGridView>(win, "dataGridView2");
+                DataGridViewRow route = Row(grid, "0x2001-0x0000");
+                Assert.Equal("0x2001-0x1001**0x1001-0x0000**", route.Cells[1].Value);
+                Assert.True((int)route.Cells[2].Value > 0);
+                Call(win, "dataGridView2_CellClick", grid, new DataGridViewCellEventArgs(0, route.Index));
+                TreeView tree = Get<TreeView>(win, "treeView1");
+                Assert.Equal(Color.LimeGreen, Node(tree.Nodes, "20-01").BackColor);
+                Assert.Equal(Color.Coral, Node(tree.Nodes, "10-01").BackColor);
+                Assert.Equal(Color.Fuchsia, Node(tree.Nodes, "00-00").BackColor);
+                win.Close();
+                Assert.True(Get<Button>(sniffer, "b_startPacketAnalizer").Enabled);
+                Get<Button>(sniffer, "closebutton").PerformClick();
+            }
+            Directory.Delete(dir, true);
         }
 
         // ---------- WM-Bus network monitor ----------
@@ -110,7 +238,7 @@ namespace ZentaNex.Tests
             Assert.Equal("M = 2-3  -  A = 11-21-31-41-51-61", tree.Nodes[0].Nodes[1].Text);
 
             string file = Path.Combine(dir, "net.xml");
-            AnswerFileDialogs(() => Get<Button>(win, "bSaveTopology").PerformClick(), file);
+            Assert.Empty(AnswerFileDialogs(() => Get<Button>(win, "bSaveTopology").PerformClick(), file));
             Assert.Contains("<Device><M>2-3</M><A>10-20-30-40-50-60</A><TransmissionInterval>1</TransmissionInterval>", File.ReadAllText(file));
 
             FillTopology(win, new[] { 9, 9, 9, 9, 9, 9, 9, 9 }, new int[0][]);
