@@ -107,14 +107,16 @@ class Mode(Device):
                                       311: 255, 312: 255, 313: 255, 314: 255})
         self.coordinator.factory = dict(self.coordinator.regs)
         self.nodes = {COORD: self.coordinator}
-        # coordinator -> AA (router) -> AB (end point), AC (router) -> AD (end point)
+        # coordinator -> AA (router) -> AB (end point), AC (router) -> AD, AB CD (end points)
         #             -> BA (router) -> BB (end point)
         #             -> CA (end point, low power)
         for address, parent, role, low_power, wakeup, serial in (
                 (b"AA", COORD, 1, 0, 1, "ML000000002"), (b"BA", COORD, 1, 1, 1, "ML000000003"),
                 (b"CA", COORD, 0, 2, 30, "ML000000004"), (b"AB", b"AA", 0, 1, 10, "ML000000005"),
                 (b"AC", b"AA", 1, 0, 1, "ML000000006"), (b"AD", b"AC", 0, 0, 5, "ML000000007"),
-                (b"BB", b"BA", 0, 1, 20, "ML000000008")):
+                (b"BB", b"BA", 0, 1, 20, "ML000000008"),
+                # bytes the stuffing protocol escapes, shown as two Latin-1 characters
+                (b"\xab\xcd", b"AC", 0, 0, 15, "ML000000009")):
             node = Node(address, serial, role, low_power, wakeup, io=len(self.nodes))
             node.attach(self.nodes[parent])
             node.factory = dict(node.regs)

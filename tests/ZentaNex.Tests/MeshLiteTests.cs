@@ -41,8 +41,7 @@ namespace ZentaNex.Tests
                 Answer(() => Get<Button>(main, "bLoad").PerformClick(), file);
                 Assert.Contains("IN:   kBA", log.Text);
 
-                Get<Button>(main, "bConnect").PerformClick();
-                Assert.Equal("Connect", Get<Button>(main, "bConnect").Text);
+                Disconnect(main);
                 main.Close();
                 File.Delete(file);
             }
@@ -102,8 +101,8 @@ namespace ZentaNex.Tests
                 RichTextBox report = Get<RichTextBox>(win, "richTextBox1");
 
                 Discover(win);
-                Assert.Equal("COORD(AA(AB,AC(AD)),BA(BB),CA)", Tree(left.Nodes[0]));
-                Assert.Equal("Devices discovered: 8", Get<Label>(win, "lbDevicesDiscoveredLeft").Text);
+                Assert.Equal("COORD(AA(AB,AC(AD,\u00ab\u00cd)),BA(BB),CA)", Tree(left.Nodes[0]));
+                Assert.Equal("Devices discovered: 9", Get<Label>(win, "lbDevicesDiscoveredLeft").Text);
                 Assert.Contains("Module Type: EndPoint", Info(left, "CA"));
                 Assert.Contains("Low Power Mode: LP Total", Info(left, "CA"));
 
@@ -130,7 +129,7 @@ namespace ZentaNex.Tests
                 Assert.Contains("Move AD (new parent = BA):\n\nResult = SUCCESS", report.Text);
                 Get<Button>(move, "bClose").PerformClick();
                 Discover(win);
-                Assert.Equal("COORD(AA(AB,AC),BA(BB,AD),CA)", Tree(left.Nodes[0]));
+                Assert.Equal("COORD(AA(AB,AC(\u00ab\u00cd)),BA(BB,AD),CA)", Tree(left.Nodes[0]));
 
                 string topology = TempFile(".xml"), commands = TempFile(".xml"), log = TempFile(".rtf");
                 Answer(() => Get<Button>(win, "bSaveTopology").PerformClick(), topology);
@@ -159,10 +158,102 @@ namespace ZentaNex.Tests
                 Assert.Equal(shown, report.Text);
 
                 Get<Button>(win, "bClose").PerformClick();
+                Disconnect(main);
                 main.Close();
                 foreach (string file in new[] { topology, commands, log })
                     File.Delete(file);
             }
+        }
+
+        [Theory]
+        [InlineData(false)]
+        [InlineData(true)]
+        public void BytesTheStuffingEscapesCrossTheLinkInEitherProtocol(bool stuffing)
+        {
+            using (new DeviceStandIn("meshlite", Port, 0, stuffing ? "--stuffing" : ""))
+            using (MeshCommissioningMain main = new MeshCommissioningMain())
+            {
+                main.Show();
+                Get<RadioButton>(main, "rbNewProtocol").Checked = stuffing;
+                Connect(main);
+                RichTextBox log = Get<RichTextBox>(main, "rtbDisplay");
+                SendAscii(main, "PING", "\u00ab\u00cd", "");   // the node AB CD
+                Assert.True(Ui.WaitFor(() => log.Text.Contains("IN:   6b ab cd 0d"), 3000));
+                Assert.Contains("OUT:  6a ab cd 0d", log.Text);
+                Disconnect(main);
+                main.Close();
+            }
+        }
+
+        [Fact]
+        public void HistoryKeepsEachEntryWholeAfterAnEmptyOne()
+        {
+            string history = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "TMP", "MeshLite");
+            if (Directory.Exists(history))
+                Directory.Delete(history, true);
+            using (new DeviceStandIn("meshlite", Port))
+            using (MeshCommissioningMain main = new MeshCommissioningMain())
+            {
+                main.Show();
+                Connect(main);
+                SendAscii(main, "PING", "AA", "");               // stores an empty data entry
+                SendAscii(main, "HAYES", "00", "AT/V");
+                Disconnect(main);
+                Connect(main);
+                Assert.Equal(new[] { "AA", "00", "" }, Get<ComboBox>(main, "cbRcpt").Items.Cast<string>());
+                Assert.Equal(new[] { "", "AT/V", "" }, Get<ComboBox>(main, "cbData").Items.Cast<string>());
+                Disconnect(main);
+                main.Close();
+            }
+        }
+
+        [Theory]
+        [InlineData("306=2\n202=ab\n", "Error: Bad Configuration file")]
+        [InlineData("306=2\n999=1\n", "Error: Bad Configuration file")]
+        [InlineData("202=5\n", "Error: No Module Type Register (306) configured")]
+        public void WizardRefusesABadConfigurationFile(string content, string message)
+        {
+            using (new DeviceStandIn("meshlite", Port))
+            using (MeshCommissioningMain main = new MeshCommissioningMain())
+            {
+                main.Show();
+                Connect(main);
+                Answer(() => Get<Button>(main, "bConfigWizard").PerformClick());
+                ConfigWizardMeshLite wizard = Get<ConfigWizardMeshLite>(main, "_cwWiz");
+                string before = Get<TextBox>(wizard, "tbNetwork").Text;
+                string file = TempFile(".txt");
+                File.WriteAllText(file, content);
+
+                Assert.Equal(new[] { message }, Answer(() => Get<Button>(wizard, "bLoad").PerformClick(), file));
+                Assert.True(wizard.Enabled);
+                Assert.Equal(before, Get<TextBox>(wizard, "tbNetwork").Text);
+                File.Delete(file);                                     // the reader closed it
+                wizard.Close();
+                Disconnect(main);
+                main.Close();
+            }
+        }
+
+        [Fact]
+        public void TopologyFileKeepsEachNodesParentTypeAndLowPower()
+        {
+            byte[] serial = new byte[11] { 1, 2, 3, 4, 5, 6, 7, 8, 9, 10, 11 };
+            netMeshLite net = new netMeshLite(new byte[] { 255, 255 }, serial, "2", "0", 256, "GC-ML-V03.16A", new byte[] { 48 }, "0", 5000);
+            net.addDescendant(new byte[] { 0x41, 0x41 }, new byte[] { 255, 255 }, serial, "1", "2", 256, "GC-ML-V03.16A");
+            net.addDescendant(new byte[] { 0x42, 255 }, new byte[] { 0x41, 0x41 }, serial, "0", "1", 30, "GC-ML-V03.16A");
+            FileInfo file = new FileInfo(TempFile(".xml"));
+            new ZentaNex.SOURCE.CommonCommissioning.saveTopologyOnFile_ML(net, file.Name, file.DirectoryName);
+
+            ZentaNex.SOURCE.CommonCommissioning.loadTopologyFromFile_ML load =
+                new ZentaNex.SOURCE.CommonCommissioning.loadTopologyFromFile_ML(file.Name, file.DirectoryName);
+            load.readFileXml(load.getPath());
+            nodeMeshLite router = load.getGenealogicTree().get().children.Single();
+            Assert.Equal(new[] { "1", "2" }, new[] { router.getModuleType(), router.getLowPowerMode() });
+            nodeMeshLite device = router.children.Single();                  // client id 42-FF
+            Assert.Equal(new byte[] { 0x42, 255 }, device.getClientID());
+            Assert.Equal(new[] { "0", "1" }, new[] { device.getModuleType(), device.getLowPowerMode() });
+            Assert.Equal(30, device.getPeriodicWakeup());
+            file.Delete();
         }
 
         // ---- helpers ----
@@ -175,6 +266,23 @@ namespace ZentaNex.Tests
         private static string TempFile(string extension)
         {
             return Path.Combine(Path.GetTempPath(), "meshlite-" + Guid.NewGuid().ToString("N") + extension);
+        }
+
+        /// <summary>
+        /// Disconnects once the console has shown every frame: the console thread writes through
+        /// Invoke, and Disconnect joins it on the UI thread.
+        /// </summary>
+        private static void Disconnect(MeshCommissioningMain main)
+        {
+            RichTextBox log = Get<RichTextBox>(main, "rtbDisplay");
+            int length = -1;
+            while (length != log.TextLength)
+            {
+                length = log.TextLength;
+                Ui.WaitFor(() => false, 400);
+            }
+            Get<Button>(main, "bConnect").PerformClick();
+            Assert.Equal("Connect", Get<Button>(main, "bConnect").Text);
         }
 
         private static void Connect(MeshCommissioningMain main)
