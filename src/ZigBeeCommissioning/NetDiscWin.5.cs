@@ -2,12 +2,10 @@
 using System;
 using System.Windows.Forms;
 using Common.CommissioningSerialManager;
-using Common.CommissioningMessages;
 using ZentaNex;
 using Common.CommissioningConstants;
 using Common.CustomQueues.ProducerConsumer.Queues;
 using Common.EventArguments;
-using Common.Files;
 using Common;
 using System.Text;
 using System.Drawing;
@@ -742,6 +740,10 @@ namespace ZigBeeCommissioning
                 progressBarNew.Value = 0;
                 progressBarNew.Refresh();
                 LbLevel.Refresh();
+                if (_iConnection == 0)
+                    _smSerial.FrameReceivedDiscovery -= new EventHandler(smSerial_FrameReceivedDiscovery);
+                else
+                    _smSocket.FrameReceivedDiscovery -= new EventHandler(smSocket_FrameReceivedDiscovery);
                 return RetCode.ERROR;
             }
 
@@ -907,6 +909,10 @@ namespace ZigBeeCommissioning
                 progressBarNew.Value = 0;
                 progressBarNew.Refresh();
                 LbLevel.Refresh();
+                if (_iConnection == 0)
+                    _smSerial.FrameReceivedDiscovery -= new EventHandler(smSerial_FrameReceivedDiscovery);
+                else
+                    _smSocket.FrameReceivedDiscovery -= new EventHandler(smSocket_FrameReceivedDiscovery);
                 return;
             }
 

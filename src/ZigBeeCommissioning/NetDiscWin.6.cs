@@ -45,16 +45,16 @@ namespace ZigBeeCommissioning
             byte DstAddrMode = 0;
             byte DstEndPoint = 0;
             byte[] GrpAddr = new byte[2];
-            SrcNwkAddr = this.StringToByteArray(srcNwkAddr);
+            SrcNwkAddr = StringToByteArray(srcNwkAddr);
             SrcEndPoint = System.Convert.ToByte(sEPSource, 16);
-            Cluster = this.StringToByteArray(sCluster);
-            DstNwkAddr = this.StringToByteArray(dstNwkAddr);
+            Cluster = StringToByteArray(sCluster);
+            DstNwkAddr = StringToByteArray(dstNwkAddr);
             DstAddrMode = System.Convert.ToByte(sDstAddrMode, 16);
             DstEndPoint = System.Convert.ToByte(sEPDestination, 16);
             // The group address is parsed only in group mode (0x01); in any other mode GrpAddr
             // stays two zero bytes, and those are still passed to the request builder.
             if (DstAddrMode == 0x01)
-                GrpAddr = this.StringToByteArray(sGrpAddr);
+                GrpAddr = StringToByteArray(sGrpAddr);
 
             RetCode errCode = RetCode.SUCCESS;
             string command_type = "";
@@ -73,7 +73,7 @@ namespace ZigBeeCommissioning
             byte[] ClusterNecessary = new byte[2];
             ClusterNecessary[0] = Cluster[1];
             ClusterNecessary[1] = Cluster[0];
-            Cluster_String = this.ByteArrayToString(ClusterNecessary);
+            Cluster_String = ByteArrayToString(ClusterNecessary);
 
             string GrpAddr_String = "";
             string GrpAddr_Reversed = "";
@@ -84,8 +84,8 @@ namespace ZigBeeCommissioning
                 byte[] GrpAddrNecessary = new byte[2];
                 GrpAddrNecessary[0] = GrpAddr[1];
                 GrpAddrNecessary[1] = GrpAddr[0];
-                GrpAddr_String = this.ByteArrayToString(GrpAddrNecessary);
-                GrpAddr_Reversed = this.ByteArrayToString(this.ReverseByteArray(GrpAddrNecessary));
+                GrpAddr_String = ByteArrayToString(GrpAddrNecessary);
+                GrpAddr_Reversed = ByteArrayToString(ReverseByteArray(GrpAddrNecessary));
             }
 
             // The bind request addresses devices by IEEE address, so both network addresses are
@@ -102,8 +102,8 @@ namespace ZigBeeCommissioning
             }
             // SrcHex keeps the received byte order for the command list; SrcString is the reversed
             // form used in the log.
-            SrcHex = this.ByteArrayToString(SrcIEEEAddr);
-            SrcString = this.ByteArrayToString(this.ReverseByteArray(SrcIEEEAddr));
+            SrcHex = ByteArrayToString(SrcIEEEAddr);
+            SrcString = ByteArrayToString(ReverseByteArray(SrcIEEEAddr));
 
             if ((errCode = this.commandIEEEAddrRequest_Jalvemex(DstNwkAddr, ref DstIEEEAddr)) == RetCode.ERROR)
             {
@@ -114,8 +114,8 @@ namespace ZigBeeCommissioning
                 this.LbLevel.Refresh();
                 return;
             }
-            DstHex = this.ByteArrayToString(DstIEEEAddr);
-            DstString = this.ByteArrayToString(this.ReverseByteArray(DstIEEEAddr));
+            DstHex = ByteArrayToString(DstIEEEAddr);
+            DstString = ByteArrayToString(ReverseByteArray(DstIEEEAddr));
 
             if (bisBind == true) command_type = "Bind ";
             else command_type = "Unbind ";
@@ -310,15 +310,14 @@ namespace ZigBeeCommissioning
                 }
             }
 
-            // A second send runs only if the first got no matching reply. This resend asks for
-            // start index 0 rather than startIndex.
+            // A second send runs only if the first got no matching reply, for the same start index.
             if (bResponse == false)
             {
                 /* Get Binding_List from the specific device Jalvemex - 2nd time */
                 if (this._iConnection == 0)
-                    this._smSerial.SendDataZigBee(this.CreateBindingListMessage_JALVEMEX(bNwkAddr, 0x00), this._bProtWithCks);
+                    this._smSerial.SendDataZigBee(this.CreateBindingListMessage_JALVEMEX(bNwkAddr, startIndex), this._bProtWithCks);
                 else
-                    this._smSocket.SendDataZigBee(this.CreateBindingListMessage_JALVEMEX(bNwkAddr, 0x00), this._bProtWithCks);
+                    this._smSocket.SendDataZigBee(this.CreateBindingListMessage_JALVEMEX(bNwkAddr, startIndex), this._bProtWithCks);
 
                 retry = 0;
                 while (retry < check)
@@ -340,8 +339,7 @@ namespace ZigBeeCommissioning
                 }
             }
 
-            // After two unanswered sends the method returns ERROR here. This exit happens before
-            // the unsubscribe below.
+            // After two unanswered sends the method removes the handler and returns ERROR here.
             if (bResponse == false)
             {
                 System.Windows.Forms.MessageBox.Show("The device is not responding to BindingList request ",
@@ -349,10 +347,14 @@ namespace ZigBeeCommissioning
                 this.progressBarNew.Value = 0;
                 this.progressBarNew.Refresh();
                 this.LbLevel.Refresh();
+                if (_iConnection == 0)
+                    _smSerial.FrameReceivedDiscovery -= new EventHandler(smSerial_FrameReceivedDiscovery);
+                else
+                    _smSocket.FrameReceivedDiscovery -= new EventHandler(smSocket_FrameReceivedDiscovery);
                 return RetCode.ERROR;
             }
 
-            // The handler is removed only on this path, after a matching frame has been received.
+            // On this path the handler is removed after a matching frame has been received.
             if (this._iConnection == 0)
                 this._smSerial.FrameReceivedDiscovery -= this.smSerial_FrameReceivedDiscovery;
             else
@@ -485,7 +487,7 @@ namespace ZigBeeCommissioning
                 }
             }
 
-            // Returns ERROR here without removing the frame handler.
+            // Returns ERROR here after removing the frame handler.
             if (bResponse == false)
             {
                 System.Windows.Forms.MessageBox.Show("WARNING: the device is not responding",
@@ -493,6 +495,10 @@ namespace ZigBeeCommissioning
                 this.progressBarNew.Value = 0;
                 this.progressBarNew.Refresh();
                 this.LbLevel.Refresh();
+                if (_iConnection == 0)
+                    _smSerial.FrameReceivedDiscovery -= new EventHandler(smSerial_FrameReceivedDiscovery);
+                else
+                    _smSocket.FrameReceivedDiscovery -= new EventHandler(smSocket_FrameReceivedDiscovery);
                 return RetCode.ERROR;
             }
 
@@ -634,7 +640,7 @@ namespace ZigBeeCommissioning
                 }
             }
 
-            // No reply after both sends returns ERROR before the handler is removed.
+            // No reply after both sends removes the handler and returns ERROR.
             if (bResponse == false)
             {
                 System.Windows.Forms.MessageBox.Show("WARNING: the device is not responding",
@@ -642,6 +648,10 @@ namespace ZigBeeCommissioning
                 this.progressBarNew.Value = 0;
                 this.progressBarNew.Refresh();
                 this.LbLevel.Refresh();
+                if (_iConnection == 0)
+                    _smSerial.FrameReceivedDiscovery -= new EventHandler(smSerial_FrameReceivedDiscovery);
+                else
+                    _smSocket.FrameReceivedDiscovery -= new EventHandler(smSocket_FrameReceivedDiscovery);
                 return RetCode.ERROR;
             }
 
@@ -737,7 +747,7 @@ namespace ZigBeeCommissioning
                 byte[] MAC_Address = new byte[2];
                 MAC_Address[0] = System.Convert.ToByte(stringaClicked[0], 16);
                 MAC_Address[1] = System.Convert.ToByte(stringaClicked[1], 16);
-                string MAC_Address_String = this.ByteArrayToString(MAC_Address);
+                string MAC_Address_String = ByteArrayToString(MAC_Address);
 
                 DataTable TableBindingList = new DataTable();
 

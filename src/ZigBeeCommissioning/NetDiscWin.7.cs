@@ -6,11 +6,8 @@ using System.Xml.Serialization;
 using System.Xml.Schema;
 using Common;
 using Common.EventArguments;
-using Common.CommissioningUtils;
 using Common.CommissioningConstants;
 using Common.CommissioningSerialManager;
-using Common.CommissioningDeviceContainer;
-using Common.ConfigClasses;
 using Common.CustomQueues.ProducerConsumer.Queues;
 using ZentaNex.SOURCE.CommonCommissioning;
 using ZentaNex.GUI.Commissioning.ZigBee;
@@ -362,6 +359,10 @@ namespace ZigBeeCommissioning
 				this.progressBarNew.Refresh();
 				this.LbLevel.Text = "";
 				this.LbLevel.Refresh();
+				if (_iConnection == 0)
+					_smSerial.FrameReceivedDiscovery -= new EventHandler(smSerial_FrameReceivedDiscovery);
+				else
+					_smSocket.FrameReceivedDiscovery -= new EventHandler(smSocket_FrameReceivedDiscovery);
 				return;
 			}
 			
@@ -523,6 +524,10 @@ namespace ZigBeeCommissioning
 				this.progressBarNew.Refresh();
 				this.LbLevel.Text = "";
 				this.LbLevel.Refresh();
+				if (_iConnection == 0)
+					_smSerial.FrameReceivedDiscovery -= new EventHandler(smSerial_FrameReceivedDiscovery);
+				else
+					_smSocket.FrameReceivedDiscovery -= new EventHandler(smSocket_FrameReceivedDiscovery);
 				return;
 			}
 			
@@ -774,6 +779,10 @@ namespace ZigBeeCommissioning
 				this.progressBarNew.Value = 0;
 				this.progressBarNew.Refresh();
 				this.LbLevel.Refresh();
+				if (_iConnection == 0)
+					_smSerial.FrameReceivedDiscovery -= new EventHandler(smSerial_FrameReceivedDiscovery);
+				else
+					_smSocket.FrameReceivedDiscovery -= new EventHandler(smSocket_FrameReceivedDiscovery);
 				return RetCode.ERROR;
 			}
 			
