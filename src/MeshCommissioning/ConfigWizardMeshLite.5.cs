@@ -260,9 +260,9 @@ namespace MeshCommissioning
 
         private void tbPeriod_EnabledChanged(object sender, EventArgs e)
         {
+            if (_rifxRanges == null) return; // see GenericTextBox_EnabledChanged (Mono)
             // The default is filled in only when the box is disabled while empty, so a disabled
             // field still holds a value. Enabling it, or disabling it with text, changes nothing.
-            if (_rifxRanges == null) return; // see GenericTextBox_EnabledChanged (Mono)
             if (!tbPeriod.Enabled && tbPeriod.Text == "")
             {
                 int[] adefMs = new int[3];
