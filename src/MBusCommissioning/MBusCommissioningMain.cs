@@ -657,7 +657,7 @@ namespace MBusCommissioning
                 }
                 if (System.IO.File.ReadAllText(path_cbHex) != "")
                 {
-                    // Commands are written one per line with Environment.NewLine. Splitting on
+                    // Commands are written one per line ending in "\r\n". Splitting on
                     // '\n' leaves a '\r' on each line and one more element after the last newline:
                     // "AA BB\r\nCC\r\n" gives "AA BB\r", "CC\r", "". The loop strips the '\r' from
                     // every element except that last one. A line ending in a bare '\n' would lose
@@ -828,7 +828,7 @@ namespace MBusCommissioning
 
                     cbData.Items.Clear();
                     cbData.Items.AddRange(stringArray);
-                    System.IO.File.AppendAllText(path_cbData, cbData.Text + Environment.NewLine);
+                    System.IO.File.AppendAllText(path_cbData, cbData.Text + "\r\n");
                 }
                 cbData.Text = "";
 
@@ -901,7 +901,7 @@ namespace MBusCommissioning
 
                     cbHex.Items.Clear();
                     cbHex.Items.AddRange(stringArray);
-                    System.IO.File.AppendAllText(path_cbHex, cbHex.Text + Environment.NewLine);
+                    System.IO.File.AppendAllText(path_cbHex, cbHex.Text + "\r\n");
                 }
                 cbHex.Text = "";
             }
@@ -1136,7 +1136,7 @@ namespace MBusCommissioning
 
         private void _cwWizP5ModQ_WizardClosed(object sender, EventArgs e)
         {
-            _cwWiz = null;
+            _cwWizP5ModQ = null;
             Enabled = true;
             Activate();
         }

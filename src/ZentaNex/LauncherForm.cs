@@ -89,6 +89,8 @@ namespace ZentaNex
                 {
                     case TypeTechnology.MESHLITE:
                         return new MeshCommissioning.MeshCommissioningMain();
+                    case TypeTechnology.MBUS:
+                        return new MBusCommissioning.MBusCommissioningMain();
                 }
             }
             return null;
