@@ -93,6 +93,8 @@ namespace ZentaNex
                         return new ZigBeeCommissioning.ZigBeeCommissioningMain();
                     case TypeTechnology.MESHLITE:
                         return new MeshCommissioning.MeshCommissioningMain();
+                    case TypeTechnology.MBUS:
+                        return new MBusCommissioning.MBusCommissioningMain();
                 }
             }
             if (tool == FLASHING)
