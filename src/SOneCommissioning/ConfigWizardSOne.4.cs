@@ -108,8 +108,7 @@ namespace SOneCommissioning
 
             if (_mHzType == "GJ")
             {
-                // Only GJ with '0' or '2' in that position gets the extended block. The write list
-                // includes 300, while the read list starts at 301.
+                // Only GJ with '0' or '2' in that position gets the extended block.
                 if ((tmpVersion[1][2] == '0') || (tmpVersion[1][2] == '2'))
                 {
                     pConfigurations.Add(new SOneRegister("270", ""));
@@ -232,6 +231,7 @@ namespace SOneCommissioning
                     pConfigurations.Add(new SOneRegister("273", ""));
                     pConfigurations.Add(new SOneRegister("274", ""));
                     pConfigurations.Add(new SOneRegister("275", ""));
+                    pConfigurations.Add(new SOneRegister("300", ""));
                     pConfigurations.Add(new SOneRegister("301", ""));
                     pConfigurations.Add(new SOneRegister("302", ""));
                     pConfigurations.Add(new SOneRegister("303", ""));

@@ -45,7 +45,7 @@ namespace SOneCommissioning
                         // The form value is read first, but it is written back only when the check
                         // below passes. A rejected entry keeps its previous value.
                         string tmp = GUI_GetOutputPower();
-                        if (lLocal == "8" && pConfigurations[i].Val == "6" || pConfigurations[i].Val == "7")
+                        if (lLocal == "8" && (tmp == "6" || tmp == "7"))
                         {
                             MessageBox.Show("Value out of Range", "Radio Output Power", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                             // The caller's -1 test is the only thing that stops the rest of the

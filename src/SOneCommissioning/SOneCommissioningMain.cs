@@ -865,7 +865,7 @@ namespace SOneCommissioning
                     cbData.Items.Clear();
                     cbData.Items.AddRange(cbs);
                                         
-                    File.AppendAllText(path_cbData, cbData.Text + Environment.NewLine);
+                    File.AppendAllText(path_cbData, cbData.Text + "\r\n");
                 }
                 cbData.Text = "";
             }         
@@ -927,7 +927,7 @@ namespace SOneCommissioning
                     cbHex.Items.Clear();
                     cbHex.Items.AddRange(cbs);
 
-                    File.AppendAllText(path_cbHex, cbHex.Text + Environment.NewLine);
+                    File.AppendAllText(path_cbHex, cbHex.Text + "\r\n");
                 }
                 cbHex.Text = "";
             }

@@ -89,6 +89,8 @@ namespace ZentaNex
                 {
                     case TypeTechnology.MESHLITE:
                         return new MeshCommissioning.MeshCommissioningMain();
+                    case TypeTechnology.SONE:
+                        return new SOneCommissioning.SOneCommissioningMain();
                 }
             }
             return null;

@@ -64,13 +64,14 @@ namespace ZentaNex.Tests
 
         /// <summary>
         /// Runs the action and closes each message box it opens (answering with its default
-        /// button); returns the texts of the boxes, title first.
+        /// button); returns the texts of the boxes, title first. A box stays open up to
+        /// interval ms (longer where the window goes on working while its box is open).
         /// </summary>
-        public static List<string> AnswerMessageBoxes(Action action)
+        public static List<string> AnswerMessageBoxes(Action action, int interval = 100)
         {
             List<string> texts = new List<string>();
             Timer timer = new Timer();
-            timer.Interval = 100;
+            timer.Interval = interval;
             timer.Tick += delegate
             {
                 foreach (Form form in new List<Form>(FormsOpen()))
