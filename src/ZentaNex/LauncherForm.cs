@@ -95,6 +95,8 @@ namespace ZentaNex
                         return new MeshCommissioning.MeshCommissioningMain();
                     case TypeTechnology.MBUS:
                         return new MBusCommissioning.MBusCommissioningMain();
+                    case TypeTechnology.SONE:
+                        return new SOneCommissioning.SOneCommissioningMain();
                 }
             }
             if (tool == FLASHING)
