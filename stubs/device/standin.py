@@ -110,14 +110,14 @@ def main():
     listener = None
     links = []
     devices = {}
-    if options.port:
-        link = PtyLink(options.port)
-        links.append(link)
-    if options.tcp:
+    if options.tcp:                              # first: a port in use leaves no socat behind
         listener = socket.socket(socket.AF_INET, socket.SOCK_STREAM)
         listener.setsockopt(socket.SOL_SOCKET, socket.SO_REUSEADDR, 1)
         listener.bind(("127.0.0.1", options.tcp))
         listener.listen(8)
+    if options.port:
+        link = PtyLink(options.port)
+        links.append(link)
     for link in links:
         devices[link] = mode.Mode(options)
         devices[link].link = link

@@ -4,6 +4,7 @@ using System.Diagnostics;
 using System.Drawing;
 using System.IO;
 using System.Reflection;
+using ML_Network_Analyzer;
 using ZentaNex.GUI.Commissioning.ZigBee;
 using System.Windows.Forms;
 using Xunit;
@@ -94,18 +95,33 @@ namespace ZentaNex.Tests
         }
 
         /// <summary>
-        /// A live capture from the launcher's sniffer window (the capture file the analysis
-        /// tools read); returns the window, idle again, and the capture file.
+        /// Starts a live capture from the launcher's sniffer window into the folder (the capture
+        /// file the analysis tools read).
         /// </summary>
-        private static SnifferWindow Capture(LauncherForm launcher, int tech, string dir, int ms)
+        private static SnifferWindow StartCapture(LauncherForm launcher, int tech, string dir, string source = null, string option = null)
         {
-            SnifferWindow window = (SnifferWindow)launcher.OpenWindow(LauncherForm.SNIFFER, tech, false);
-            Get<ComboBox>(window, "serialcombox").SelectedItem = Port;
+            SnifferWindow window = Sniffer(launcher, tech, false, source);
+            if (option != null)
+                Get<ComboBox>(window, "cb3").SelectedItem = option;
             Get<TextBox>(window, "snifferpath").Text = Path.Combine(Stubs, "wireshark.exe");
             Assert.Empty(AnswerFileDialogs(() => Get<Button>(window, "startbutton").PerformClick(), dir));
-            Ui.WaitFor(() => false, ms);
+            return window;
+        }
+
+        /// <summary>Ends "Wireshark" as closing its window would; the sniffer window is idle again.</summary>
+        private static void EndCapture(SnifferWindow window)
+        {
             Process.Start("kill", Get<Process>(window, "wiresharkprocess").Id.ToString()).WaitForExit();
             Assert.True(Ui.WaitFor(() => Get<Button>(window, "startbutton").Enabled, 60000));
+        }
+
+        private static SnifferWindow Sniffer(LauncherForm launcher, int tech, bool remote, string source)
+        {
+            SnifferWindow window = (SnifferWindow)launcher.OpenWindow(LauncherForm.SNIFFER, tech, remote);
+            if (!remote)
+                Get<ComboBox>(window, "serialcombox").SelectedItem = Port;
+            if (source != null)
+                Get<ComboBox>(window, "cbSource").SelectedItem = source;
             return window;
         }
 
@@ -167,7 +183,9 @@ namespace ZentaNex.Tests
             using (new DeviceStandIn("sniffer_zigbee", Port, 0, "--period 0.03 --seed 9"))
             using (LauncherForm launcher = new LauncherForm())
             {
-                SnifferWindow sniffer = Capture(launcher, TypeTechnology.ZIGBEE, dir, 5000);
+                SnifferWindow sniffer = StartCapture(launcher, TypeTechnology.ZIGBEE, dir);
+                Ui.WaitFor(() => false, 5000);
+                EndCapture(sniffer);
                 string capture = Directory.GetFiles(dir, "*_Captured.PCAP")[0];
                 Get<Button>(sniffer, "b_startPacketAnalizer").PerformClick();
                 PacketAnalyzer win = Get<PacketAnalyzer>(sniffer, "packetAnalyzerWin");
@@ -248,6 +266,100 @@ namespace ZentaNex.Tests
             Assert.Equal(2, tree.Nodes[0].Nodes.Count);
             win.Close();
             Directory.Delete(dir, true);
+        }
+
+        [Fact]
+        public void WmBusMonitorMarksEachMeterOnOrOffFromTheCapture()
+        {
+            string dir = TempDir();
+            using (new DeviceStandIn("sniffer_mbus", Port))
+            using (LauncherForm launcher = new LauncherForm())
+            {
+                // The monitor runs beside the capture, on the file being written.
+                SnifferWindow sniffer = StartCapture(launcher, TypeTechnology.MBUS, dir, "TinyLite", "R2");
+                List<string> boxes = AnswerFileDialogs(() => Get<Button>(sniffer, "b_startPacketAnalizer").PerformClick());
+                Assert.Equal(new[] { "Warning: Monitoring is supported only for protocol EN 13757-4:2013" }, boxes);
+                NetworkTopology win = Get<NetworkTopology>(sniffer, "networkTopologyWindow");
+                Get<Button>(win, "bSliding").PerformClick();
+                // The stand-in's first R2 meter (M FF 01, A A0 56 34 12 01 07) and a meter never heard.
+                FillTopology(win, new[] { 1, 255, 1, 2, 3, 4, 5, 6 },
+                    new[] { new[] { 255, 1, 160, 86, 52, 18, 1, 7, 3 }, new[] { 9, 9, 1, 2, 3, 4, 5, 6, 1 } });
+                Get<Button>(win, "bCreateTopology").PerformClick();
+                TreeView tree = Get<TreeView>(win, "treeView1");
+                Button monitor = Get<Button>(win, "bData");
+                monitor.PerformClick();
+                Assert.Equal("Stop Monitoring", monitor.Text);
+                Assert.True(Ui.WaitFor(() => Node(tree.Nodes, "M = 255-1  -  A = 160-86-52-18-1-7").BackColor == Color.LightGreen, 8000));
+                Assert.Equal(Color.Red, Node(tree.Nodes, "M = 9-9  -  A = 1-2-3-4-5-6").BackColor);
+                monitor.PerformClick();
+                Assert.True(Get<Button>(win, "bSaveTopology").Enabled);
+                win.Close();
+                EndCapture(sniffer);
+                Get<Button>(sniffer, "closebutton").PerformClick();
+            }
+            Directory.Delete(dir, true);
+        }
+
+        // ---------- Mesh Rx power tool ----------
+
+        private static RxPowerTool_ML OpenRxTool(SnifferWindow sniffer)
+        {
+            Assert.Empty(AnswerFileDialogs(() => Get<Button>(sniffer, "b_startPacketAnalizer").PerformClick()));
+            return Get<RxPowerTool_ML>(sniffer, "rssiTool");
+        }
+
+        /// <summary>Start, wait for rows, Stop; returns the message boxes Stop showed.</summary>
+        private static List<string> Acquire(RxPowerTool_ML tool, int rows)
+        {
+            ListView list = Get<ListView>(tool, "lvBeacon");
+            Get<Button>(tool, "bStart").PerformClick();
+            Assert.True(Ui.WaitFor(() => list.Items.Count >= rows, 10000));
+            List<string> boxes = AnswerFileDialogs(() => Get<Button>(tool, "bStop").PerformClick());
+            Ui.WaitFor(() => false, 700);   // the reader ends after its pending read
+            return boxes;
+        }
+
+        [Theory]
+        [InlineData(false)]
+        [InlineData(true)]
+        public void MeshRxPowerToolNamesTheBestRouterAndAveragesAModule(bool remote)
+        {
+            using (new DeviceStandIn("sniffer_mesh", Port, remote ? 5000 : 0, "--seed 3"))
+            using (LauncherForm launcher = new LauncherForm())
+            {
+                SnifferWindow sniffer = Sniffer(launcher, TypeTechnology.MESHLITE, remote, "NE50-868-GC.M0S 13 Band");
+                Get<ComboBox>(sniffer, "cb4").SelectedItem = "Abs value dBm";
+                RxPowerTool_ML tool = OpenRxTool(sniffer);
+                Assert.False(sniffer.Visible);
+
+                // Beacons: the gateway (client ID 1,0) and the three routers; the gateway is the
+                // nearest to the sniffer, so the strongest.
+                Assert.Empty(Acquire(tool, 4));
+                Assert.True(Get<GroupBox>(tool, "gbFilter").Enabled);
+                Get<CheckBox>(tool, "cbRSSI").Checked = true;
+                Get<Button>(tool, "bFilter").PerformClick();
+                Assert.Equal("1,0", Get<TextBox>(tool, "tbResult").Text);
+
+                // All frames: a double-click averages the module's absolute dBm.
+                Get<Button>(tool, "bClear").PerformClick();
+                Get<RadioButton>(tool, "rbAll").Checked = true;
+                Assert.Equal(new[] { "Attention: Double click on module in order to calculate its RSSI" }, Acquire(tool, 20));
+                ListView list = Get<ListView>(tool, "lvBeacon");
+                int sum = 0, count = 0;
+                foreach (ListViewItem row in list.Items)
+                    if (row.Text == "1" && row.SubItems[1].Text == "0")
+                    {
+                        sum += int.Parse(row.SubItems[3].Text);
+                        count++;
+                        row.Selected = true;
+                    }
+                Assert.InRange(sum / count, 62, 74);
+                List<string> result = Ui.AnswerMessageBoxes(() => Call(tool, "lvBeacon_MouseDoubleClick", list, null));
+                Assert.Equal(new[] { "Result: The average Power of module 1,0 is: -" + (sum / count) + "dBm" }, result);
+                tool.Close();
+                Assert.True(sniffer.Visible);
+                Get<Button>(sniffer, "closebutton").PerformClick();
+            }
         }
     }
 }
