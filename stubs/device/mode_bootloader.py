@@ -63,6 +63,9 @@ class Mode(Device):
             self.me = Module(bytes.fromhex("0013A20040000001")[::-1], "0013A20040000001")
             self.remotes = [Module(bytes.fromhex("0013A200400000%02X" % (0x10 + i))[::-1],
                                    "0013A200400000%02X" % (0x10 + i)) for i in range(args.remotes)]
+        elif self.kind == "tiny":
+            self.me = Module(b"TINY0001", "TINY0001")
+            self.remotes = []
         else:
             self.me = Module(b"10000000001", "10000000001")
             self.remotes = [Module(b"2000000%04d" % (i + 1), "2000000%04d" % (i + 1)) for i in range(args.remotes)]
