@@ -1,7 +1,7 @@
 /*
  * Stands in for the module maker's native flashing libraries SrSerialFlash.dll, SrXE50Flash.dll and
  * SrZExxFlash.dll (not to be had): one shared library, mapped to those three names by <dllmap> lines
- * in the program's .config, exporting only the functions the flashing managers call.
+ * in the program's .config, exporting only the functions the flashing managers import.
  *
  * It does the real work: opens the serial port (SR_init_COM) or uses the window's socket, reads the
  * firmware (S-record S1/S2/S3, Intel HEX types 00/01/02/04, a .tlt file byte by byte) into 256-byte
@@ -637,4 +637,33 @@ int SR_program_ZExx_OTA_sck(const uint8_t *dst, const uint8_t *src, const char *
                             int device_type, int *pct, uint8_t max_retries, int max_modules, int *n, uint8_t *results)
 {
     return zexx_program(dst, src, fw, sock, module_type, device_type, pct, max_retries, max_modules, n, results);
+}
+
+/* ---- imported but not called by the managers today ---- */
+
+/* Mono frees a returned string with free(): a fresh copy each call. */
+char *SR_get_dll_version(void)
+{
+    return strdup("srflash stand-in 1.0");
+}
+
+/* The attached XE module, already in its bootloader, flashed alone (no records). */
+int SR_program_XE50(const char *fw, intptr_t h, int *pct, uint8_t crypt)
+{
+    int n = 0, ret;
+    uint8_t report[12];
+    ret = xe_program(h, "00000000000", fw, 512, pct, crypt, SR_RETRIES, 1, &n, report);
+    if (ret == 0 && n == 0)
+        ret = RDRESPONSE_ERR;
+    else if (ret == 0 && report[11] != 0)
+        ret = WRNRESPONSE_ERR;
+    return ret;
+}
+
+/* 0 while the socket is connected. */
+int SR_CHECK_SOCK(intptr_t sock)
+{
+    struct sockaddr_storage peer;
+    socklen_t len = sizeof peer;
+    return getpeername((int)sock, (struct sockaddr *)&peer, &len) == 0 ? 0 : RDRESPONSE_ERR;
 }
