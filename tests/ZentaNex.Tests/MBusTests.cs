@@ -355,6 +355,7 @@ namespace ZentaNex.Tests
                 MBusCommissioningMain main = Connect(launcher, "EN13757-4:2005");
                 Assert.True(SendAndWait(main, "ATS440=1", "OK"));
                 ClickLikeAUser(main, "bConnect", main);
+                Get<ComboBox>(main, "cbCOM").SelectedItem = Port;   // the port list is read again
                 Get<CheckBox>(main, "cbSleepMod").Checked = wakeup;
                 string boxes = Click(main, "bConnect");
                 Assert.Equal(wakeup ? "Disconnect" : "Connect", Get<Button>(main, "bConnect").Text);
@@ -375,6 +376,7 @@ namespace ZentaNex.Tests
                 MBusCommissioningMain main = Connect(launcher, "EN13757-4:2005");
                 Send(main, "cbData", "AT/V");
                 ClickLikeAUser(main, "bConnect", main);
+                Get<ComboBox>(main, "cbCOM").SelectedItem = Port;
                 Click(main, "bConnect");
                 Assert.True(Get<ComboBox>(main, "cbData").Items.Contains("AT/V"));
                 Send(main, "cbData", "AT/V");
