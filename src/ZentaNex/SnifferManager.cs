@@ -40,6 +40,8 @@ namespace ZentaNex
             try
             {
                 _spDevice.Open();
+                // What the device sent before this start is no part of this capture.
+                _spDevice.DiscardInBuffer();
                 _serialMgr = new SerialMgr(this, dateTime);
                 _serialMgr.PipeDisconnected += new EventHandler(mgr_PipeDisconnected);
                 _retValue = ConfigureSerial();
@@ -113,6 +115,16 @@ namespace ZentaNex
                         new ConfigureMeshSniffer(_socketMgr, _params.RadioBand, _params.RSSINLevel).ConnectMeshSniffer(info, _socketMgr);
                     return 0;
                 case 2:
+                    // Drains what the device sent before, as the ZigBee and Mesh configurations do.
+                    byte[] bDataFlush = new byte[1];
+                    _socketMgr.GetSocket().ReceiveTimeout = 1000;
+                    try
+                    {
+                        while (_socketMgr.SocketFlush(bDataFlush) != 0) ;
+                    }
+                    catch (SocketException)
+                    {
+                    }
                     foreach (string command in MBusCommands())
                     {
                         _socketMgr.SendData(Encoding.ASCII.GetBytes(command));

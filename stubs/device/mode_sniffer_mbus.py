@@ -6,7 +6,8 @@ Configuration (see sniffer_hayes): "+++", ATS403=<mode 0 S, 1 T Meter, 2 T Other
 ones the program's SnifferManager chose).
 
 It overhears a small simulated set of meters, each with its manufacturer (M), address (A), radio
-mode, channel (channelled modes R2, Q, N) and transmission interval, sending a volume that grows.
+mode, channel (channelled modes R2, Q, N) and transmission interval (one or two rounds of 2 s; the
+frames of a round come within 0.8 s, then the air is quiet), sending a volume that grows.
 Only meters of the configured mode (and channel) are heard; meter 3 of each mode falls silent for a
 while (flat battery) and comes back. Frames as the program reads them:
   other modes: [H] L C M0 M1 A0..A5 CRC CRC CI .. CRC CRC (format A, a CRC after each block);
@@ -21,9 +22,11 @@ import argparse
 import random
 import struct
 
-from sniffer_hayes import HayesSniffer
+from sniffer_hayes import HayesSniffer, stream
 
 MODE_REG, CHANNEL_REG = 403, 404
+ROUND = 2.0        # seconds between the meters' transmission rounds
+BURST = 0.8        # the part of a round that carries frames (then the air is quiet)
 CHANNELLED = (3, 4, 7)
 
 
@@ -60,7 +63,7 @@ class Mode(HayesSniffer):
         self.meters = []
         for mode in range(8):
             for k in range(4):
-                self.meters.append(Meter(k + 1, mode, 0x01FF + k, 0x12345670 + 16 * mode + k, 1.0 + 0.5 * k))
+                self.meters.append(Meter(k + 1, mode, 0x01FF + k, 0x12345670 + 16 * mode + k, ROUND * (1 + k // 2)))
         self.streaming = False
         self.started = 0.0
 
@@ -107,9 +110,11 @@ class Mode(HayesSniffer):
             return
         if not self.started:
             self.started = now
+        if (now - self.started) % ROUND > BURST:
+            return
         for meter in self.meters:
             if now >= meter.due:
                 meter.due = now + meter.interval
                 if self.heard(meter, now - self.started):
-                    self.send(self.frame(meter))
+                    stream(self, self.frame(meter))
                     return               # one frame per tick, each in its own burst

@@ -19,7 +19,7 @@ import argparse
 import math
 import random
 
-from sniffer_hayes import HayesSniffer
+from sniffer_hayes import HayesSniffer, stream
 
 BEACON, DATA, PING, PONG, ACK = 0x64, 0x65, 0x6A, 0x6B, 0x70
 SYSTEM_ID = 0x01
@@ -128,4 +128,4 @@ class Mode(HayesSniffer):
             self.queue = [(now + i * step, f) for i, f in enumerate(frames)]
             self.next_round = now + ROUND
         while self.queue and self.queue[0][0] <= now:
-            self.send(self.queue.pop(0)[1])
+            stream(self, self.queue.pop(0)[1])

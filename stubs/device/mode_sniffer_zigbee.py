@@ -8,7 +8,8 @@ Configuration, as the program sends it: "+++" -> 0D; then commands [len][cmd][ar
 Stream: `02 86 03 LEN LQI TS0..TS3 PSDULEN PSDU FCS`, FCS = XOR of 86..PSDU. The PSDU is an IEEE
 802.15.4 frame of a small simulated ZigBee PAN (coordinator, routers, end devices) on one channel;
 with Source 0 (default) it ends in two CC24xx metadata bytes (RSSI, 0x80 | correlation) instead of
-the FCS, with --no-metadata (Source 1) it ends without them. Regular traffic (reports routed to
+the FCS, with --no-metadata (Source 1) it ends without them. Traffic comes in rounds of 2 s (frames
+for about 0.8 s, then quiet, as the host's drain before configuring needs). Regular traffic (reports routed to
 the coordinator, link status, MAC acks) and, every few seconds, a topology change worked out from the
 network's state: a device joins (association request/response, device announce, update device), an
 end device leaves (NWK leave), rejoins (rejoin request/response), the coordinator asks a router to
@@ -21,9 +22,12 @@ import argparse
 import random
 import struct
 
+from sniffer_hayes import stream
 from standin import Device
 
 BROADCAST, ROUTERS = 0xFFFF, 0xFFFC
+ROUND = 2.0        # seconds between traffic rounds
+BURST = 0.8        # the part of a round that carries frames (then the air is quiet)
 
 
 class Node:
@@ -39,7 +43,7 @@ class Mode(Device):
         parser.add_argument("--pan", default="1A2B")
         parser.add_argument("--no-metadata", action="store_true")
         parser.add_argument("--seed", type=int, default=None)
-        parser.add_argument("--period", type=float, default=0.3, help="seconds between frames")
+        parser.add_argument("--period", type=float, default=0.1, help="seconds between frames")
         own, _ = parser.parse_known_args(options.extra)
         self.own = own
         self.pan = int(own.pan, 16)
@@ -245,6 +249,8 @@ class Mode(Device):
         if not self.running or now < self.next_frame:
             return
         self.next_frame = now + self.own.period
+        if not self.queue and now % ROUND > BURST:
+            return
         if not self.queue:
             self.steps += 1
             if self.channel != self.own.channel:
@@ -260,4 +266,4 @@ class Mode(Device):
         fcs = 0
         for b in body:
             fcs ^= b
-        self.send(b"\x02" + body + bytes([fcs]))
+        stream(self, b"\x02" + body + bytes([fcs]))

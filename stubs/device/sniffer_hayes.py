@@ -1,9 +1,21 @@
-"""Device stand-in helper: the command mode of the Mesh and WM-Bus sniffer modules (the radio
-modules, not rebuilt). "+++" enters it, CR-terminated "ATSnnn=v" commands set registers, "ATSnnn?"
+"""Device stand-in helpers of the sniffer modes (the radio modules, not rebuilt): stream(), and the
+command mode of the Mesh and WM-Bus sniffer modules. "+++" enters it, CR-terminated "ATSnnn=v" commands set registers, "ATSnnn?"
 reads one back, "ATO" returns to streaming; every command is answered "OK\\r" (a read with the
 value). While in command mode the module streams nothing.
 """
+import select
+
 from standin import Device
+
+
+def stream(device, frame):
+    """Sends one overheard frame, or drops it when the host does not take the stream in (nobody has
+    the port open and its buffer is full): a sniffer never waits for its host."""
+    if device.link is None:
+        return
+    _, writable, _ = select.select([], [device.link], [], 0)
+    if writable:
+        device.send(frame)
 
 
 class HayesSniffer(Device):

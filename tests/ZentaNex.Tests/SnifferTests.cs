@@ -124,6 +124,7 @@ namespace ZentaNex.Tests
                 Assert.Contains("-", Tshark(capture, "wpan.rssi<0", "-e wpan.rssi"));
                 Control<Button>(window, "closebutton").PerformClick();
             }
+            Directory.Delete(folder, true);
         }
         [Theory]
         [InlineData(TypeTechnology.MESHLITE, true, "sniffer_mesh", "NE50-868-GC.M0S 13 Band", "Abs value dBm", "meshlite.system==1 && meshlite.rssi>3", "meshlite.type==0x64")]
@@ -146,6 +147,7 @@ namespace ZentaNex.Tests
                 Assert.NotEqual("", Tshark(Capture(folder), some, "-e frame.number"));
                 Control<Button>(window, "closebutton").PerformClick();
             }
+            Directory.Delete(folder, true);
         }
         [Fact]
         public void APanIdFilterLogsNoChangesOfAnotherPan()
@@ -158,13 +160,14 @@ namespace ZentaNex.Tests
                 Control<CheckBox>(window, "checkboxPANID_ANY").Checked = false;
                 Control<TextBox>(window, "textBoxPANID1").Text = "00FF";
                 Assert.Empty(AnswerFolderDialog(folder, () => Control<Button>(window, "startbutton").PerformClick()));
-                Ui.WaitFor(() => false, 3000);
+                Ui.WaitFor(() => false, 4000);
                 CloseWireshark(window);
                 string log = File.ReadAllText((string)Get(window, "topologyChangeFileName"));
                 Assert.StartsWith("Info: no changes in network topology", log);
-                Assert.NotEqual("", Tshark(Capture(folder), "wpan.cmd==0x01", "-e frame.number"));
+                Assert.NotEqual("", Tshark(Capture(folder), "wpan.cmd==0x01 || zbee.nwk.cmd.id==0x04 || zbee.aps.cluster==0x8038", "-e frame.number"));
                 Control<Button>(window, "closebutton").PerformClick();
             }
+            Directory.Delete(folder, true);
         }
 
         /// <summary>
@@ -182,8 +185,8 @@ namespace ZentaNex.Tests
             {
                 SnifferWindow window = Open(launcher, tech, false);
                 Control<TextBox>(window, "snifferpath").Text = Path.Combine(DeviceStandIn.Root, "stubs", program);
-                List<string> boxes = AnswerFolderDialog(folderChosen ? NewFolder() : null,
-                    () => Control<Button>(window, "startbutton").PerformClick());
+                string folder = folderChosen ? NewFolder() : null;
+                List<string> boxes = AnswerFolderDialog(folder, () => Control<Button>(window, "startbutton").PerformClick());
                 Assert.Equal(new[] { message }, boxes);
                 Assert.Null(Get(window, "wiresharkprocess"));
                 foreach (string name in new[] { "startbutton", "closebutton", "browserbutton" })
@@ -193,6 +196,8 @@ namespace ZentaNex.Tests
                 Assert.Equal(tech != TypeTechnology.MBUS, Control<Button>(window, "b_startPacketAnalizer").Enabled);
                 Control<Button>(window, "closebutton").PerformClick();
                 Assert.True(window.IsDisposed);
+                if (folder != null)
+                    Directory.Delete(folder, true);
             }
         }
     }
