@@ -79,6 +79,7 @@ namespace ZentaNex.Tests
                 Assert.Contains("Success: Configuration Loaded", Answer(() => Get<Button>(wizard, "bLoad").PerformClick(), file));
                 Assert.Equal("66", network.Text);
 
+                Settle(main);                                          // ATO disconnects (see Disconnect)
                 boxes = Answer(() => Get<Button>(wizard, "bATO").PerformClick());
                 Assert.Equal(new[] { "Success: ATO Command Sent", "Info: After ATO command you need to reconnect to the module" }, boxes);
                 Assert.Equal("Connect", Get<Button>(main, "bConnect").Text);
@@ -274,6 +275,13 @@ namespace ZentaNex.Tests
         /// </summary>
         private static void Disconnect(MeshCommissioningMain main)
         {
+            Settle(main);
+            Get<Button>(main, "bConnect").PerformClick();
+            Assert.Equal("Connect", Get<Button>(main, "bConnect").Text);
+        }
+
+        private static void Settle(MeshCommissioningMain main)
+        {
             RichTextBox log = Get<RichTextBox>(main, "rtbDisplay");
             int length = -1;
             while (length != log.TextLength)
@@ -281,8 +289,6 @@ namespace ZentaNex.Tests
                 length = log.TextLength;
                 Ui.WaitFor(() => false, 400);
             }
-            Get<Button>(main, "bConnect").PerformClick();
-            Assert.Equal("Connect", Get<Button>(main, "bConnect").Text);
         }
 
         private static void Connect(MeshCommissioningMain main)
@@ -297,7 +303,8 @@ namespace ZentaNex.Tests
         {
             Get<Button>(win, "bStartDiscovery").PerformClick();
             System.Threading.Thread discovery = Get<System.Threading.Thread>(win, "thDiscovery");
-            Assert.True(Ui.WaitFor(() => !discovery.IsAlive, 60000));
+            // The discovery thread shows its own message boxes when the coordinator is unreachable.
+            Assert.Empty(Answer(() => Assert.True(Ui.WaitFor(() => !discovery.IsAlive, 60000))));
             Application.DoEvents();
         }
 
