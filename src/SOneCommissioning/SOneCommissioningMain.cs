@@ -704,7 +704,7 @@ namespace SOneCommissioning
 
                     if (File.ReadAllText(path_cbHex) != "")
                     {
-                        // History lines are written with Environment.NewLine. Splitting on '\n'
+                        // History lines are written with CR LF. Splitting on '\n'
                         // leaves a '\r' on each entry and an empty last element, and every element
                         // except the last loses its final character. Example: "AT\r\nATI\r\n"
                         // gives ["AT", "ATI", ""].
