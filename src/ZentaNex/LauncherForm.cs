@@ -87,8 +87,14 @@ namespace ZentaNex
             {
                 switch (tech)
                 {
+                    case TypeTechnology.ZIGBEE:
+                        if (sock != null)
+                            return new ZigBeeCommissioning.ZigBeeCommissioningMain(TypeConnection.REMOTE, sock);
+                        return new ZigBeeCommissioning.ZigBeeCommissioningMain();
                     case TypeTechnology.MESHLITE:
                         return new MeshCommissioning.MeshCommissioningMain();
+                    case TypeTechnology.MBUS:
+                        return new MBusCommissioning.MBusCommissioningMain();
                     case TypeTechnology.SONE:
                         return new SOneCommissioning.SOneCommissioningMain();
                 }
