@@ -51,11 +51,14 @@ namespace ZentaNex.Tests
             Assert.True(Ui.WaitFor(() => display.Text.Contains(text), 3000), text + " not in:\n" + display.Text);
         }
 
-        /// <summary>Waits until the console shows the module's n-th "OK".</summary>
-        private static void AssertOKs(SOneCommissioningMain main, int n)
+        /// <summary>
+        /// Waits until the console shows the line n times: the next command goes out after the
+        /// answer, as a user sends it (answers closer than the frame gap arrive as one frame).
+        /// </summary>
+        private static void AssertLines(SOneCommissioningMain main, string text, int n)
         {
             RichTextBox display = Get<RichTextBox>(main, "rtbDisplay");
-            Assert.True(Ui.WaitFor(() => display.Text.Split('\n').Count(line => line == "IN:   OK") == n, 3000), display.Text);
+            Assert.True(Ui.WaitFor(() => display.Text.Split('\n').Count(line => line == text) == n, 3000), display.Text);
         }
 
         /// <summary>
@@ -116,12 +119,13 @@ namespace ZentaNex.Tests
                 Assert.Equal("Disconnect", Get<Button>(main, "bConnect").Text);
 
                 Send(main, "ATS192?");
-                AssertShows(main, "S192=0011223344556677");
+                AssertLines(main, "IN:   S192=0011223344556677", 1);
                 Send(main, "ATS192?");
+                AssertLines(main, "IN:   S192=0011223344556677", 2);
                 Get<RadioButton>(main, "rbHex").Checked = true;
                 Get<ComboBox>(main, "cbHex").Text = "41 54 53 32 31 30 3F 0D";
                 Click(main, "bSend");
-                AssertShows(main, "S210=5");
+                AssertShows(main, "IN:   S210=5");
                 // The history keeps each command once, whole.
                 Assert.Contains("ATS192?", Get<ComboBox>(main, "cbData").Items.Cast<object>());
 
@@ -155,7 +159,7 @@ namespace ZentaNex.Tests
                 List<string> boxes = new List<string>();
                 SOneCommissioningMain main = Connect(launcher, boxes);
                 Send(main, "ATS300=7");
-                AssertShows(main, "OK");
+                AssertLines(main, "IN:   OK", 2);
                 boxes = Ui.AnswerMessageBoxes(() => Click(main, "bConfigWizard"));
                 ConfigWizardSOne wizard = Get<ConfigWizardSOne>(main, "_cwWiz");
                 Assert.Empty(boxes);
@@ -221,14 +225,14 @@ namespace ZentaNex.Tests
                 Get<CheckBox>(sb, "cbATSBStatus").Checked = true;
                 Click(sb, "bATSBSend");
                 AssertShows(main, "OUT:  AT$SB=1,0");
-                AssertOKs(main, 2);
+                AssertLines(main, "IN:   OK", 2);
 
                 menu.SelectedIndex = 4;
                 SendATSFToSigFox sf = Get<SendATSFToSigFox>(main, "_sendATSFToSigFoxForm");
                 Get<RichTextBox>(sf, "rctbxATSF").Text = "0A1B";
                 Click(sf, "bATSFSend");
                 AssertShows(main, "OUT:  AT$SF=0A1B,0");
-                AssertOKs(main, 3);
+                AssertLines(main, "IN:   OK", 3);
 
                 menu.SelectedIndex = 2;
                 SendPayloadToSigFox payload = Get<SendPayloadToSigFox>(main, "_sendPayloadToSigFoxForm");
@@ -236,7 +240,7 @@ namespace ZentaNex.Tests
                 Get<RichTextBox>(payload, "rtbPayload").Text = "0A0B";
                 Click(payload, "bSend");
                 AssertShows(main, "OUT:  a5 02 01 01 0a 0b 19 00 5a");
-                AssertOKs(main, 4);
+                AssertLines(main, "IN:   OK", 4);
 
                 // The module lists what it accepted: three uplinks, the framed payload last.
                 menu.SelectedIndex = 5;
@@ -278,7 +282,7 @@ namespace ZentaNex.Tests
             {
                 SOneCommissioningMain main = Connect(launcher, new List<string>());
                 Send(main, "ATO");
-                AssertShows(main, "IN:   OK");
+                AssertLines(main, "IN:   OK", 2);
                 List<string> boxes = Ui.AnswerMessageBoxes(() => Click(main, "bConfigWizard"));
                 Assert.Equal(new[] { "Error: The module does not respond" }, boxes);
                 Assert.Null(Get<ConfigWizardSOne>(main, "_cwWiz"));
