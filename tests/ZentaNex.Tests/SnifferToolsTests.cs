@@ -361,5 +361,104 @@ namespace ZentaNex.Tests
                 Get<Button>(sniffer, "closebutton").PerformClick();
             }
         }
+
+        // ---------- rules and error paths ----------
+
+        /// <summary>
+        /// Create Topology, Save and Start Monitoring refuse what they cannot use, with the
+        /// message that names it, and leave no topology on screen after a bad field.
+        /// </summary>
+        [Theory]
+        [InlineData("256", 9, "bCreateTopology", "Error: Invalid value in Other module, field M_B0 - Only decimal values between 0 and 255")]
+        [InlineData("1", 300, "bCreateTopology", "Error: Invalid value in module number 1, field M_B0 - Only decimal values between 0 and 255")]
+        [InlineData("1", 9, "bCreateTopology", "Error: Two or more modules have the same M and A fields")]
+        [InlineData("1", -1, "bData", "Warning: WARNING: no meters in the topology")]
+        [InlineData("1", 9, "bSaveTopology", "Warning: WARNING: no topology on screen")]
+        public void WmBusMonitorRefusesABadTopology(string otherM0, int meterM0, string button, string message)
+        {
+            NetworkTopology win = new NetworkTopology("none.PCAP", "tshark.exe");
+            win.Show();
+            Get<Button>(win, "bSliding").PerformClick();
+            int[] meter = { meterM0, 1, 1, 2, 3, 4, 5, 6, 1 };
+            FillTopology(win, new[] { 1, 1, 1, 2, 3, 4, 5, 6 }, meterM0 < 0 ? new int[0][] : button == "bCreateTopology" ? new[] { meter, meter } : new[] { meter });
+            Get<TextBox>(win, "tbM_B0_Other").Text = otherM0;
+            if (button != "bCreateTopology")
+                Get<Button>(win, "bCreateTopology").PerformClick();
+            if (button == "bSaveTopology")
+                Get<TreeView>(win, "treeView1").Nodes.Clear();
+            List<string> boxes = AnswerFileDialogs(() => Get<Button>(win, button).PerformClick());
+            Assert.Equal(message, boxes[boxes.Count - 1]);
+            Assert.Equal("Start Monitoring", Get<Button>(win, "bData").Text);
+            if (button == "bCreateTopology")
+                Assert.Empty(Get<TreeView>(win, "treeView1").Nodes);
+            win.Close();
+        }
+
+        private static byte[] Beacon(int rssi, int lsb, int msb, int capacities, int depth)
+        {
+            byte[] frame = new byte[17];
+            frame[0] = (byte)rssi;
+            frame[1] = 15;
+            frame[4] = 0x64;
+            frame[5] = (byte)lsb;
+            frame[6] = (byte)msb;
+            frame[14] = (byte)capacities;
+            frame[15] = (byte)depth;
+            return frame;
+        }
+
+        /// <summary>
+        /// Apply Filter's ranking: RSSI, then capacities, then depth ("Deep" the deepest, "High"
+        /// the nearest the gateway); the signal read per RSSI format (levels 0-3: the mean level;
+        /// 0-255: higher; absolute dBm: lower).
+        /// </summary>
+        [Theory]
+        [InlineData(2, "RSSI", "1,0")]
+        [InlineData(1, "RSSI", "2,1")]
+        [InlineData(0, "RSSI", "3,1")]
+        [InlineData(2, "Capac", "2,1")]
+        [InlineData(2, "Deep", "3,1")]
+        [InlineData(2, "High", "1,0")]
+        [InlineData(2, "Capac RSSI", "1,0")]
+        public void ApplyFilterNamesTheBestRouterByTheCheckedCriteria(int format, string criteria, string best)
+        {
+            RxPowerTool_ML tool = new RxPowerTool_ML(format, "/dev/null");
+            tool.Show();
+            // Module 1,0: strong, full, gateway; 2,1: weak, free, depth 1; 3,1: middle, depth 2.
+            int[][] beacons = format == 0
+                ? new[] { new[] { 1, 1, 0, 0, 0 }, new[] { 0, 2, 1, 2, 1 }, new[] { 3, 3, 1, 1, 2 }, new[] { 3, 3, 1, 1, 2 }, new[] { 2, 1, 0, 0, 0 } }
+                : new[] { new[] { 60, 1, 0, 0, 0 }, new[] { 90, 2, 1, 2, 1 }, new[] { 70, 3, 1, 1, 2 }, new[] { 62, 1, 0, 0, 0 } };
+            foreach (int[] b in beacons)
+                Call(tool, "AddBeaconInList", null, new BeaconInfo(Beacon(b[0], b[1], b[2], b[3], b[4])));
+            Assert.Equal(3, Get<ListView>(tool, "lvBeacon").Items.Count);
+            Get<CheckBox>(tool, "cbRSSI").Checked = criteria.Contains("RSSI");
+            Get<CheckBox>(tool, "cbCapac").Checked = criteria.Contains("Capac");
+            Get<CheckBox>(tool, "cbDeep").Checked = criteria.Contains("Deep") || criteria.Contains("High");
+            Get<RadioButton>(tool, "rbHigh").Checked = criteria.Contains("High");
+            Call(tool, "bFilter_Click", null, EventArgs.Empty);
+            Assert.Equal(best, Get<TextBox>(tool, "tbResult").Text);
+            tool.Close();
+        }
+
+        /// <summary>
+        /// A REMOTE connection that the gateway closes ends the acquisition and gives Start back.
+        /// </summary>
+        [Fact]
+        public void MeshRxPowerToolGivesStartBackWhenTheConnectionCloses()
+        {
+            DeviceStandIn device = new DeviceStandIn("sniffer_mesh", Port, 5000);
+            using (LauncherForm launcher = new LauncherForm())
+            using (System.Net.Sockets.Socket socket = launcher.OpenSocket())
+            {
+                RxPowerTool_ML tool = new RxPowerTool_ML(0, socket);
+                tool.Show();
+                Get<Button>(tool, "bStart").PerformClick();
+                Assert.True(Ui.WaitFor(() => Get<ListView>(tool, "lvBeacon").Items.Count > 0, 10000));
+                device.Dispose();
+                Assert.True(Ui.WaitFor(() => Get<Button>(tool, "bStart").Enabled, 5000));
+                Assert.False(Get<Button>(tool, "bStop").Enabled);
+                tool.Close();
+            }
+        }
     }
 }
