@@ -11,10 +11,10 @@ with Source 0 (default) it ends in two CC24xx metadata bytes (RSSI, 0x80 | corre
 the FCS, with --no-metadata (Source 1) it ends without them. Traffic comes in rounds of 2 s (frames
 for about 0.8 s, then quiet, as the host's drain before configuring needs). Regular traffic (reports routed to
 the coordinator, link status, MAC acks) and, every few seconds, a topology change worked out from the
-network's state: a device joins (association request/response, device announce, update device), an
-end device leaves (NWK leave), rejoins (rejoin request/response), the coordinator asks a router to
-remove a child (leave request/response, remove device), a router reports interference (network
-update notify). Nothing is heard on another channel. Frames are unsecured.
+network's state: a device joins (association request/response, device announce, update device), a
+joined end device leaves (NWK leave), rejoins (rejoin request/response), the coordinator asks a
+router to remove one (leave request/response, remove device), a router reports interference (network
+update notify). The first end device (0x2001 under router 0x1001) stays. Nothing is heard on another channel. Frames are unsecured.
 
     python3 standin.py --mode sniffer_zigbee --port /dev/ttyUSB8 [--channel 11] [--pan 1A2B]
 """
@@ -50,6 +50,7 @@ class Mode(Device):
         self.random = random.Random(own.seed)
         self.pending = b""
         self.running = False
+        self.run_at = None
         self.channel = None
         self.queue = []
         self.next_frame = 0.0
@@ -63,6 +64,7 @@ class Mode(Device):
         self.nodes[3].parent = self.nodes[1]
         # Devices that are switched on but not in the network yet (they join one by one).
         self.outside = [0x00124B0000000031 + k for k in range(4)]
+        self.steady = [n.ieee for n in self.nodes]
         self.next_short = 0x2002
 
     # ---- configuration -------------------------------------------------------------------
@@ -98,6 +100,7 @@ class Mode(Device):
                 status = 0x01
         elif code == 0x16:
             self.running = self.channel is not None
+            self.run_at = None
             status = 0x00 if self.running else 0x01
         elif code not in (0x10, 0x12):
             status = 0x01
@@ -181,8 +184,12 @@ class Mode(Device):
             payload = bytes([0x08, 0x60 | len(neighbours)]) + entries
             self.mac_data(router, BROADCAST, self.nwk(True, ROUTERS, router.short, payload, router.ieee, 1), ack=False)
 
+    def joined(self):
+        """End devices that joined while sniffing (the first ones stay: they make the steady traffic)."""
+        return [n for n in self.nodes if not n.router and n.ieee not in self.steady]
+
     def change(self):
-        devices = [n for n in self.nodes if not n.router]
+        devices = self.joined()
         routers = [n for n in self.nodes if n.router and n.parent is not None]
         kinds = []
         if self.outside:
@@ -212,13 +219,13 @@ class Mode(Device):
             self.route(parent, 0x0000, self.nwk(False, 0x0000, parent.short, update))
 
     def leave(self):
-        dev = self.random.choice([n for n in self.nodes if not n.router])
+        dev = self.random.choice(self.joined())
         self.mac_data(dev, BROADCAST, self.nwk(True, 0xFFFD, dev.short, bytes([0x04, 0x00]), dev.ieee, 1), ack=False)
         self.nodes.remove(dev)
         self.outside.append(dev.ieee)
 
     def rejoin(self):
-        dev = self.random.choice([n for n in self.nodes if not n.router])
+        dev = self.random.choice(self.joined())
         parent = self.random.choice([n for n in self.nodes if n.router])
         self.mac_data(dev, parent.short, self.nwk(True, parent.short, dev.short, bytes([0x06, 0x80]), dev.ieee, 1))
         dev.parent = parent
@@ -226,7 +233,7 @@ class Mode(Device):
                                                   struct.pack("<BHB", 0x07, dev.short, 0x00), parent.ieee, 1))
 
     def remove(self):
-        dev = next(d for d in self.nodes if not d.router and d.parent is not self.nodes[0])
+        dev = next(d for d in self.joined() if d.parent is not self.nodes[0])
         router = dev.parent
         coordinator = self.nodes[0]
         request = self.aps_data(0x0034, 0x0000, self.zdo(struct.pack("<QB", dev.ieee, 0x00)))
@@ -249,7 +256,9 @@ class Mode(Device):
         if not self.running or now < self.next_frame:
             return
         self.next_frame = now + self.own.period
-        if not self.queue and now % ROUND > BURST:
+        if self.run_at is None:
+            self.run_at = now
+        if not self.queue and (now - self.run_at) % ROUND > BURST:
             return
         if not self.queue:
             self.steps += 1
