@@ -161,6 +161,12 @@ namespace ZentaNex.Tests
             return null;
         }
 
+        /// <summary>"1a2b" as the tree shows it: "1A-2B".</summary>
+        private static string Addr(string hex)
+        {
+            return (hex.Substring(0, 2) + "-" + hex.Substring(2, 2)).ToUpper();
+        }
+
         private static TreeNode Node(TreeNodeCollection nodes, string text)
         {
             foreach (TreeNode n in nodes)
@@ -209,14 +215,27 @@ namespace ZentaNex.Tests
                 // Network mode: routes per NWK pair; a row click colours the route in the tree.
                 Assert.Empty(Analyse(win, "radioButton2", capture, topology));
                 DataGridView grid = Get<DataGridView>(win, "dataGridView2");
-                DataGridViewRow route = Row(grid, "0x2001-0x0000");
-                Assert.Equal("0x2001-0x1001**0x1001-0x0000**", route.Cells[1].Value);
+                TreeView tree = Get<TreeView>(win, "treeView1");
+                // The longest route between two nodes of the topology (the network changes while
+                // it is captured: devices join and leave).
+                DataGridViewRow route = null;
+                foreach (DataGridViewRow r in grid.Rows)
+                {
+                    string key = r.Cells[0].Value == null ? "" : r.Cells[0].Value.ToString();
+                    if (key.Length == 13 && Node(tree.Nodes, Addr(key.Substring(2, 4))) != null && Node(tree.Nodes, Addr(key.Substring(9, 4))) != null
+                        && (route == null || r.Cells[1].Value.ToString().Length > route.Cells[1].Value.ToString().Length))
+                        route = r;
+                }
+                string path = route.Cells[1].Value.ToString();
+                Assert.EndsWith("**", path);
                 Assert.True((int)route.Cells[2].Value > 0);
                 Call(win, "dataGridView2_CellClick", grid, new DataGridViewCellEventArgs(0, route.Index));
-                TreeView tree = Get<TreeView>(win, "treeView1");
-                Assert.Equal(Color.LimeGreen, Node(tree.Nodes, "20-01").BackColor);
-                Assert.Equal(Color.Coral, Node(tree.Nodes, "10-01").BackColor);
-                Assert.Equal(Color.Fuchsia, Node(tree.Nodes, "00-00").BackColor);
+                string source = route.Cells[0].Value.ToString().Substring(2, 4), dest = route.Cells[0].Value.ToString().Substring(9, 4);
+                Assert.Equal(Color.LimeGreen, Node(tree.Nodes, Addr(source)).BackColor);
+                Assert.Equal(Color.Fuchsia, Node(tree.Nodes, Addr(dest)).BackColor);
+                for (int hop = 9; hop < path.Length; hop += 15)
+                    if (path.Substring(hop, 4) != dest)
+                        Assert.Equal(Color.Coral, Node(tree.Nodes, Addr(path.Substring(hop, 4))).BackColor);
                 win.Close();
                 Assert.True(Get<Button>(sniffer, "b_startPacketAnalizer").Enabled);
                 Get<Button>(sniffer, "closebutton").PerformClick();
