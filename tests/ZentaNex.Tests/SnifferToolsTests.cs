@@ -222,6 +222,7 @@ namespace ZentaNex.Tests
                 foreach (DataGridViewRow r in grid.Rows)
                 {
                     string key = r.Cells[0].Value == null ? "" : r.Cells[0].Value.ToString();
+                    Assert.DoesNotContain("Broadcast", key);   // broadcast rows are merged away
                     if (key.Length == 13 && Node(tree.Nodes, Addr(key.Substring(2, 4))) != null && Node(tree.Nodes, Addr(key.Substring(9, 4))) != null
                         && (route == null || r.Cells[1].Value.ToString().Length > route.Cells[1].Value.ToString().Length))
                         route = r;

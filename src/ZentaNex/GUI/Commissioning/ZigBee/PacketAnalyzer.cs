@@ -666,6 +666,9 @@ namespace ZentaNex.GUI.Commissioning.ZigBee
                     oo++;
                 }
                 progressBar1.Value = 100;
+                // Sorting the bound view keeps the grid's row order when rows are removed below
+                // (under Mono the grid's Sort alone reorders only its own rows).
+                table2.DefaultView.Sort = "[" + c20.ColumnName + "] ASC";
                 dataGridView2.DataSource = table2;
                 dataGridView2.Sort(dataGridView2.Columns[0], ListSortDirection.Ascending); //sort dei dati
                 dataGridView2.AutoResizeColumns(DataGridViewAutoSizeColumnsMode.AllCells);
@@ -787,7 +790,8 @@ namespace ZentaNex.GUI.Commissioning.ZigBee
                     // Indices were gathered in ascending order, and every removal shifts later
                     // rows up by one. Each index is therefore lowered by the number of removals
                     // already made: rows 3 and 5 are removed as 3, then 4.
-                    dataGridView2.Rows.RemoveAt(toremove[i] - countremoveaddr);
+                    // The bound row itself (Mono's RemoveAt drops a grid row but not the data row).
+                    ((DataRowView)dataGridView2.Rows[toremove[i] - countremoveaddr].DataBoundItem).Delete();
                     countremoveaddr++;
                 }
             }
@@ -843,7 +847,7 @@ namespace ZentaNex.GUI.Commissioning.ZigBee
             {
                 if (toremove[i] > 0)
                 {
-                    dataGridView2.Rows.RemoveAt(toremove[i] - countremoveaddr);
+                    ((DataRowView)dataGridView2.Rows[toremove[i] - countremoveaddr].DataBoundItem).Delete();
                     countremoveaddr++;
                 }
             }
