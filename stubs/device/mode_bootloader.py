@@ -19,8 +19,11 @@ enter (45), page (57), done (44), escape (58). Pages received are counted per mo
 gives each module's code (00 all pages, 0B pages missing, AA stopped answering, CC source is not
 the attached module). With --record FILE each finished module is written there as a line
   done <address> pages=<received> of=<announced> code=<hex>
+The options may also come from the environment variable ZENTANEX_BOOTLOADER (for stubs/start):
+  ZENTANEX_BOOTLOADER="--kind ze --version 01.07" stubs/start bootloader --port /dev/ttyUSB10
 """
 import argparse
+import os
 
 from standin import Device
 
@@ -50,7 +53,7 @@ class Mode(Device):
         parser.add_argument("--failing", type=int, default=0)
         parser.add_argument("--lossy", type=int, default=0)
         parser.add_argument("--record")
-        args = parser.parse_args(options.extra)
+        args = parser.parse_args(os.environ.get("ZENTANEX_BOOTLOADER", "").split() + options.extra)
         self.args = args
         self.kind = args.kind
         self.bootloader = args.bootloader or args.kind == "tiny"
