@@ -57,7 +57,8 @@ class PtyLink:
             if os.path.islink(path) or os.path.exists(path):
                 os.remove(path)
         self.socat = subprocess.Popen(["socat", "pty,raw,echo=0,link=" + port,
-                                       "pty,raw,echo=0,link=" + self.device_side])
+                                       "pty,raw,echo=0,link=" + self.device_side],
+                                      stdout=subprocess.DEVNULL)
         for _ in range(100):
             if os.path.exists(self.device_side) and os.path.exists(port):
                 break
@@ -146,6 +147,8 @@ def main():
                         links.remove(item)
                         del devices[item]
                         item.close()
+                    else:
+                        time.sleep(0.05)   # the pty's far side is gone: no busy loop
                     continue
                 devices[item].log("IN  " + data.hex())
                 devices[item].received(data)
