@@ -35,10 +35,10 @@ namespace ZentaNex.Tests
                 Assert.Contains("OUT:  6a 42 41 0d", log.Text);
 
                 string file = TempFile(".rtf");
-                Answer(() => Get<Button>(main, "bSave").PerformClick(), file);
+                Ui.Answer(() => Get<Button>(main, "bSave").PerformClick(), file);
                 Get<Button>(main, "bClear").PerformClick();
                 Assert.DoesNotContain("kBA", log.Text);
-                Answer(() => Get<Button>(main, "bLoad").PerformClick(), file);
+                Ui.Answer(() => Get<Button>(main, "bLoad").PerformClick(), file);
                 Assert.Contains("IN:   kBA", log.Text);
 
                 Disconnect(main);
@@ -55,32 +55,32 @@ namespace ZentaNex.Tests
             {
                 MeshCommissioningMain main = (MeshCommissioningMain)launcher.OpenWindow(LauncherForm.COMMISSIONING, TypeTechnology.MESHLITE, false);
                 Connect(main);
-                List<string> boxes = Answer(() => Get<Button>(main, "bConfigWizard").PerformClick());
+                List<string> boxes = Ui.Answer(() => Get<Button>(main, "bConfigWizard").PerformClick());
                 ConfigWizardMeshLite wizard = Get<ConfigWizardMeshLite>(main, "_cwWiz");
                 Assert.Single(boxes);                                   // no range-file complaint
                 Assert.True(Get<GroupBox>(wizard, "gbOTAConfig").Enabled); // 03.16 > 15
                 TextBox network = Get<TextBox>(wizard, "tbNetwork");
 
-                Assert.Contains("Success: Refresh Values Terminated", Answer(() => Get<Button>(wizard, "bReadAll").PerformClick()));
+                Assert.Contains("Success: Refresh Values Terminated", Ui.Answer(() => Get<Button>(wizard, "bReadAll").PerformClick()));
                 Assert.True(Get<RadioButton>(wizard, "rbCoord").Checked);
                 Assert.Equal("48", network.Text);
                 Assert.Equal("GC-ML-V03.16A", Get<TextBox>(wizard, "tbFwVer").Text);
                 Assert.Equal("ML000000001", Get<TextBox>(wizard, "tbSerialNumber").Text);
 
                 network.Text = "66";
-                Assert.Contains("Success: Registers setting completed", Answer(() => Get<Button>(wizard, "bApply").PerformClick()));
+                Assert.Contains("Success: Registers setting completed", Ui.Answer(() => Get<Button>(wizard, "bApply").PerformClick()));
                 string file = TempFile(".txt");
-                Answer(() => Get<Button>(wizard, "bSave").PerformClick(), file);
+                Ui.Answer(() => Get<Button>(wizard, "bSave").PerformClick(), file);
                 Assert.Contains("310=66", File.ReadAllText(file));
                 network.Text = "12";
-                Answer(() => Get<Button>(wizard, "bReadAll").PerformClick());
+                Ui.Answer(() => Get<Button>(wizard, "bReadAll").PerformClick());
                 Assert.Equal("66", network.Text);                      // read back from the module
                 network.Text = "12";
-                Assert.Contains("Success: Configuration Loaded", Answer(() => Get<Button>(wizard, "bLoad").PerformClick(), file));
+                Assert.Contains("Success: Configuration Loaded", Ui.Answer(() => Get<Button>(wizard, "bLoad").PerformClick(), file));
                 Assert.Equal("66", network.Text);
 
                 Settle(main);                                          // ATO disconnects (see Disconnect)
-                boxes = Answer(() => Get<Button>(wizard, "bATO").PerformClick());
+                boxes = Ui.Answer(() => Get<Button>(wizard, "bATO").PerformClick());
                 Assert.Equal(new[] { "Success: ATO Command Sent", "Info: After ATO command you need to reconnect to the module" }, boxes);
                 Assert.Equal("Connect", Get<Button>(main, "bConnect").Text);
                 main.Close();
@@ -112,7 +112,7 @@ namespace ZentaNex.Tests
                 Menu(left, "BB", "Ping-Statistic").PerformClick();
                 Assert.Contains("Packets received = 4", report.Text);
 
-                Answer(() => Menu(left, "AD", "Telemetry").PerformClick());
+                Ui.Answer(() => Menu(left, "AD", "Telemetry").PerformClick());
                 Form telemetry = Get<Form>(win, "aTelemetryMLWin");
                 Get<ComboBox>(telemetry, "cbIOAccess").SelectedItem = "Write Dig.";
                 Get<RadioButton>(telemetry, "rb4on").Checked = true;
@@ -133,8 +133,8 @@ namespace ZentaNex.Tests
                 Assert.Equal("COORD(AA(AB,AC(\u00ab\u00cd)),BA(BB,AD),CA)", Tree(left.Nodes[0]));
 
                 string topology = TempFile(".xml"), commands = TempFile(".xml"), log = TempFile(".rtf");
-                Answer(() => Get<Button>(win, "bSaveTopology").PerformClick(), topology);
-                Answer(() => Get<Button>(win, "bLoadTopology").PerformClick(), topology);
+                Ui.Answer(() => Get<Button>(win, "bSaveTopology").PerformClick(), topology);
+                Ui.Answer(() => Get<Button>(win, "bLoadTopology").PerformClick(), topology);
                 TreeView right = Get<TreeView>(win, "treeViewRight");
                 Assert.Equal(Tree(left.Nodes[0]), Tree(right.Nodes[0]));
                 Assert.Contains("Module Type: EndPoint", Info(right, "CA"));
@@ -142,20 +142,20 @@ namespace ZentaNex.Tests
 
                 ListBox list = Get<ListBox>(win, "listBox1");
                 string[] sent = list.Items.Cast<string>().ToArray();
-                Answer(() => Get<Button>(win, "bSaveCommands").PerformClick(), commands);
+                Ui.Answer(() => Get<Button>(win, "bSaveCommands").PerformClick(), commands);
                 Get<Button>(win, "bClearCommands").PerformClick();
-                Answer(() => Get<Button>(win, "bLoadCommands").PerformClick(), commands);
+                Ui.Answer(() => Get<Button>(win, "bLoadCommands").PerformClick(), commands);
                 Assert.Equal(sent, list.Items.Cast<string>().ToArray());
                 Get<Button>(win, "bClearReport").PerformClick();
                 Get<Button>(win, "bSendCommands").PerformClick();
                 Assert.Contains("Ping-Standard to AB:\n\nResult = SUCCESS", report.Text);
                 Assert.Contains("Move AD (new parent = BA):\n\nResult = SUCCESS", report.Text);
 
-                Answer(() => Get<Button>(win, "bSaveReport").PerformClick(), log);
+                Ui.Answer(() => Get<Button>(win, "bSaveReport").PerformClick(), log);
                 string shown = report.Text;
                 Get<Button>(win, "bClearReport").PerformClick();
                 Assert.DoesNotContain("Ping", report.Text);
-                Answer(() => Get<Button>(win, "bLoadReport").PerformClick(), log);
+                Ui.Answer(() => Get<Button>(win, "bLoadReport").PerformClick(), log);
                 Assert.Equal(shown, report.Text);
 
                 Get<Button>(win, "bClose").PerformClick();
@@ -219,13 +219,13 @@ namespace ZentaNex.Tests
             {
                 main.Show();
                 Connect(main);
-                Answer(() => Get<Button>(main, "bConfigWizard").PerformClick());
+                Ui.Answer(() => Get<Button>(main, "bConfigWizard").PerformClick());
                 ConfigWizardMeshLite wizard = Get<ConfigWizardMeshLite>(main, "_cwWiz");
                 string before = Get<TextBox>(wizard, "tbNetwork").Text;
                 string file = TempFile(".txt");
                 File.WriteAllText(file, content);
 
-                Assert.Equal(new[] { message }, Answer(() => Get<Button>(wizard, "bLoad").PerformClick(), file));
+                Assert.Equal(new[] { message }, Ui.Answer(() => Get<Button>(wizard, "bLoad").PerformClick(), file));
                 Assert.True(wizard.Enabled);
                 Assert.Equal(before, Get<TextBox>(wizard, "tbNetwork").Text);
                 File.Delete(file);                                     // the reader closed it
@@ -304,7 +304,7 @@ namespace ZentaNex.Tests
             Get<Button>(win, "bStartDiscovery").PerformClick();
             System.Threading.Thread discovery = Get<System.Threading.Thread>(win, "thDiscovery");
             // The discovery thread shows its own message boxes when the coordinator is unreachable.
-            Assert.Empty(Answer(() => Assert.True(Ui.WaitFor(() => !discovery.IsAlive, 60000))));
+            Assert.Empty(Ui.Answer(() => Assert.True(Ui.WaitFor(() => !discovery.IsAlive, 60000))));
             Application.DoEvents();
         }
 
@@ -341,38 +341,6 @@ namespace ZentaNex.Tests
             Get<ComboBox>(main, "cbRcpt").Text = recipient;
             Get<ComboBox>(main, "cbData").Text = data;
             Get<Button>(main, "bSend").PerformClick();
-        }
-
-        /// <summary>
-        /// Runs the action, answering each file dialog it opens with the next of the given paths
-        /// and closing each message box; returns the message boxes' texts.
-        /// </summary>
-        private static List<string> Answer(Action action, params string[] files)
-        {
-            Queue<string> names = new Queue<string>(files);
-            Timer timer = new Timer();
-            timer.Interval = 100;
-            timer.Tick += delegate
-            {
-                foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
-                {
-                    if (form.GetType().Name != "DialogForm" || names.Count == 0)
-                        continue;
-                    object dialog = form.GetType().GetField("owner", Any).GetValue(form);
-                    ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", Any).GetValue(dialog)).Text = names.Dequeue();
-                    typeof(FileDialog).GetMethod("OnClickOpenSaveButton", Any).Invoke(dialog, new object[] { null, EventArgs.Empty });
-                }
-            };
-            timer.Start();
-            try
-            {
-                return Ui.AnswerMessageBoxes(action);
-            }
-            finally
-            {
-                timer.Stop();
-                timer.Dispose();
-            }
         }
     }
 }

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
+using System.Reflection;
 using System.Windows.Forms;
 
 namespace ZentaNex.Tests
@@ -93,6 +94,39 @@ namespace ZentaNex.Tests
                 timer.Dispose();
             }
             return texts;
+        }
+
+        /// <summary>
+        /// Runs the action, answering each file dialog it opens with the next of the given paths
+        /// and closing each message box; returns the message boxes' texts.
+        /// </summary>
+        public static List<string> Answer(Action action, params string[] files)
+        {
+            BindingFlags any = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
+            Queue<string> names = new Queue<string>(files);
+            Timer timer = new Timer();
+            timer.Interval = 100;
+            timer.Tick += delegate
+            {
+                foreach (Form form in new List<Form>(FormsOpen()))
+                {
+                    if (form.GetType().Name != "DialogForm" || names.Count == 0)
+                        continue;
+                    object dialog = form.GetType().GetField("owner", any).GetValue(form);
+                    ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", any).GetValue(dialog)).Text = names.Dequeue();
+                    typeof(FileDialog).GetMethod("OnClickOpenSaveButton", any).Invoke(dialog, new object[] { null, EventArgs.Empty });
+                }
+            };
+            timer.Start();
+            try
+            {
+                return AnswerMessageBoxes(action);
+            }
+            finally
+            {
+                timer.Stop();
+                timer.Dispose();
+            }
         }
 
         private static IEnumerable<Form> FormsOpen()

@@ -36,14 +36,14 @@ namespace ZentaNex.Tests
                 Assert.Contains("OUT:  02 14 04", Flat(log));
 
                 string file = TempFile(".rtf");
-                Answer(() => Get<Button>(main, "bSave").PerformClick(), file);
+                Ui.Answer(() => Get<Button>(main, "bSave").PerformClick(), file);
                 Get<Button>(main, "bClear").PerformClick();
                 Assert.DoesNotContain("OUT:", log.Text);
-                Answer(() => Get<Button>(main, "bLoad").PerformClick(), file);
+                Ui.Answer(() => Get<Button>(main, "bLoad").PerformClick(), file);
                 Assert.Contains("OUT:  02 14 04", Flat(log));
 
                 Drain();
-                Assert.Contains("Disconnect: Exit Configuration Mode", Answer(() => Get<Button>(main, "bConnect").PerformClick()));
+                Assert.Contains("Disconnect: Exit Configuration Mode", Ui.Answer(() => Get<Button>(main, "bConnect").PerformClick()));
                 Assert.Equal("Connect", Get<Button>(main, "bConnect").Text);
                 main.Close();
                 File.Delete(file);
@@ -62,7 +62,7 @@ namespace ZentaNex.Tests
                 ComboBox protocol = Get<ComboBox>(main, "cbZBProt");
                 protocol.SelectedIndex = 0;
                 Assert.Equal(new[] { "Info: ZB Protocol 2007 not supported via GPRS/GSM" },
-                    Answer(() => Get<Button>(main, "bConnect").PerformClick()));
+                    Ui.Answer(() => Get<Button>(main, "bConnect").PerformClick()));
                 protocol.SelectedIndex = 1;
                 Get<Button>(main, "bConnect").PerformClick();
                 Assert.Equal("Disconnect", Get<Button>(main, "bConnect").Text);
@@ -74,7 +74,7 @@ namespace ZentaNex.Tests
                 Assert.True(Ui.WaitFor(() => Flat(log).Contains("IN:   06 15 00 50 02 62 1a"), 3000));
 
                 Drain();
-                Assert.Contains("Disconnect: Exit Configuration Mode", Answer(() => Get<Button>(main, "bConnect").PerformClick()));
+                Assert.Contains("Disconnect: Exit Configuration Mode", Ui.Answer(() => Get<Button>(main, "bConnect").PerformClick()));
                 main.Close();
             }
         }
@@ -87,12 +87,12 @@ namespace ZentaNex.Tests
             {
                 ZigBeeCommissioningMain main = (ZigBeeCommissioningMain)launcher.OpenWindow(LauncherForm.COMMISSIONING, TypeTechnology.ZIGBEE, false);
                 Connect(main);
-                Assert.Empty(Answer(() => Get<Button>(main, "bConfigWizard").PerformClick()));   // range file found
+                Assert.Empty(Ui.Answer(() => Get<Button>(main, "bConfigWizard").PerformClick()));   // range file found
                 ConfigWizardZigBee wizard = Get<ConfigWizardZigBee>(main, "_cwWiz");
                 Assert.Equal("PAN_C", Get<TextBox>(wizard, "tbTypeOfDevice").Text);
                 Assert.True(Get<GroupBox>(wizard, "gbAdvancedAttr").Enabled);
 
-                Assert.Contains("Success: Refresh Values Terminated", Answer(() => Get<Button>(wizard, "bReadAll").PerformClick()));
+                Assert.Contains("Success: Refresh Values Terminated", Ui.Answer(() => Get<Button>(wizard, "bReadAll").PerformClick()));
                 Assert.Equal("ZBPRO1-02.01", Get<TextBox>(wizard, "tbStackVer").Text);
                 Assert.Equal("621A", Get<TextBox>(wizard, "tbPanId").Text);
                 Assert.Equal("15", Get<TextBox>(wizard, "tbCurrentCh").Text);
@@ -103,30 +103,30 @@ namespace ZentaNex.Tests
                 power.Text = "7";
                 bindTimeout.Text = "2A";
                 Get<CheckBox>(wizard, "cbRCh11").Checked = false;
-                List<string> applied = Answer(() => Get<Button>(wizard, "bApply").PerformClick());
+                List<string> applied = Ui.Answer(() => Get<Button>(wizard, "bApply").PerformClick());
                 Assert.True(applied.Contains("Success: Registers setting completed"), string.Join("|", applied));
                 string file = TempFile(".txt");
-                Answer(() => Get<Button>(wizard, "bSave").PerformClick(), file);
+                Ui.Answer(() => Get<Button>(wizard, "bSave").PerformClick(), file);
                 Assert.Contains("\n2=7\n", File.ReadAllText(file));
                 power.Text = "3";
                 bindTimeout.Text = "00";
                 Get<CheckBox>(wizard, "cbRCh11").Checked = true;
-                Answer(() => Get<Button>(wizard, "bReadAll").PerformClick());
+                Ui.Answer(() => Get<Button>(wizard, "bReadAll").PerformClick());
                 Assert.Equal("7", power.Text);                                  // read back from the module
                 Assert.Equal("2A", bindTimeout.Text);
                 Assert.False(Get<CheckBox>(wizard, "cbRCh11").Checked);
                 Assert.True(Get<CheckBox>(wizard, "cbRCh12").Checked);
                 power.Text = "3";
-                Assert.Contains("Success: Configuration Loaded", Answer(() => Get<Button>(wizard, "bLoad").PerformClick(), file));
+                Assert.Contains("Success: Configuration Loaded", Ui.Answer(() => Get<Button>(wizard, "bLoad").PerformClick(), file));
                 Assert.Equal("7", power.Text);
 
-                Assert.Contains("Start Network: Network started", Answer(() => Get<Button>(wizard, "bStartNet").PerformClick()));
-                Answer(() => Get<Button>(wizard, "bReadAll").PerformClick());
+                Assert.Contains("Start Network: Network started", Ui.Answer(() => Get<Button>(wizard, "bStartNet").PerformClick()));
+                Ui.Answer(() => Get<Button>(wizard, "bReadAll").PerformClick());
                 Assert.Equal("12", Get<TextBox>(wizard, "tbCurrentCh").Text);  // lowest channel of the new mask
 
                 Drain();
                 Assert.Equal(new[] { "Soft Reset: Soft Reset Command Sent", "Info: You need to reconnect to the module" },
-                    Answer(() => Get<Button>(wizard, "bSoftReset").PerformClick()));
+                    Ui.Answer(() => Get<Button>(wizard, "bSoftReset").PerformClick()));
                 Assert.Null(Get<ConfigWizardZigBee>(main, "_cwWiz"));
                 Assert.Equal("Connect", Get<Button>(main, "bConnect").Text);
                 main.Close();
@@ -151,7 +151,7 @@ namespace ZentaNex.Tests
                 Assert.True(Get<bool>(main, "_bProtWithCKSupported"));
                 Assert.True(Get<bool>(main, "_bCKSEnabled"));
                 Drain();
-                Assert.Contains("Disconnect: Exit Configuration Mode", Answer(() => Get<Button>(main, "bConnect").PerformClick()));
+                Assert.Contains("Disconnect: Exit Configuration Mode", Ui.Answer(() => Get<Button>(main, "bConnect").PerformClick()));
                 main.Close();
             }
         }
@@ -164,24 +164,24 @@ namespace ZentaNex.Tests
             {
                 ZigBeeCommissioningMain main = (ZigBeeCommissioningMain)launcher.OpenWindow(LauncherForm.COMMISSIONING, TypeTechnology.ZIGBEE, false);
                 Connect(main);
-                Answer(() => Get<Button>(main, "bConfigWizard").PerformClick());
+                Ui.Answer(() => Get<Button>(main, "bConfigWizard").PerformClick());
                 ConfigWizardZigBee wizard = Get<ConfigWizardZigBee>(main, "_cwWiz");
-                Answer(() => Get<Button>(wizard, "bReadAll").PerformClick());
+                Ui.Answer(() => Get<Button>(wizard, "bReadAll").PerformClick());
 
                 Get<RadioButton>(wizard, "rb57600baud").Checked = true;
                 Get<CheckBox>(wizard, "cbSerProtCKS").Checked = true;
-                Assert.Contains("Success: Registers setting completed", Answer(() => Get<Button>(wizard, "bApply").PerformClick()));
+                Assert.Contains("Success: Registers setting completed", Ui.Answer(() => Get<Button>(wizard, "bApply").PerformClick()));
                 Assert.Equal("57600", Get<ComboBox>(main, "cbBaud").Text);
                 Assert.True(Get<bool>(main, "_bCKSEnabled"));
 
                 Get<RadioButton>(wizard, "rb115200baud").Checked = true;
                 Get<CheckBox>(wizard, "cbSerProtCKS").Checked = false;
-                Assert.Contains("Success: Refresh Values Terminated", Answer(() => Get<Button>(wizard, "bReadAll").PerformClick()));
+                Assert.Contains("Success: Refresh Values Terminated", Ui.Answer(() => Get<Button>(wizard, "bReadAll").PerformClick()));
                 Assert.True(Get<RadioButton>(wizard, "rb57600baud").Checked);   // read with the checksum
                 Assert.True(Get<CheckBox>(wizard, "cbSerProtCKS").Checked);
                 wizard.Close();
                 Drain();
-                Assert.Contains("Disconnect: Exit Configuration Mode", Answer(() => Get<Button>(main, "bConnect").PerformClick()));
+                Assert.Contains("Disconnect: Exit Configuration Mode", Ui.Answer(() => Get<Button>(main, "bConnect").PerformClick()));
                 main.Close();
             }
         }
@@ -197,7 +197,7 @@ namespace ZentaNex.Tests
                 Connect(main);
                 Drain();
                 Assert.Equal(new[] { "Error: ZB Protocol selected mismatch", "Info: You need to reconnect to the module" },
-                    Answer(() => Get<Button>(main, "bConfigWizard").PerformClick()));
+                    Ui.Answer(() => Get<Button>(main, "bConfigWizard").PerformClick()));
                 Assert.Null(Get<ConfigWizardZigBee>(main, "_cwWiz"));
                 Assert.Equal("Connect", Get<Button>(main, "bConnect").Text);
                 main.Close();
@@ -219,26 +219,26 @@ namespace ZentaNex.Tests
                 {
                     ZigBeeCommissioningMain main = (ZigBeeCommissioningMain)launcher.OpenWindow(LauncherForm.COMMISSIONING, TypeTechnology.ZIGBEE, false);
                     Connect(main);
-                    List<string> boxes = Answer(() => Get<Button>(main, "bConfigWizard").PerformClick());
+                    List<string> boxes = Ui.Answer(() => Get<Button>(main, "bConfigWizard").PerformClick());
                     Assert.Equal(rangeFile ? 0 : 2, boxes.Count);
                     ConfigWizardZigBee wizard = Get<ConfigWizardZigBee>(main, "_cwWiz");
 
                     TextBox ep = Get<TextBox>(wizard, "tbFrWinEPAdv");
                     ep.Text = "F5";
-                    Assert.Equal(new[] { "Fragmentation Window EP: Value out of Range" }, Answer(() => Handler(wizard, "tbEPFrWinSzAdv_Leave", ep)));
+                    Assert.Equal(new[] { "Fragmentation Window EP: Value out of Range" }, Ui.Answer(() => Handler(wizard, "tbEPFrWinSzAdv_Leave", ep)));
                     Assert.Equal("01", ep.Text);
                     TextBox power = Get<TextBox>(wizard, "tbPowerAtten");
-                    Assert.Equal(new[] { "Error: Value Overflow" }, Answer(() => power.Text = "300"));
+                    Assert.Equal(new[] { "Error: Value Overflow" }, Ui.Answer(() => power.Text = "300"));
                     Assert.Equal("1", power.Text);
 
                     string file = TempFile(".txt");
                     File.WriteAllText(file, "02=5\nZZ=1\n");
-                    Assert.Equal(new[] { "Error: Bad Configuration file" }, Answer(() => Get<Button>(wizard, "bLoad").PerformClick(), file));
+                    Assert.Equal(new[] { "Error: Bad Configuration file" }, Ui.Answer(() => Get<Button>(wizard, "bLoad").PerformClick(), file));
                     Assert.Equal("1", power.Text);
                     File.Delete(file);
                     wizard.Close();
                     Drain();
-                    Answer(() => Get<Button>(main, "bConnect").PerformClick());
+                    Ui.Answer(() => Get<Button>(main, "bConnect").PerformClick());
                     main.Close();
                 }
             }
@@ -292,37 +292,6 @@ namespace ZentaNex.Tests
         private static string TempFile(string extension)
         {
             return Path.Combine(Path.GetTempPath(), "zigbee-" + Guid.NewGuid().ToString("N") + extension);
-        }
-
-        /// <summary>
-        /// Runs the action answering its message boxes, and its file dialogs with the given names.
-        /// </summary>
-        private static List<string> Answer(Action action, params string[] files)
-        {
-            Queue<string> names = new Queue<string>(files);
-            Timer timer = new Timer();
-            timer.Interval = 100;
-            timer.Tick += delegate
-            {
-                foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
-                {
-                    if (form.GetType().Name != "DialogForm" || names.Count == 0)
-                        continue;
-                    object dialog = form.GetType().GetField("owner", Any).GetValue(form);
-                    ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", Any).GetValue(dialog)).Text = names.Dequeue();
-                    typeof(FileDialog).GetMethod("OnClickOpenSaveButton", Any).Invoke(dialog, new object[] { null, EventArgs.Empty });
-                }
-            };
-            timer.Start();
-            try
-            {
-                return Ui.AnswerMessageBoxes(action);
-            }
-            finally
-            {
-                timer.Stop();
-                timer.Dispose();
-            }
         }
     }
 }
