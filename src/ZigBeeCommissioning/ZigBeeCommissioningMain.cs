@@ -1459,7 +1459,7 @@ namespace ZigBeeCommissioning
                 }
                 // Only the PRO wizard reports baud-rate and checksum-mode changes back to this
                 // form.
-                if (cbZBProt.SelectedIndex == 1)
+                else if (cbZBProt.SelectedIndex == 1)
                 {
                     _cwWiz = new ConfigWizardZigBee(smSerial, cbZBProt.SelectedIndex, _bProtWithCKSupported, _bCKSEnabled);                    
                     _cwWiz.WizardClosed += new EventHandler(cwWiz_WizardClosed);

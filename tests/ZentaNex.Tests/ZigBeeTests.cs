@@ -192,12 +192,18 @@ namespace ZentaNex.Tests
             using (new DeviceStandIn("zigbee", Port))
             using (LauncherForm launcher = new LauncherForm())
             {
+                launcher.Show();
                 ZigBeeCommissioningMain main = (ZigBeeCommissioningMain)launcher.OpenWindow(LauncherForm.COMMISSIONING, TypeTechnology.ZIGBEE, false);
                 Get<ComboBox>(main, "cbZBProt").SelectedIndex = 0;             // 2007, the module is PRO
                 Connect(main);
                 Drain();
+                // The mismatch box stays open while the console shows the wizard's query: the reset
+                // then joins the console thread.
                 Assert.Equal(new[] { "Error: ZB Protocol selected mismatch", "Info: You need to reconnect to the module" },
-                    Ui.Answer(() => Get<Button>(main, "bConfigWizard").PerformClick()));
+                    Ui.AnswerMessageBoxes(() => Get<Button>(main, "bConfigWizard").PerformClick(), 1500));
+                Application.DoEvents();
+                Assert.True(launcher.Visible && main.Visible);                 // no second wizard on the closed link
+                Assert.DoesNotContain(Application.OpenForms.OfType<ConfigWizardZigBee>(), w => !w.IsDisposed);
                 Assert.Null(Get<ConfigWizardZigBee>(main, "_cwWiz"));
                 Assert.Equal("Connect", Get<Button>(main, "bConnect").Text);
                 main.Close();
