@@ -248,16 +248,17 @@ namespace ZigBeeCommissioning
         private void PopulateInstalCodeSzIdTable()
         {
             // The first two values fill the Speed Id and size columns. The size is in bytes,
-            // without CRC.
+            // without CRC. Only those two are added (Mono throws on more values than columns;
+            // Windows drops them).
             string[] SpeedId0 = { "0", "6", "8" };
             string[] SpeedId1 = { "1", "8", "10" };
             string[] SpeedId2 = { "2", "12", "14" };
             string[] SpeedId3 = { "3", "16", "18" };
             DataGridViewRowCollection CurrRows = dgInstalCodeSzId.Rows;
-            CurrRows.Add(SpeedId0);
-            CurrRows.Add(SpeedId1);
-            CurrRows.Add(SpeedId2);
-            CurrRows.Add(SpeedId3);
+            CurrRows.Add(SpeedId0[0], SpeedId0[1]);
+            CurrRows.Add(SpeedId1[0], SpeedId1[1]);
+            CurrRows.Add(SpeedId2[0], SpeedId2[1]);
+            CurrRows.Add(SpeedId3[0], SpeedId3[1]);
             dgInstalCodeSzId.RowHeadersVisible = false;
             dgInstalCodeSzId.Columns[0].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
             dgInstalCodeSzId.Columns[1].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;

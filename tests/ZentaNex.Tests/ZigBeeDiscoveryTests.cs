@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
@@ -495,6 +496,14 @@ namespace ZentaNex.Tests
                 Get<Button>(trust, "bSend").PerformClick();
                 Assert.True(Ui.WaitFor(() => display.Text.Contains("IN:   02 47 00"), 3000));
                 trust.Close();
+
+                Ui.AnswerMessageBoxes(() => commands.SelectedIndex = 5);
+                Form other = Get<Form>(main, "_setInstallCodeOthDev");
+                DataGridView sizes = Get<DataGridView>(other, "dgInstalCodeSzId");
+                Assert.Equal(new[] { "0|6", "1|8", "2|12", "3|16" },
+                    sizes.Rows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow).Select(r => r.Cells[0].Value + "|" + r.Cells[1].Value));
+                Assert.True(main.Visible);
+                other.Close();
                 Application.DoEvents();
                 Ui.AnswerMessageBoxes(() => main.Close());
                 Application.DoEvents();
