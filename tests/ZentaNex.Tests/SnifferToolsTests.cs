@@ -153,6 +153,14 @@ namespace ZentaNex.Tests
             return AnswerFileDialogs(() => Get<Button>(win, "bSelectandStart").PerformClick(), Path.Combine(Stubs, "tshark.exe"));
         }
 
+        /// <summary>The topology tree and "Load Topology" stay in front of the result grid.</summary>
+        private static void AssertTreeInFront(PacketAnalyzer win, string grid)
+        {
+            int gridIndex = win.Controls.GetChildIndex(Get<DataGridView>(win, grid));
+            Assert.True(win.Controls.GetChildIndex(Get<TreeView>(win, "treeView1")) < gridIndex);
+            Assert.True(win.Controls.GetChildIndex(Get<Button>(win, "bLoadTopology")) < gridIndex);
+        }
+
         private static DataGridViewRow Row(DataGridView grid, string link)
         {
             foreach (DataGridViewRow r in grid.Rows)
@@ -198,6 +206,7 @@ namespace ZentaNex.Tests
 
                 // MAC mode: count, mean and variance of RSSI and LQI per MAC link, from the file.
                 Assert.Empty(Analyse(win, "radioButton1", capture, topology));
+                AssertTreeInFront(win, "dataGridView1");
                 DataGridViewRow link = Row(Get<DataGridView>(win, "dataGridView1"), "0x1001-0x0000");
                 string[] rssi = Tshark("-r \"" + capture + "\" -R \"wpan.src_addr16==0x1001 && wpan.dst_addr16==0x0000\" -Tfields -e wpan.rssi -e wpan.correlation")
                     .Split(new[] { "\r\n" }, StringSplitOptions.RemoveEmptyEntries);
@@ -214,6 +223,7 @@ namespace ZentaNex.Tests
 
                 // Network mode: routes per NWK pair; a row click colours the route in the tree.
                 Assert.Empty(Analyse(win, "radioButton2", capture, topology));
+                AssertTreeInFront(win, "dataGridView2");
                 DataGridView grid = Get<DataGridView>(win, "dataGridView2");
                 TreeView tree = Get<TreeView>(win, "treeView1");
                 // The longest route between two nodes of the topology (the network changes while

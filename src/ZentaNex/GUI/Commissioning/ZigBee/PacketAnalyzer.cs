@@ -1251,6 +1251,7 @@ namespace ZentaNex.GUI.Commissioning.ZigBee
        private void SetUpDataGridView()
        {
            this.Controls.Add(dataGridView1);
+           dataGridView1.SendToBack();     // Mono mend: .NET sends a child added again to the back
 
            DataGridViewCellStyle columnHeaderStyle = dataGridView1.ColumnHeadersDefaultCellStyle;
            columnHeaderStyle.BackColor = Color.Navy;
@@ -1296,6 +1297,7 @@ namespace ZentaNex.GUI.Commissioning.ZigBee
        private void SetUpDataGridView2()
        {
            this.Controls.Add(dataGridView2);
+           dataGridView2.SendToBack();     // Mono mend: .NET sends a child added again to the back
 
            DataGridViewCellStyle columnHeaderStyle = dataGridView2.ColumnHeadersDefaultCellStyle;
            columnHeaderStyle.BackColor = Color.Navy;
