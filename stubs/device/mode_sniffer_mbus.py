@@ -6,7 +6,7 @@ Configuration (see sniffer_hayes): "+++", ATS403=<mode 0 S, 1 T Meter, 2 T Other
 ones the program's SnifferManager chose).
 
 It overhears a small simulated set of meters, each with its manufacturer (M), address (A), radio
-mode, channel (channelled modes R2, Q, N) and transmission interval (one or two rounds of 2 s; the
+mode, channel (channelled modes R2, Q, N) and transmission interval (one or two rounds of 3 s; the
 frames of a round come within 0.8 s, then the air is quiet), sending a volume that grows.
 Only meters of the configured mode (and channel) are heard; meter 3 of each mode falls silent for a
 while (flat battery) and comes back. Frames as the program reads them:
@@ -25,7 +25,7 @@ import struct
 from sniffer_hayes import HayesSniffer, stream
 
 MODE_REG, CHANNEL_REG = 403, 404
-ROUND = 2.0        # seconds between the meters' transmission rounds
+ROUND = 3.0        # seconds between the meters' transmission rounds
 BURST = 0.8        # the part of a round that carries frames (then the air is quiet)
 CHANNELLED = (3, 4, 7)
 

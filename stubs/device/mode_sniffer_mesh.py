@@ -10,8 +10,8 @@ and routers, data of the end devices routed hop by hop to the gateway, pings and
 out of range are not heard, RSSI follows distance with a little noise.
 
 Configuration (sources 3..5, see sniffer_hayes): "+++", ATS307=<band>, ATS330=<RSSI format:
-0 levels 0-3, 1 0-255, 2 absolute dBm>, ATO. Traffic comes in rounds of 2 s: about 0.8 s of frames,
-then silence (the host's flush waits for 1 s of quiet before it configures).
+0 levels 0-3, 1 0-255, 2 absolute dBm>, ATO. Traffic comes in rounds of 3 s: about 0.8 s of frames,
+then silence (the host's flush waits for 1 s of quiet, then sends "+++": both fit in the silence).
 
     python3 standin.py --mode sniffer_mesh --port /dev/ttyUSB8 [--rssi-format 1] [--seed 1]
 """
@@ -23,7 +23,7 @@ from sniffer_hayes import HayesSniffer, stream
 
 BEACON, DATA, PING, PONG, ACK = 0x64, 0x65, 0x6A, 0x6B, 0x70
 SYSTEM_ID = 0x01
-ROUND = 2.0        # seconds between traffic rounds
+ROUND = 3.0        # seconds between traffic rounds
 BURST = 0.8        # the part of a round that carries frames
 SNIFFER_AT = (0.0, 0.0)
 

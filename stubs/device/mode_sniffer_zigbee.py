@@ -8,7 +8,7 @@ Configuration, as the program sends it: "+++" -> 0D; then commands [len][cmd][ar
 Stream: `02 86 03 LEN LQI TS0..TS3 PSDULEN PSDU FCS`, FCS = XOR of 86..PSDU. The PSDU is an IEEE
 802.15.4 frame of a small simulated ZigBee PAN (coordinator, routers, end devices) on one channel;
 with Source 0 (default) it ends in two CC24xx metadata bytes (RSSI, 0x80 | correlation) instead of
-the FCS, with --no-metadata (Source 1) it ends without them. Traffic comes in rounds of 2 s (frames
+the FCS, with --no-metadata (Source 1) it ends without them. Traffic comes in rounds of 3 s (frames
 for about 0.8 s, then quiet, as the host's drain before configuring needs). Regular traffic (reports routed to
 the coordinator, link status, MAC acks) and, every few seconds, a topology change worked out from the
 network's state: a device joins (association request/response, device announce, update device), a
@@ -26,7 +26,7 @@ from sniffer_hayes import stream
 from standin import Device
 
 BROADCAST, ROUTERS = 0xFFFF, 0xFFFC
-ROUND = 2.0        # seconds between traffic rounds
+ROUND = 3.0        # seconds between traffic rounds
 BURST = 0.8        # the part of a round that carries frames (then the air is quiet)
 
 
