@@ -363,7 +363,7 @@ namespace SOneCommissioning
             this.rbBand915.CheckedChanged += this.rbBand915_CheckedChanged;
             this.rbBand866 = NewRadio("866 MHz");
             this.rbBand866.CheckedChanged += this.rbBand866_CheckedChanged;
-            this.gbFrequencySubBand = AddGroup("Frequency Sub Band", 4, 76, this.rbBandg1f, this.rbBandAUS, this.rbBandg2, this.rbBandg3,
+            this.gbFrequencySubBand = AddGroup("Frequency Sub Band", 4, 86, this.rbBandg1f, this.rbBandAUS, this.rbBandg2, this.rbBandg3,
                 this.rbBandg4, this.rbBandg, this.rbBand915, this.rbBand866);
 
             // 201 Radio baud rate
@@ -405,7 +405,7 @@ namespace SOneCommissioning
             this.rbdbm19 = NewRadio("19 dBm");
             this.rbdbm20 = NewRadio("20 dBm");
             this.rbdbm23 = NewRadio("23 dBm");
-            AddGroup("Output Power", 7, 68, this.rbdbm0, this.rbdbm1, this.rbdbm2, this.rbdbm3, this.rbdbm4, this.rbdbm5, this.rbdbm6,
+            AddGroup("Output Power", 7, 82, this.rbdbm0, this.rbdbm1, this.rbdbm2, this.rbdbm3, this.rbdbm4, this.rbdbm5, this.rbdbm6,
                 this.rbdbm7, this.rbdbm8, this.rbdbm9, this.rbdbm10, this.rbdbm11, this.rbdbm12, this.rbdbm14,
                 this.rbdbm15, this.rbdbm16, this.rbdbm17, this.rbdbm18, this.rbdbm19, this.rbdbm20, this.rbdbm23);
 
@@ -479,7 +479,7 @@ namespace SOneCommissioning
             this.rbOnHS = NewRadio("On HS");
             this.rbOnMS = NewRadio("On MS");
             this.rbOnLS = NewRadio("On LS");
-            AddGroup("LBT", 4, 64, this.rbLBTOFF, this.rbOnHS, this.rbOnMS, this.rbOnLS);
+            AddGroup("LBT", 4, 74, this.rbLBTOFF, this.rbOnHS, this.rbOnMS, this.rbOnLS);
             this.rbRWTOff = NewRadio("Off");
             this.rbRWTOn = NewRadio("On");
             AddGroup("Random Waiting Time", 2, 60, this.rbRWTOff, this.rbRWTOn);

@@ -69,7 +69,7 @@ namespace ZentaNex
             this.gbConnection.Controls.Add(this.tbPort);
             this.gbConnection.Location = new System.Drawing.Point(12, 45);
             this.gbConnection.Name = "gbConnection";
-            this.gbConnection.Size = new System.Drawing.Size(278, 100);
+            this.gbConnection.Size = new System.Drawing.Size(338, 100);
             this.gbConnection.Text = "Connection";
             // 
             // rbLocal
@@ -77,12 +77,12 @@ namespace ZentaNex
             this.rbLocal.Checked = true;
             this.rbLocal.Location = new System.Drawing.Point(10, 20);
             this.rbLocal.Name = "rbLocal";
-            this.rbLocal.Size = new System.Drawing.Size(120, 20);
+            this.rbLocal.Size = new System.Drawing.Size(140, 20);
             this.rbLocal.Text = "Local (serial port)";
             // 
             // rbRemote
             // 
-            this.rbRemote.Location = new System.Drawing.Point(140, 20);
+            this.rbRemote.Location = new System.Drawing.Point(160, 20);
             this.rbRemote.Name = "rbRemote";
             this.rbRemote.Size = new System.Drawing.Size(120, 20);
             this.rbRemote.Text = "Remote (TCP)";
@@ -120,29 +120,29 @@ namespace ZentaNex
             // 
             this.bCommissioning.Location = new System.Drawing.Point(12, 155);
             this.bCommissioning.Name = "bCommissioning";
-            this.bCommissioning.Size = new System.Drawing.Size(92, 25);
+            this.bCommissioning.Size = new System.Drawing.Size(110, 25);
             this.bCommissioning.Text = "Commissioning";
             this.bCommissioning.Click += new System.EventHandler(this.bCommissioning_Click);
             // 
             // bSniffer
             // 
-            this.bSniffer.Location = new System.Drawing.Point(106, 155);
+            this.bSniffer.Location = new System.Drawing.Point(126, 155);
             this.bSniffer.Name = "bSniffer";
-            this.bSniffer.Size = new System.Drawing.Size(92, 25);
+            this.bSniffer.Size = new System.Drawing.Size(110, 25);
             this.bSniffer.Text = "Sniffer";
             this.bSniffer.Click += new System.EventHandler(this.bSniffer_Click);
             // 
             // bFlashing
             // 
-            this.bFlashing.Location = new System.Drawing.Point(200, 155);
+            this.bFlashing.Location = new System.Drawing.Point(240, 155);
             this.bFlashing.Name = "bFlashing";
-            this.bFlashing.Size = new System.Drawing.Size(92, 25);
+            this.bFlashing.Size = new System.Drawing.Size(110, 25);
             this.bFlashing.Text = "Flashing";
             this.bFlashing.Click += new System.EventHandler(this.bFlashing_Click);
             // 
             // LauncherForm
             // 
-            this.ClientSize = new System.Drawing.Size(302, 192);
+            this.ClientSize = new System.Drawing.Size(362, 192);
             this.Controls.Add(this.lbTechnology);
             this.Controls.Add(this.cbTechnology);
             this.Controls.Add(this.gbConnection);
