@@ -9,12 +9,13 @@ Stream: `02 86 03 LEN LQI TS0..TS3 PSDULEN PSDU FCS`, FCS = XOR of 86..PSDU. The
 802.15.4 frame of a small simulated ZigBee PAN (coordinator, routers, end devices) on one channel;
 with Source 0 (default) it ends in two CC24xx metadata bytes (RSSI, 0x80 | correlation) instead of
 the FCS, with --no-metadata (Source 1) it ends without them. Traffic comes in rounds of 3 s (frames
-for about 0.8 s, then quiet, as the host's drain before configuring needs). Regular traffic (reports routed to
-the coordinator, link status, MAC acks) and, every few seconds, a topology change worked out from the
-network's state: a device joins (association request/response, device announce, update device), a
-joined end device leaves (NWK leave), rejoins (rejoin request/response), the coordinator asks a
-router to remove one (leave request/response, remove device), a router reports interference (network
-update notify). The first end device (0x2001 under router 0x1001) stays. Nothing is heard on another channel. Frames are unsecured.
+for about 0.8 s, then quiet, as the host's drain before configuring needs). Regular traffic (reports
+routed to the coordinator, link status, MAC acks) and, every few seconds, a topology change worked
+out from the network's state: a device joins (association request/response, device announce, update
+device), a joined end device leaves (NWK leave), rejoins (rejoin request/response), the coordinator
+asks a router to remove one (leave request/response, remove device), a router reports interference
+(network update notify). The first end device (0x2001 under router 0x1001) stays. Nothing is heard
+on another channel. Frames are unsecured.
 
     python3 standin.py --mode sniffer_zigbee --port /dev/ttyUSB8 [--channel 11] [--pan 1A2B]
 """
