@@ -72,7 +72,7 @@ namespace MBusCommissioning
             Icon = ZentaNex.Properties.Resources.JalvemexIco;
             // Index 4 of cbBaud is 19200, the default named in the Connect tooltip. Index 0 for
             // port and protocol picks the first entry. A ComboBox rejects an index past its items,
-            // so port index 0 needs at least one serial port name.
+            // so InitGui limits the port index to the ports found.
             InitGui(0, 4, 0);
             _bIsConnected = false;
             mgwqQueue = MainGuiWindowQueueMBus.Instance;
@@ -108,7 +108,7 @@ namespace MBusCommissioning
             // to the sorted position.
             this._strSerialPortArray = SerialPort.GetPortNames();
             this.cbCOM.Items.AddRange(_strSerialPortArray);
-            this.cbCOM.SelectedIndex = com;
+            this.cbCOM.SelectedIndex = Math.Min(com, this.cbCOM.Items.Count - 1);
             this.cbPart.SelectedIndex = part;
             this.cbBaud.SelectedIndex = serialbaudrate;
             this.cbData.Text = "";
@@ -988,10 +988,10 @@ namespace MBusCommissioning
                 SetText setText = new SetText(this.SetRichTextBoxText);
                 try
                 {
-                    // Invoke is synchronous: the console thread waits here until the UI thread has
-                    // appended the text. Any exception from the marshalled call is discarded, and
-                    // that text is not shown.
-                    this.Invoke(setText, new object[] { pText, pRtb });
+                    // BeginInvoke is asynchronous: the console thread does not wait for the UI
+                    // thread to append the text. Any exception while posting the call is
+                    // discarded, and that text is not shown.
+                    this.BeginInvoke(setText, new object[] { pText, pRtb });
                 }
                 catch
                 {
