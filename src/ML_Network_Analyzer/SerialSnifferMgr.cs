@@ -68,9 +68,15 @@ namespace ML_Network_Analyzer
                     retLen = spDev.Read(frameTypeBuffer, 0, 1);
                     frameType = frameTypeBuffer[0];
                 }
-                catch (Exception)
+                catch (TimeoutException)
                 {
                     continue;
+                }
+                catch (Exception)
+                {
+                    if (this.SerialError != null)
+                        this.SerialError(this, null);
+                    break;
                 }
 
                 try
