@@ -52,7 +52,7 @@ namespace MeshCommissioning
             iMajor = System.Convert.ToInt32(strMajor);
 
             // Register only present from version 3.16 on
-            if (iMinor >= 3 && iMajor > 15)
+            if (iMinor > 3 || (iMinor == 3 && iMajor > 15))
             {
                 pConfigurations.Add(new MeshRegister("303", "0"));
             }
@@ -131,7 +131,7 @@ namespace MeshCommissioning
             pConfigurations.Add(new MeshRegister("347", "0"));
 
             // Register only present from version 3.16 on
-            if (iMinor >= 3 && iMajor > 15)
+            if (iMinor > 3 || (iMinor == 3 && iMajor > 15))
             {
                 pConfigurations.Add(new MeshRegister("348", "0"));
             }
