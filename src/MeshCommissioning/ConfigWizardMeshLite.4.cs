@@ -41,9 +41,9 @@ namespace MeshCommissioning
 
             int major_int = Convert.ToInt32(major);
             int minor_int = Convert.ToInt32(minor);
-            // The test is on major and minor separately, not on the combined version. 3.16 and
-            // 4.16 pass it; 4.10 does not, because its minor is not above 15.
-            if ((major_int >= 3) && (minor_int > 15))
+            // The test is on the combined version: any major above 3 passes, and major 3 needs a
+            // minor above 15. 3.16, 4.05 and 4.16 pass it; 3.15 does not.
+            if ((major_int > 3) || ((major_int == 3) && (minor_int > 15)))
             {
                 pConfigurations.Add(new MeshRegister("303", ""));
             }
@@ -80,7 +80,7 @@ namespace MeshCommissioning
             pConfigurations.Add(new MeshRegister("346", ""));
             pConfigurations.Add(new MeshRegister("347", ""));
 
-            if ((major_int >= 3) && (minor_int > 15))
+            if ((major_int > 3) || ((major_int == 3) && (minor_int > 15)))
             {
                 pConfigurations.Add(new MeshRegister("348", ""));
             }
@@ -108,7 +108,7 @@ namespace MeshCommissioning
 
             int major_int = Convert.ToInt32(major);
             int minor_int = Convert.ToInt32(minor);
-            if ((major_int >= 3) && (minor_int > 15))
+            if ((major_int > 3) || ((major_int == 3) && (minor_int > 15)))
             {
                 pConfigurations.Add(new MeshRegister("303", ""));
             }
@@ -146,7 +146,7 @@ namespace MeshCommissioning
 
             pConfigurations.Add(new MeshRegister("346", ""));
             pConfigurations.Add(new MeshRegister("347", ""));
-            if ((major_int >= 3) && (minor_int > 15))
+            if ((major_int > 3) || ((major_int == 3) && (minor_int > 15)))
             {
                 pConfigurations.Add(new MeshRegister("348", ""));
             }
@@ -174,7 +174,7 @@ namespace MeshCommissioning
 
             int major_int = Convert.ToInt32(major);
             int minor_int = Convert.ToInt32(minor);
-            if ((major_int >= 3) && (minor_int > 15))
+            if ((major_int > 3) || ((major_int == 3) && (minor_int > 15)))
             {
                 pConfigurations.Add(new MeshRegister("303", ""));
             }
@@ -210,7 +210,7 @@ namespace MeshCommissioning
             
             pConfigurations.Add(new MeshRegister("346", ""));
             pConfigurations.Add(new MeshRegister("347", ""));
-            if ((major_int >= 3) && (minor_int > 15))
+            if ((major_int > 3) || ((major_int == 3) && (minor_int > 15)))
             {
                 pConfigurations.Add(new MeshRegister("348", ""));
             }
