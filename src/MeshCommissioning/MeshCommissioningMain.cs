@@ -80,6 +80,7 @@ namespace MeshCommissioning
 
         private bool _bThreadAlive;
         private Thread _thConsole;
+        private readonly object _queueLock = new object();
 
         /// <summary>
         /// This holds a single undo state. Ctrl+Z restores it and leaves it unchanged, so a second
@@ -161,7 +162,7 @@ namespace MeshCommissioning
             cbCOM.Items.Clear();
             _strSerialPortArray = SerialPort.GetPortNames();
             cbCOM.Items.AddRange(_strSerialPortArray);
-            cbCOM.SelectedIndex = com;
+            cbCOM.SelectedIndex = com < cbCOM.Items.Count ? com : cbCOM.Items.Count - 1;
             cbData.Text = "";
             cbHex.Text = "";
             cbRcpt.Text = "";
@@ -1426,7 +1427,7 @@ namespace MeshCommissioning
             // command and ends in 13. A reply counts only if it is 22 characters long and contains
             // "n"; other messages are skipped but still use up one of the ten reads. A reply
             // containing "ERROR", or ten reads without a match, triggers one resend. If that also
-            // fails, the placeholder or the last unmatched message is returned.
+            // fails, the placeholder is returned.
             string theReturn;
             byte[] byCommandReadID = new byte[8];
             Boolean done = false;
@@ -1441,34 +1442,8 @@ namespace MeshCommissioning
             byCommandReadID[6] = 86;
             byCommandReadID[7] = 13;
 
-            smSerial.SendData(byCommandReadID);
-            for (int i = 0; i < tentatives; i++)
+            lock (_queueLock)
             {
-                theReturn = (string)mgwqQueue.Consume(100);
-                if (theReturn != null)
-                {
-                    if (theReturn.Contains("ERROR"))
-                    {
-                        theReturn = "------------------";
-                        done = false;
-                        break;
-                    }
-                    else if (!(theReturn.Contains("n")) || (theReturn.Length != 22))//not match answer
-                    {
-                        continue;
-                    }
-                    else//actual answer
-                    {
-                        done = true;
-                        break;
-                    }
-                }
-                // This is reached when Consume returns null, and it restores the placeholder.
-                theReturn = "------------------";
-            }
-            if (!done)
-            {
-                //try one more get
                 smSerial.SendData(byCommandReadID);
                 for (int i = 0; i < tentatives; i++)
                 {
@@ -1481,8 +1456,7 @@ namespace MeshCommissioning
                             done = false;
                             break;
                         }
-
-                        if (!(theReturn.Contains("n")) || (theReturn.Length != 22))//not match answer
+                        else if (!(theReturn.Contains("n")) || (theReturn.Length != 22))//not match answer
                         {
                             continue;
                         }
@@ -1491,13 +1465,43 @@ namespace MeshCommissioning
                             done = true;
                             break;
                         }
-
                     }
+                    // This is reached when Consume returns null, and it restores the placeholder.
                     theReturn = "------------------";
+                }
+                if (!done)
+                {
+                    //try one more get
+                    smSerial.SendData(byCommandReadID);
+                    for (int i = 0; i < tentatives; i++)
+                    {
+                        theReturn = (string)mgwqQueue.Consume(100);
+                        if (theReturn != null)
+                        {
+                            if (theReturn.Contains("ERROR"))
+                            {
+                                theReturn = "------------------";
+                                done = false;
+                                break;
+                            }
+
+                            if (!(theReturn.Contains("n")) || (theReturn.Length != 22))//not match answer
+                            {
+                                continue;
+                            }
+                            else//actual answer
+                            {
+                                done = true;
+                                break;
+                            }
+
+                        }
+                        theReturn = "------------------";
+                    }
                 }
             }
 
-            return theReturn;
+            return done ? theReturn : "------------------";
         }
 
 
@@ -1523,12 +1527,15 @@ namespace MeshCommissioning
         {
             while (_bThreadAlive)
             {
-                // Both this loop and getFirmwareVersion consume from the same queue. A frame taken
-                // here is never seen by a pending version query, and a reply taken there never
-                // reaches the log. The 300 ms timeout lets the loop notice _bThreadAlive going
-                // false, so Join on disconnect waits about one timeout plus any display call in
-                // progress.
-                string pText = (String)mgwqQueue.Consume(300);
+                // Both this loop and getFirmwareVersion consume from the same queue under a shared
+                // lock, so while a version query runs only it consumes, and a reply taken there
+                // never reaches the log. The 300 ms timeout lets the loop notice _bThreadAlive
+                // going false, so Join on disconnect waits about one timeout.
+                string pText;
+                lock (_queueLock)
+                {
+                    pText = (String)mgwqQueue.Consume(300);
+                }
                 if (pText != null)
                 {
                     //display the received frame
@@ -1560,10 +1567,10 @@ namespace MeshCommissioning
                 SetText d = new SetText(SetRichTextBoxText);
                 try
                 {
-                    // Invoke is synchronous, so the console thread waits until the UI thread has
-                    // appended the text. Exceptions from the marshalled call are swallowed here,
-                    // such as one raised after the form is disposed while closing.
-                    this.Invoke(d, new object[] { pText, pRtb });
+                    // BeginInvoke queues the append on the UI thread without waiting for it.
+                    // Exceptions from queuing the call are swallowed here, such as one raised
+                    // after the form is disposed while closing.
+                    this.BeginInvoke(d, new object[] { pText, pRtb });
                 }
                 catch { }
             }
