@@ -129,11 +129,6 @@ namespace MeshCommissioning
         private void bClose_Click(object sender, EventArgs e)
         {
             this.Close();
-
-            if (this.windowClosed != null)
-            {
-                this.windowClosed(null, null);
-            }
         }
 
        
