@@ -586,6 +586,7 @@ namespace MeshCommissioning
         /// <param name="e">Event</param>
         private void bSendCommands_Click(object sender, EventArgs e)
         {
+            if (thDiscovery != null && thDiscovery.IsAlive) return;
             if (listBox1.Items.Count != 0)
             {
 
@@ -1439,6 +1440,7 @@ namespace MeshCommissioning
                             // Placeholder values equal the no-reply results of getModuleType,
                             // getLowPowerMode and getFirmwareVersion, plus wake up 0, so menus
                             // show "Not Detected" and the node is drawn yellow.
+                            snn = new byte[11];
                             mtn = "5";
                             lpn = "7";
                             pwn = 0;
@@ -1506,6 +1508,7 @@ namespace MeshCommissioning
 
                             idPar = parentID;
 
+                            snn = new byte[11];
                             mtn = "5";
                             lpn = "7";
                             pwn = 0;
@@ -3139,6 +3142,7 @@ namespace MeshCommissioning
         /// <param name="e">Event</param>
         private void bCommand1_Click(object sender, EventArgs e)
         {
+            if (thDiscovery != null && thDiscovery.IsAlive) return;
             // There are three exclusive modes. Online and interactive: the command is listed and
             // run. Offline: it is only listed and Send stays off. Replay from bSendCommands: it is
             // only run, not listed again. Send stays disabled while a telemetry or move window is
@@ -3322,6 +3326,7 @@ namespace MeshCommissioning
         /// <param name="e">Event</param>
         private void bCommand2_Click(object sender, EventArgs e)
         {
+            if (thDiscovery != null && thDiscovery.IsAlive) return;
             if (!work_offline && !send_command)
             {
                 listBox1.Items.Add(sender.ToString());
@@ -3663,6 +3668,7 @@ namespace MeshCommissioning
         /// <param name="e">Event</param>
         private void bCommand3_Click(object sender, EventArgs e)
         {
+            if (thDiscovery != null && thDiscovery.IsAlive) return;
             //open the window that returns the data used to build the command
 
             if (aTelemetryMLWin == null)
@@ -4313,6 +4319,7 @@ namespace MeshCommissioning
         /// <param name="e">Event</param>
         private void bCommand4_Click(object sender, EventArgs e)
         {
+            if (thDiscovery != null && thDiscovery.IsAlive) return;
             if (aMoveMLWin == null)
             {
                 // Created once, like the telemetry window; afterMoveWindowClosed releases it and
