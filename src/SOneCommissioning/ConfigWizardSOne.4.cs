@@ -731,9 +731,11 @@ namespace SOneCommissioning
 
             GUI_LoadValues(Configurations);
             
-            // Indices 0 to 7 are read here, so the version reply must have at least eight
-            // dot-separated fields.
+            // Indices 0 to 7 are read here; a reply with fewer dot-separated fields is padded
+            // with empty slots.
             string[] vers =  GetVersion();
+            if (vers.Length < 8)
+                Array.Resize(ref vers, 8);
             tbFwVer.Text = vers[0] + "." + vers[1] + "." + vers[2] + "." + vers[3];
             tbBlVer.Text = vers[4] + "." + vers[5] + "." + vers[6] + "." + vers[7];            
             tbSerialNumber.Text = GetMAC();
