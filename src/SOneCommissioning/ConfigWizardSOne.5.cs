@@ -196,7 +196,14 @@ namespace SOneCommissioning
                     pleaseWait.EnableClose = true;
                     pleaseWait.Close();
 
-                    MessageBox.Show("Configuration Saved", "Success", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                    if (nRetVal == -1)
+                    {
+                        MessageBox.Show("Configuration Saving", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    }
+                    else
+                    {
+                        MessageBox.Show("Configuration Saved", "Success", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                    }
                 }
 
                 this.Enabled = true;

@@ -32,9 +32,18 @@ namespace Common.ConfigurationFileManager
         ///          -1 on error</returns>
         public Int32 WriteConfigurations(List<SOneRegister> pConfigurationRegisters)
         {
-            // This StreamWriter overwrites any existing file at the path. An exception during
-            // writing leaves the file partly written and the writer unclosed.
-            StreamWriter writer = new StreamWriter(this._strFilePath);
+            // This StreamWriter overwrites any existing file at the path. A file that cannot be
+            // created gives -1. An exception during writing leaves the file partly written and
+            // the writer unclosed.
+            StreamWriter writer;
+            try
+            {
+                writer = new StreamWriter(this._strFilePath);
+            }
+            catch (Exception)
+            {
+                return -1;
+            }
             
             //write the title
             WriteTitle(writer);
@@ -56,7 +65,6 @@ namespace Common.ConfigurationFileManager
             }
 
             writer.Close();
-            // The method always returns 0. Any failure comes out as an exception, not as -1.
             return 0;
         }
 
