@@ -129,14 +129,15 @@ namespace SOneCommissioning
             // The speed arrives as a string code, and each code below is compared as text.
             string speedindex = GUI_GetSerialSpeed();
 			bool status = true;
+			try
+			{
 
 			// Codes "5" to "8" share the smallest minimum, 2, and every code shares the maximum of
 			// 100.
 			if ((speedindex == "5") || (speedindex == "6") || (speedindex == "7") || (speedindex == "8"))
 			{
-                // Convert.ToByte throws on text that is not a number or that exceeds 255. Nothing
-                // here catches it, so bad text propagates to the caller instead of producing a
-                // message box.
+                // Convert.ToByte throws on text that is not a number or that exceeds 255. The
+                // catch below turns such text into the same out-of-range message box.
                 if (Convert.ToByte(tbTimeout.Text)<2 || Convert.ToByte(tbTimeout.Text)>100)
                 {
                     MessageBox.Show("Value out of Range", "Serial Timeout",MessageBoxButtons.OK,MessageBoxIcon.Error);
@@ -179,6 +180,13 @@ namespace SOneCommissioning
                     MessageBox.Show("Value out of Range", "Serial Timeout", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     status = false;
                 }
+			}
+
+			}
+			catch (Exception)
+			{
+				MessageBox.Show("Value out of Range", "Serial Timeout", MessageBoxButtons.OK, MessageBoxIcon.Error);
+				status = false;
 			}
 
 			// True when the timeout passed every range that applied, or when no range applied.
