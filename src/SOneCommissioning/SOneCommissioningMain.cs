@@ -157,7 +157,7 @@ namespace SOneCommissioning
             cbCOM.Items.AddRange(_strSerialPortArray);
 
             //serial
-            cbCOM.SelectedIndex = com;
+            cbCOM.SelectedIndex = com < cbCOM.Items.Count ? com : cbCOM.Items.Count - 1;
             cbBaud.SelectedIndex = serialbaudrate;
             cbParity.SelectedIndex = parity;
             cbStopBits.SelectedIndex = stopbits;
@@ -802,6 +802,8 @@ namespace SOneCommissioning
                     cbData.Items.Clear();
 
                     if (_sendPayloadToSigFoxForm != null) _sendPayloadToSigFoxForm.Close();
+                    if (_sendATSBToSigFoxForm != null) _sendATSBToSigFoxForm.Close();
+                    if (_sendATSFToSigFoxForm != null) _sendATSFToSigFoxForm.Close();
                 }
             }
             // Only paths that completed a connect or disconnect get here. Both failure branches
@@ -1010,8 +1012,8 @@ namespace SOneCommissioning
         private delegate void SetText(String pText, RichTextBox pRtb);
 
         /// <summary>
-        /// Marshals to the UI thread with Invoke, which blocks the console thread until the line is
-        /// written.
+        /// Marshals to the UI thread with BeginInvoke, so the console thread does not wait for the
+        /// line to be written.
         /// </summary>
         private void SetRichTextBoxText(String pText, RichTextBox pRtb)
         {
@@ -1020,7 +1022,7 @@ namespace SOneCommissioning
                 SetText Stc = new SetText(SetRichTextBoxText);
                 try
                 {
-                    Invoke(Stc, new object[] { pText, pRtb });
+                    BeginInvoke(Stc, new object[] { pText, pRtb });
                 }
                 catch
                 {
