@@ -100,9 +100,9 @@ namespace SOneCommissioning
                 {
                     if (rtbPayload.Text != "")
                     {
-                        // Convert.ToByte without a base reads decimal, so with at most two
+                        // Convert.ToByte with base 16 reads the hex text, so with at most two
                         // characters only "0", "1", "00" and "01" pass.
-                        Byte Value = System.Convert.ToByte(rtbPayload.Text.ToString());
+                        Byte Value = System.Convert.ToByte(rtbPayload.Text.ToString(), 16);
 
                         if ((Value != 0x00) && (Value != 0x01))
                         {
