@@ -123,7 +123,7 @@ namespace ZentaNex
                 // empty.
                 socketMgr.GetSocket().ReceiveTimeout = 1000;
                 // The loop also ends when the peer closes (a zero-byte read). Errors other than
-                // the listed codes keep the loop going.
+                // the listed codes end the method with a failure.
                 while (lRet != 0)
                 {
                     try
@@ -137,6 +137,7 @@ namespace ZentaNex
                             ex.SocketErrorCode == SocketError.NoBufferSpaceAvailable ||
                             ex.SocketErrorCode == SocketError.TimedOut)
                             break;
+                        throw;
                     }
                 }
                 bDataToSend = new byte[] { 43, 43, 43 };
