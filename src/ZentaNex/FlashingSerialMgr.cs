@@ -140,13 +140,14 @@ namespace ZentaNex
                  if (irc == 0)
                  {
                      hComm.Close();
-                     // The handle is set to null after closing, so calling this method a second
-                     // time on the same instance would throw on the ref pass.
-                     hComm = null;
+                     // The handle is replaced by a fresh invalid one after closing, so the method
+                     // can be called again on the same instance.
+                     hComm = new SafeFileHandle(IntPtr.Zero, true);
                      Marshal.FreeHGlobal(Percentage);
-                     // Throws NullReferenceException if no handler is attached. That exception is
-                     // caught below and turns a successful flash into an error report.
-                     FlashingFinished(this, new FlashingEventsArgs());
+                     Percentage = IntPtr.Zero;
+                     // An exception thrown by a handler is caught below and turns a successful
+                     // flash into an error report.
+                     FlashingFinished?.Invoke(this, new FlashingEventsArgs());
                  }
                  else
                  {
@@ -157,12 +158,12 @@ namespace ZentaNex
             {
                 MessageBox.Show("Flashing error!\rPossible causes:\r--> Check Serial Connection\r--> Check if the Module is in Progr Mode\r--> Check the firmware file\r--> Check if selected platform matches the module\r--> Check bootloader version","Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 string s = "Flashing Error Type: "+ this.MappingError(irc);
-                // If the handle was already closed and nulled on the success path, this line
-                // throws out of the catch.
+                // Closing again is harmless if the success path already closed the handle.
                 hComm.Close();
-                hComm = null;
+                hComm = new SafeFileHandle(IntPtr.Zero, true);
                 Marshal.FreeHGlobal(Percentage);
-                FlashingError(this,new FlashingEventsArgs(s,FlashingErrorCode.ERROR));
+                Percentage = IntPtr.Zero;
+                FlashingError?.Invoke(this,new FlashingEventsArgs(s,FlashingErrorCode.ERROR));
             }
             return irc;
         }
@@ -175,8 +176,10 @@ namespace ZentaNex
 
         public int SR_GetSerialFlashingPercentage()
         {
-            // Reads the native progress buffer. Calling this before flashing starts or after it
-            // ends reads memory that is not allocated or was already freed.
+            // Reads the native progress buffer. Returns 0 when no buffer is allocated, that is
+            // before flashing starts or after it ends.
+            if (Percentage == IntPtr.Zero)
+                return 0;
             return Marshal.ReadInt32(Percentage);
         }
 
