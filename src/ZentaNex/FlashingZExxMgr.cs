@@ -102,6 +102,8 @@ namespace ZentaNex
             try {
                 // Opens the serial port and stores the native handle in hComm; any nonzero result
                 // aborts before programming starts.
+                if (hComm == null)
+                    hComm = new SafeFileHandle(IntPtr.Zero, true);
                 ret = SR_init_COM(serialstruct.serialcom, ref hComm);
                 
                 if (ret != 0){
@@ -160,7 +162,8 @@ namespace ZentaNex
                 for (int i = 0; i < number_modules; i++)
                     tmpFlashing_report[(i * 9) + 8] = (Byte)ret;
 
-                hComm.Close();
+                if (hComm != null)
+                    hComm.Close();
                 this.hComm = null;
 
                 // Raised after the operator has closed the message box, since MessageBox.Show
