@@ -214,8 +214,8 @@ namespace ZentaNex.GUI.Commissioning.ZigBee {
             TextBoxChange((TextBox)sender);
             tbBroadRad.Select(tbBroadRad.Text.Length, 0);
 
-            // This handler only requires the cluster to be non-empty, not four digits long.
-            if (tbCluster.Text != "" && tbEPSrc.Text != "" && tbEPDst.Text != "" && tbBroadRad.Text != "" && rtbAFDU.Text.Length % 2 == 0) {
+            // This handler requires the cluster to be four digits long, like the others.
+            if (tbCluster.Text.Length == 4 && tbEPSrc.Text != "" && tbEPDst.Text != "" && tbBroadRad.Text != "" && rtbAFDU.Text.Length % 2 == 0) {
                 bSend.Enabled = true;
             }
             else {
