@@ -375,12 +375,12 @@ namespace ZentaNex.GUI.Commissioning.ZigBee
 
                         r0[c1] = numberPKT[i];
                         r0[c2] = Math.Round(RSSI[i], 4);
-                        // Divides the sum of squared deviations by the count, with no square root.
-                        // For -60 and -70 around -65 this is (25 + 25) / 2 = 25, the population
-                        // variance.
-                        r0[c3] = Math.Round((rssiTMP[i] / numberPKT[i]), 4);
+                        // Square root of the sum of squared deviations divided by the count.
+                        // For -60 and -70 around -65 this is sqrt((25 + 25) / 2) = 5, the population
+                        // standard deviation.
+                        r0[c3] = Math.Round(Math.Sqrt(rssiTMP[i] / numberPKT[i]), 4);
                         r0[c4] = Math.Round(LQI[i], 4);
-                        r0[c5] = Math.Round((lqiTMP[i] / numberPKT[i]), 4);
+                        r0[c5] = Math.Round(Math.Sqrt(lqiTMP[i] / numberPKT[i]), 4);
                         table.Rows.Add(r0);
                         // A DataRow can be added to its table only once, so a new row is taken for
                         // the next pair.
@@ -835,6 +835,7 @@ namespace ZentaNex.GUI.Commissioning.ZigBee
                                 {
                                     toremove[countrm] = i;
                                     countrm++;
+                                    break;
                                 }
                             }
                         }
