@@ -1542,7 +1542,7 @@ namespace ZentaNex
 						int wNlinhas = wOutput.Split('\n').Length;
 						string[] wLinha = new string[wNlinhas];
 						wLinha = wOutput.Split('\n');
-						wLinha[wLinha.Length-2].Remove(wLinha[wLinha.Length-2].Length-2);
+						wLinha[wLinha.Length-2] = wLinha[wLinha.Length-2].TrimEnd('\r');
 						// When the output ends with a newline, splitting leaves an empty last
 						// element, and index Length-2 holds the last frame number. Example:
 						// "5\n9\n" splits into {"5", "9", ""}, giving 9. A trailing '\r' is
