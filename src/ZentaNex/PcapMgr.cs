@@ -157,10 +157,10 @@ namespace ZentaNex
 
             } catch (Exception excep)
             {
+                bPcapFrame = null;
             }
             
-            // Exceptions are swallowed above, so this returns null or the array allocated before
-            // the failure.
+            // Exceptions are swallowed above, so this returns null when building the frame fails.
             return bPcapFrame;
         }
     }
