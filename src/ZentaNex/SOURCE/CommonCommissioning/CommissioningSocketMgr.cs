@@ -81,7 +81,7 @@ namespace ZentaNex.SOURCE.CommonCommissioning
         public void FlushSocket(Socket sck)
         {
             // Starts at -1 so the loop runs at least once; it ends when Receive returns 0 or a
-            // non-blocking or timeout error stops it.
+            // socket error stops it.
             int iBytesReceived = -1;
             byte[] bufferReceivedData = new byte[1];
             while (iBytesReceived != 0)
@@ -91,17 +91,11 @@ namespace ZentaNex.SOURCE.CommonCommissioning
                     // Reads from the field, not from the sck parameter.
                     iBytesReceived = _socket.Receive(bufferReceivedData, 0, 1, SocketFlags.None);
                 }
-                catch (SocketException se)
+                catch (SocketException)
                 {
-                    // Other socket errors are swallowed and the loop retries, so it only ends on
-                    // these codes or on a zero-byte read.
-                    if ((se.SocketErrorCode == SocketError.WouldBlock) ||
-                        (se.SocketErrorCode == SocketError.IOPending) ||
-                        (se.SocketErrorCode == SocketError.NoBufferSpaceAvailable) ||
-                        (se.SocketErrorCode == SocketError.TimedOut))
-                    {
-                        break;
-                    }
+                    // A timeout or would-block means no more data is waiting; any other socket
+                    // error also ends the flush, as further reads would fail the same way.
+                    break;
                 }
             }
         }
@@ -151,7 +145,10 @@ namespace ZentaNex.SOURCE.CommonCommissioning
                     // buffer is full, so the whole error text reaches the console as one frame.
                     while (bytesRead < bufferReceivedData.Length && bufferReceivedData[bytesRead - 1] != 0x0D)
                     {
-                        bytesRead += _socket.Receive(bufferReceivedData, bytesRead, 1, SocketFlags.None);
+                        int iChunk = _socket.Receive(bufferReceivedData, bytesRead, 1, SocketFlags.None);
+                        if (iChunk == 0)
+                            break;
+                        bytesRead += iChunk;
                     }
                 }
 
@@ -490,7 +487,13 @@ namespace ZentaNex.SOURCE.CommonCommissioning
                         // Reads one byte at a time into the 2048-byte buffer; a frame normally
                         // ends when Receive throws, for example on a timeout, and the bytes
                         // gathered so far are passed on from the catch block.
-                        iBytesRead = iBytesRead + _socket.Receive(bufferReceivedData, iBytesRead, 1, SocketFlags.None);
+                        int iChunk = _socket.Receive(bufferReceivedData, iBytesRead, 1, SocketFlags.None);
+                        if (iChunk == 0)
+                        {
+                            _bThreadAliveZigBee = false;
+                            break;
+                        }
+                        iBytesRead = iBytesRead + iChunk;
                     } while (iBytesRead != 2048);
                 }
                 catch (SocketException)
@@ -523,8 +526,8 @@ namespace ZentaNex.SOURCE.CommonCommissioning
                     continue;
                    
                 }
-                // Reached only when the buffer fills to 2048 bytes without an exception; the full
-                // buffer is delivered as one frame.
+                // Reached when the buffer fills to 2048 bytes or the connection closes, without an
+                // exception; the bytes gathered are delivered as one frame.
                 if (iBytesRead > 0)
                 {
                     byte[] finalData = new byte[iBytesRead];
@@ -572,7 +575,8 @@ namespace ZentaNex.SOURCE.CommonCommissioning
             {
                 try
                 {
-                    s.Receive(bufferReceivedData, 0, 1, SocketFlags.None);
+                    if (s.Receive(bufferReceivedData, 0, 1, SocketFlags.None) == 0)
+                        return null;
                     // A lone carriage return is returned as a one-byte frame; any other first byte
                     // is taken as the count of bytes that follow.
                     if (bufferReceivedData[0] == 0x0d)
@@ -585,9 +589,16 @@ namespace ZentaNex.SOURCE.CommonCommissioning
                     {
                         bufferFrameSize = new byte[bufferReceivedData[0]];
 
-                        // A single Receive may return fewer bytes than requested; the remainder of
-                        // the array then stays zero.
-                        _socket.Receive(bufferFrameSize, 0, bufferReceivedData[0], SocketFlags.None);
+                        // A single Receive may return fewer bytes than requested, so reading is
+                        // repeated until the whole frame has arrived.
+                        int iRead = 0;
+                        while (iRead < bufferReceivedData[0])
+                        {
+                            int iChunk = _socket.Receive(bufferFrameSize, iRead, bufferReceivedData[0] - iRead, SocketFlags.None);
+                            if (iChunk == 0)
+                                return null;
+                            iRead += iChunk;
+                        }
                         // The result keeps the length byte at index 0 followed by the data, so its
                         // size is the length value plus one.
                         bufferReceivedFinalData = new byte[bufferReceivedData[0] + 1];
