@@ -48,7 +48,7 @@ namespace ZentaNex.SOURCE.CommonCommissioning
                             {
                                 reader.Read();
 
-                                if (reader.Name == "PanID")
+                                if (reader.Name.StartsWith("PanID"))
                                 {
                                     anArrayString[a] = reader.ReadElementString();
                                     a++;
