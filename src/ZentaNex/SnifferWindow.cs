@@ -137,6 +137,10 @@ namespace ZentaNex
 
         // raises the periodic topology check
         private System.Timers.Timer timer = new System.Timers.Timer();
+        // serializes the topology passes of the timer and of the Wireshark exit handler
+        private readonly object logLock = new object();
+        // true while a ZigBee capture is running; cleared when Wireshark exits
+        private bool captureRunning;
         // PAN-ID filter for tshark
         private string panidfilter = "";
         // 0 = serial port, 1 = socket
@@ -610,7 +614,28 @@ namespace ZentaNex
                 b_startPacketAnalizer.Enabled = true;
             // open
             if (_iConnection == 0)
+            {
+                if (this.serialcombox.SelectedIndex < 0)
+                {
+                    MessageBox.Show("No serial port selected", "Error", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    this.closebutton.Enabled = true;
+                    this.startbutton.Enabled = true;
+                    this.browserbutton.Enabled = true;
+                    this.bAlarmMonitor.Enabled = false;
+                    this.textBoxPANID1.Enabled = true;
+                    this.textBoxPANID2.Enabled = true;
+                    this.textBoxPANID3.Enabled = true;
+                    this.textBoxPANID4.Enabled = true;
+                    this.textBoxPANID5.Enabled = true;
+                    this.checkboxPANID_ANY.Enabled = true;
+                    if (GetTechnology() == 1 || GetTechnology() == 0)
+                        this.b_startPacketAnalizer.Enabled = true;
+                    else if (GetTechnology() == 2)
+                        this.b_startPacketAnalizer.Enabled = false;
+                    return;
+                }
                 _strserial = this.serialcombox.Items[this.serialcombox.SelectedIndex].ToString();
+            }
             
             string fileoptions = null;
             
@@ -881,6 +906,7 @@ namespace ZentaNex
                     // s after the previous pass ends.
                     this.timer.Interval = 10000;
                     lastPacket = 0;
+                    captureRunning = true;
                     // Removing the handler first means repeated starts leave exactly one
                     // subscription. Removing a handler that was never added does nothing.
                     this.timer.Elapsed -= new System.Timers.ElapsedEventHandler(this.timer_Elapsed);
@@ -941,146 +967,152 @@ namespace ZentaNex
             // handler.
             timer.Stop();
 
-            // Each filter passes tshark the capture file (-r), a read filter (-R) and -Tfields
-            // with frame.number, frame.time and wpan.dst_pan. The clause frame.number > lastPacket
-            // limits each pass to frames after the ones already logged.
-            string updateFilter = "";
-            string rejoinReqFilter = "";
-            string rejoinRespFilter = "";
-            string devAnnDstPANDstL16FilterBroadcast = "";
-            string updateDeviceFilter = "";
-
-            string associationReqFilter = "";
-            string associationRespFilter = "";
-
-            string leaveReqFilter = "";
-            string leaveRespFilter = "";
-            string leaveFilter = "";
-            string removeFilter = "";
-
-
-            // Filter on any PAN-ID if the PANID checkbox is checked
-            if (this.checkboxPANID_ANY.Checked)
+            lock (logLock)
             {
-                // NWK Layer
-                updateFilter = appFilter("-r \"" + captureFileName + "\" -R \" (zbee.aps.cluster==0x8038&&zbee.aps.profile==0x0000&&zbee.aps.type==0x00&&zbee.aps.ack_req==False&&zbee.aps.dst==0&&zbee.aps.src==0&&zbee.aps.delivery==0x00)&&frame.number> " + lastPacket + "\" -Tfields -e frame.number -e frame.time -e wpan.dst_pan");
+                if (!captureRunning)
+                    return;
 
-                rejoinReqFilter = appFilter("-r \"" + captureFileName + "\" -R \" (zbee.nwk.cmd.id==0x6)&&frame.number> " + lastPacket + "\" -Tfields -e frame.number -e frame.time -e wpan.dst_pan");
+                // Each filter passes tshark the capture file (-r), a read filter (-R) and -Tfields
+                // with frame.number, frame.time and wpan.dst_pan. The clause frame.number > lastPacket
+                // limits each pass to frames after the ones already logged.
+                string updateFilter = "";
+                string rejoinReqFilter = "";
+                string rejoinRespFilter = "";
+                string devAnnDstPANDstL16FilterBroadcast = "";
+                string updateDeviceFilter = "";
 
-                rejoinRespFilter = appFilter("-r \"" + captureFileName + "\" -R \" (zbee.nwk.cmd.id==0x7)&&frame.number> " + lastPacket + "\" -Tfields -e frame.number -e frame.time -e wpan.dst_pan");
+                string associationReqFilter = "";
+                string associationRespFilter = "";
+
+                string leaveReqFilter = "";
+                string leaveRespFilter = "";
+                string leaveFilter = "";
+                string removeFilter = "";
 
 
-                devAnnDstPANDstL16FilterBroadcast = appFilter("-r \"" + captureFileName + "\" -R \" (zbee.aps.cluster==0x0013&&zbee.aps.profile==0x0000&&zbee.aps.type==0x00&&zbee.aps.ack_req==False&&zbee.aps.dst==0&&zbee.aps.src==0&&zbee.aps.delivery==0x02)&&frame.number> " + lastPacket + "\" -Tfields -e frame.number -e frame.time -e wpan.dst_pan");
+                // Filter on any PAN-ID if the PANID checkbox is checked
+                if (this.checkboxPANID_ANY.Checked)
+                {
+                    // NWK Layer
+                    updateFilter = appFilter("-r \"" + captureFileName + "\" -R \" (zbee.aps.cluster==0x8038&&zbee.aps.profile==0x0000&&zbee.aps.type==0x00&&zbee.aps.ack_req==False&&zbee.aps.dst==0&&zbee.aps.src==0&&zbee.aps.delivery==0x00)&&frame.number> " + lastPacket + "\" -Tfields -e frame.number -e frame.time -e wpan.dst_pan");
 
-                updateDeviceFilter = appFilter("-r \"" + captureFileName + "\" -R \" (zbee.aps.cmd.id==0x06)&&frame.number> " + lastPacket + "\" -Tfields -e frame.number -e frame.time -e wpan.dst_pan");
+                    rejoinReqFilter = appFilter("-r \"" + captureFileName + "\" -R \" (zbee.nwk.cmd.id==0x6)&&frame.number> " + lastPacket + "\" -Tfields -e frame.number -e frame.time -e wpan.dst_pan");
 
-                // MAC Layer
-                associationReqFilter = appFilter("-r \"" + captureFileName + "\" -R \" (wpan.cmd==0x01)&&frame.number> " + lastPacket + "\" -Tfields -e frame.number -e frame.time -e wpan.dst_pan");
+                    rejoinRespFilter = appFilter("-r \"" + captureFileName + "\" -R \" (zbee.nwk.cmd.id==0x7)&&frame.number> " + lastPacket + "\" -Tfields -e frame.number -e frame.time -e wpan.dst_pan");
 
-                associationRespFilter = appFilter("-r \"" + captureFileName + "\" -R \" (wpan.cmd==0x02)&&frame.number> " + lastPacket + "\" -Tfields -e frame.number -e frame.time -e wpan.dst_pan");
 
-                // NWK-APS Layer
-                leaveReqFilter = appFilter("-r \"" + captureFileName + "\" -R \" (zbee.aps.cluster==0x0034)&&frame.number> " + lastPacket + "\" -Tfields -e frame.number -e frame.time -e wpan.dst_pan");
+                    devAnnDstPANDstL16FilterBroadcast = appFilter("-r \"" + captureFileName + "\" -R \" (zbee.aps.cluster==0x0013&&zbee.aps.profile==0x0000&&zbee.aps.type==0x00&&zbee.aps.ack_req==False&&zbee.aps.dst==0&&zbee.aps.src==0&&zbee.aps.delivery==0x02)&&frame.number> " + lastPacket + "\" -Tfields -e frame.number -e frame.time -e wpan.dst_pan");
 
-                leaveRespFilter = appFilter("-r \"" + captureFileName + "\" -R \" (zbee.aps.cluster==0x8034)&&frame.number> " + lastPacket + "\" -Tfields -e frame.number -e frame.time -e wpan.dst_pan");
+                    updateDeviceFilter = appFilter("-r \"" + captureFileName + "\" -R \" (zbee.aps.cmd.id==0x06)&&frame.number> " + lastPacket + "\" -Tfields -e frame.number -e frame.time -e wpan.dst_pan");
 
-                // NWK Layer
-                leaveFilter = appFilter("-r \"" + captureFileName + "\" -R \" (zbee.nwk.cmd.id==0x04)&&frame.number> " + lastPacket + "\" -Tfields -e frame.number -e frame.time -e wpan.dst_pan");              
+                    // MAC Layer
+                    associationReqFilter = appFilter("-r \"" + captureFileName + "\" -R \" (wpan.cmd==0x01)&&frame.number> " + lastPacket + "\" -Tfields -e frame.number -e frame.time -e wpan.dst_pan");
 
-                // APS Layer
-                removeFilter = appFilter("-r \"" + captureFileName + "\" -R \" (zbee.aps.cmd.id==0x07)&&frame.number> " + lastPacket + "\" -Tfields -e frame.number -e frame.time -e wpan.dst_pan");
-            }
-            else
-            {
-                // NWK Layer
-                updateFilter = appFilter("-r \"" + captureFileName + "\" -R \" (" + panidfilter + ") and (zbee.aps.cluster==0x8038&&zbee.aps.profile==0x0000&&zbee.aps.type==0x00&&zbee.aps.ack_req==False&&zbee.aps.dst==0&&zbee.aps.src==0&&zbee.aps.delivery==0x00)&&frame.number> " + lastPacket + "\" -Tfields -e frame.number -e frame.time -e wpan.dst_pan");
+                    associationRespFilter = appFilter("-r \"" + captureFileName + "\" -R \" (wpan.cmd==0x02)&&frame.number> " + lastPacket + "\" -Tfields -e frame.number -e frame.time -e wpan.dst_pan");
 
-                // In this branch the PAN-ID clause has its own parentheses, so its "or" terms bind
-                // before the "and" with the message test. Example: "(wpan.dst_pan==0x1A2B or
-                // wpan.dst_pan==0x00FF) and (zbee.nwk.cmd.id==0x6)&&frame.number> 120".
-                rejoinReqFilter = appFilter("-r \"" + captureFileName + "\" -R \" (" + panidfilter + ") and (zbee.nwk.cmd.id==0x6)&&frame.number> " + lastPacket + "\" -Tfields -e frame.number -e frame.time -e wpan.dst_pan");
+                    // NWK-APS Layer
+                    leaveReqFilter = appFilter("-r \"" + captureFileName + "\" -R \" (zbee.aps.cluster==0x0034)&&frame.number> " + lastPacket + "\" -Tfields -e frame.number -e frame.time -e wpan.dst_pan");
 
-                rejoinRespFilter = appFilter("-r \"" + captureFileName + "\" -R \" (" + panidfilter + ") and (zbee.nwk.cmd.id==0x7)&&frame.number> " + lastPacket + "\" -Tfields -e frame.number -e frame.time -e wpan.dst_pan");
+                    leaveRespFilter = appFilter("-r \"" + captureFileName + "\" -R \" (zbee.aps.cluster==0x8034)&&frame.number> " + lastPacket + "\" -Tfields -e frame.number -e frame.time -e wpan.dst_pan");
 
-                devAnnDstPANDstL16FilterBroadcast = appFilter("-r \"" + captureFileName + "\" -R \" (" + panidfilter + ") and (zbee.aps.cluster==0x0013&&zbee.aps.profile==0x0000&&zbee.aps.type==0x00&&zbee.aps.ack_req==False&&zbee.aps.dst==0&&zbee.aps.src==0&&zbee.aps.delivery==0x02)&&frame.number> " + lastPacket + "\" -Tfields -e frame.number -e frame.time -e wpan.dst_pan");
+                    // NWK Layer
+                    leaveFilter = appFilter("-r \"" + captureFileName + "\" -R \" (zbee.nwk.cmd.id==0x04)&&frame.number> " + lastPacket + "\" -Tfields -e frame.number -e frame.time -e wpan.dst_pan");              
 
-                updateDeviceFilter = appFilter("-r \"" + captureFileName + "\" -R \" (" + panidfilter + ") and (zbee.aps.cmd.id==0x06)&&frame.number> " + lastPacket + "\" -Tfields -e frame.number -e frame.time -e wpan.dst_pan");
+                    // APS Layer
+                    removeFilter = appFilter("-r \"" + captureFileName + "\" -R \" (zbee.aps.cmd.id==0x07)&&frame.number> " + lastPacket + "\" -Tfields -e frame.number -e frame.time -e wpan.dst_pan");
+                }
+                else
+                {
+                    // NWK Layer
+                    updateFilter = appFilter("-r \"" + captureFileName + "\" -R \" (" + panidfilter + ") and (zbee.aps.cluster==0x8038&&zbee.aps.profile==0x0000&&zbee.aps.type==0x00&&zbee.aps.ack_req==False&&zbee.aps.dst==0&&zbee.aps.src==0&&zbee.aps.delivery==0x00)&&frame.number> " + lastPacket + "\" -Tfields -e frame.number -e frame.time -e wpan.dst_pan");
 
-                // MAC Layer
-                associationReqFilter = appFilter("-r \"" + captureFileName + "\" -R \" (" + panidfilter + ") and (wpan.cmd==0x01)&&frame.number> " + lastPacket + "\" -Tfields -e frame.number -e frame.time -e wpan.dst_pan");
+                    // In this branch the PAN-ID clause has its own parentheses, so its "or" terms bind
+                    // before the "and" with the message test. Example: "(wpan.dst_pan==0x1A2B or
+                    // wpan.dst_pan==0x00FF) and (zbee.nwk.cmd.id==0x6)&&frame.number> 120".
+                    rejoinReqFilter = appFilter("-r \"" + captureFileName + "\" -R \" (" + panidfilter + ") and (zbee.nwk.cmd.id==0x6)&&frame.number> " + lastPacket + "\" -Tfields -e frame.number -e frame.time -e wpan.dst_pan");
+
+                    rejoinRespFilter = appFilter("-r \"" + captureFileName + "\" -R \" (" + panidfilter + ") and (zbee.nwk.cmd.id==0x7)&&frame.number> " + lastPacket + "\" -Tfields -e frame.number -e frame.time -e wpan.dst_pan");
+
+                    devAnnDstPANDstL16FilterBroadcast = appFilter("-r \"" + captureFileName + "\" -R \" (" + panidfilter + ") and (zbee.aps.cluster==0x0013&&zbee.aps.profile==0x0000&&zbee.aps.type==0x00&&zbee.aps.ack_req==False&&zbee.aps.dst==0&&zbee.aps.src==0&&zbee.aps.delivery==0x02)&&frame.number> " + lastPacket + "\" -Tfields -e frame.number -e frame.time -e wpan.dst_pan");
+
+                    updateDeviceFilter = appFilter("-r \"" + captureFileName + "\" -R \" (" + panidfilter + ") and (zbee.aps.cmd.id==0x06)&&frame.number> " + lastPacket + "\" -Tfields -e frame.number -e frame.time -e wpan.dst_pan");
+
+                    // MAC Layer
+                    associationReqFilter = appFilter("-r \"" + captureFileName + "\" -R \" (" + panidfilter + ") and (wpan.cmd==0x01)&&frame.number> " + lastPacket + "\" -Tfields -e frame.number -e frame.time -e wpan.dst_pan");
                 
-                associationRespFilter = appFilter("-r \"" + captureFileName + "\" -R \" (" + panidfilter + ") and (wpan.cmd==0x02)&&frame.number> " + lastPacket + "\" -Tfields -e frame.number -e frame.time -e wpan.dst_pan");
+                    associationRespFilter = appFilter("-r \"" + captureFileName + "\" -R \" (" + panidfilter + ") and (wpan.cmd==0x02)&&frame.number> " + lastPacket + "\" -Tfields -e frame.number -e frame.time -e wpan.dst_pan");
 
-                // NWK-APS Layer
-                leaveReqFilter = appFilter("-r \"" + captureFileName + "\" -R \" (" + panidfilter + ") and (zbee.aps.cluster==0x0034)&&frame.number> " + lastPacket + "\" -Tfields -e frame.number -e frame.time -e wpan.dst_pan");
+                    // NWK-APS Layer
+                    leaveReqFilter = appFilter("-r \"" + captureFileName + "\" -R \" (" + panidfilter + ") and (zbee.aps.cluster==0x0034)&&frame.number> " + lastPacket + "\" -Tfields -e frame.number -e frame.time -e wpan.dst_pan");
 
-                leaveRespFilter = appFilter("-r \"" + captureFileName + "\" -R \" (" + panidfilter + ") and (zbee.aps.cluster==0x8034)&&frame.number> " + lastPacket + "\" -Tfields -e frame.number -e frame.time -e wpan.dst_pan");
+                    leaveRespFilter = appFilter("-r \"" + captureFileName + "\" -R \" (" + panidfilter + ") and (zbee.aps.cluster==0x8034)&&frame.number> " + lastPacket + "\" -Tfields -e frame.number -e frame.time -e wpan.dst_pan");
 
-                // NWK Layer
-                leaveFilter = appFilter("-r \"" + captureFileName + "\" -R \" (" + panidfilter + ") and (zbee.nwk.cmd.id==0x04)&&frame.number> " + lastPacket + "\" -Tfields -e frame.number -e frame.time -e wpan.dst_pan");
+                    // NWK Layer
+                    leaveFilter = appFilter("-r \"" + captureFileName + "\" -R \" (" + panidfilter + ") and (zbee.nwk.cmd.id==0x04)&&frame.number> " + lastPacket + "\" -Tfields -e frame.number -e frame.time -e wpan.dst_pan");
 
-                // APS Layer
-                removeFilter = appFilter("-r \"" + captureFileName + "\" -R \" (" + panidfilter + ") and (zbee.aps.cmd.id==0x07)&&frame.number> " + lastPacket + "\" -Tfields -e frame.number -e frame.time -e wpan.dst_pan");
-            }
+                    // APS Layer
+                    removeFilter = appFilter("-r \"" + captureFileName + "\" -R \" (" + panidfilter + ") and (zbee.aps.cmd.id==0x07)&&frame.number> " + lastPacket + "\" -Tfields -e frame.number -e frame.time -e wpan.dst_pan");
+                }
             
 
 
-            // First of all delete all filters in the ArrayList if you are not in the first iteration
-            packetArrayList.Clear();
+                // First of all delete all filters in the ArrayList if you are not in the first iteration
+                packetArrayList.Clear();
 
-            //Here places the filters in the new ArrayList.
+                //Here places the filters in the new ArrayList.
 
-            int[] lastPacketArray = new int[11];
-            if (updateFilter != null && updateFilter != "")
-                lastPacketArray[0] = addOnArrayList(updateFilter, "Network Update Modify");
-            if (rejoinReqFilter != null && rejoinReqFilter != "")
-                lastPacketArray[1] = addOnArrayList(rejoinReqFilter, "Rejoin Request");
-            if (rejoinRespFilter != null && rejoinRespFilter != "")
-                lastPacketArray[2] = addOnArrayList(rejoinRespFilter, "Rejoin Response");
-            if (devAnnDstPANDstL16FilterBroadcast != null && devAnnDstPANDstL16FilterBroadcast != "")
-                lastPacketArray[3] = addOnArrayList(devAnnDstPANDstL16FilterBroadcast, "Device Announcement");
-            if (updateDeviceFilter != null && updateDeviceFilter != "")
-                lastPacketArray[4] = addOnArrayList(updateDeviceFilter, "Update Device");
-            if (associationReqFilter != null && associationReqFilter != "")
-                lastPacketArray[5] = addOnArrayList(associationReqFilter, "Association Request");
-            if (associationRespFilter != null && associationRespFilter != "")
-                lastPacketArray[6] = addOnArrayList(associationRespFilter, "Association Response");
-            if (leaveReqFilter != null && leaveReqFilter != "")
-                lastPacketArray[7] = addOnArrayList(leaveReqFilter, "Leave Request");
-            if (leaveRespFilter != null && leaveRespFilter != "")
-                lastPacketArray[8] = addOnArrayList(leaveRespFilter, "Leave Response");
-            if (leaveFilter != null && leaveFilter != "")
-                lastPacketArray[9] = addOnArrayList(leaveFilter, "Leave");
-            if (removeFilter != null && removeFilter != "")
-                lastPacketArray[10] = addOnArrayList(removeFilter, "Remove Device");
+                int[] lastPacketArray = new int[11];
+                if (updateFilter != null && updateFilter != "")
+                    lastPacketArray[0] = addOnArrayList(updateFilter, "Network Update Modify");
+                if (rejoinReqFilter != null && rejoinReqFilter != "")
+                    lastPacketArray[1] = addOnArrayList(rejoinReqFilter, "Rejoin Request");
+                if (rejoinRespFilter != null && rejoinRespFilter != "")
+                    lastPacketArray[2] = addOnArrayList(rejoinRespFilter, "Rejoin Response");
+                if (devAnnDstPANDstL16FilterBroadcast != null && devAnnDstPANDstL16FilterBroadcast != "")
+                    lastPacketArray[3] = addOnArrayList(devAnnDstPANDstL16FilterBroadcast, "Device Announcement");
+                if (updateDeviceFilter != null && updateDeviceFilter != "")
+                    lastPacketArray[4] = addOnArrayList(updateDeviceFilter, "Update Device");
+                if (associationReqFilter != null && associationReqFilter != "")
+                    lastPacketArray[5] = addOnArrayList(associationReqFilter, "Association Request");
+                if (associationRespFilter != null && associationRespFilter != "")
+                    lastPacketArray[6] = addOnArrayList(associationRespFilter, "Association Response");
+                if (leaveReqFilter != null && leaveReqFilter != "")
+                    lastPacketArray[7] = addOnArrayList(leaveReqFilter, "Leave Request");
+                if (leaveRespFilter != null && leaveRespFilter != "")
+                    lastPacketArray[8] = addOnArrayList(leaveRespFilter, "Leave Response");
+                if (leaveFilter != null && leaveFilter != "")
+                    lastPacketArray[9] = addOnArrayList(leaveFilter, "Leave");
+                if (removeFilter != null && removeFilter != "")
+                    lastPacketArray[10] = addOnArrayList(removeFilter, "Remove Device");
 
-            // Sorting puts the highest frame number seen by any of the eleven filters at index 10.
-            // Example: results {0, 45, 0, 120, 0, ...} sort to end with 120, and the next pass
-            // asks only for frame.number > 120.
-            Array.Sort(lastPacketArray);
+                // Sorting puts the highest frame number seen by any of the eleven filters at index 10.
+                // Example: results {0, 45, 0, 120, 0, ...} sort to end with 120, and the next pass
+                // asks only for frame.number > 120.
+                Array.Sort(lastPacketArray);
 
-            // When no filter matched, index 10 is 0 and lastPacket keeps its value, so the next
-            // pass rescans from the same point instead of from frame 1.
-            if (lastPacketArray[10] != 0) lastPacket = lastPacketArray[10];
+                // When no filter matched, index 10 is 0 and lastPacket keeps its value, so the next
+                // pass rescans from the same point instead of from frame 1.
+                if (lastPacketArray[10] != 0) lastPacket = lastPacketArray[10];
 
-            // Now for every filter found order them (every filter is already ordered)
-            if(packetArrayList.Count != 0)
-                writeOnLog();
+                // Now for every filter found order them (every filter is already ordered)
+                if(packetArrayList.Count != 0)
+                    writeOnLog();
 
 
-            updateFilter = null;
-            rejoinReqFilter = null;
-            rejoinRespFilter = null;
-            devAnnDstPANDstL16FilterBroadcast = null;
-            updateDeviceFilter = null;
-            associationReqFilter = null;
-            associationRespFilter = null;
-            leaveReqFilter = null;
-            leaveRespFilter = null;
-            leaveFilter = null;
-            removeFilter = null;
+                updateFilter = null;
+                rejoinReqFilter = null;
+                rejoinRespFilter = null;
+                devAnnDstPANDstL16FilterBroadcast = null;
+                updateDeviceFilter = null;
+                associationReqFilter = null;
+                associationRespFilter = null;
+                leaveReqFilter = null;
+                leaveRespFilter = null;
+                leaveFilter = null;
+                removeFilter = null;
  
-            timer.Start();
+                timer.Start();
+            }
         }
 
         /// <summary>
@@ -1113,196 +1145,200 @@ namespace ZentaNex
             // the same filters and the lastPacket reached so far.
             if (GetTechnology() == 0)
             {
-                // Stop the timer
-                timer.Stop();
-
-                // Update again the log file (use the same filter as above) !
-                // Please note that, when Wireshark is quit, has to wait for two reasons:
-                // 1) Save the file
-                // 2) Call the timer from Tshark
-
-                // To avoid bad behaviour (example: open again the log file with a new capture while closing Wireshark)
-                // disable everything while waiting
-                Common.CommissioningWait.PleaseWait f = new Common.CommissioningWait.PleaseWait();
-                f.Text = "Saving .RTF file...";
-
-                FormEnabling(false, this);
-                f.Show();
-
-                // Update again
-                string updateFilter = "";
-                string rejoinReqFilter = "";
-                string rejoinRespFilter = "";
-                string devAnnDstPANDstL16FilterBroadcast = "";
-                string updateDeviceFilter = "";
-
-                string associationReqFilter = "";
-                string associationRespFilter = "";
-
-                string leaveReqFilter = "";
-                string leaveRespFilter = "";
-                string leaveFilter = "";
-                string removeFilter = "";
-
-                // Filter on any PAN-ID if the PANID checkbox is checked
-                if (this.checkboxPANID_ANY.Checked)
+                lock (logLock)
                 {
-                    // NWK Layer
-                    updateFilter = appFilter("-r \"" + captureFileName + "\" -R \" (zbee.aps.cluster==0x8038&&zbee.aps.profile==0x0000&&zbee.aps.type==0x00&&zbee.aps.ack_req==False&&zbee.aps.dst==0&&zbee.aps.src==0&&zbee.aps.delivery==0x00)&&frame.number> " + lastPacket + "\" -Tfields -e frame.number -e frame.time -e wpan.dst_pan");
+                    captureRunning = false;
+                    // Stop the timer
+                    timer.Stop();
 
-                    rejoinReqFilter = appFilter("-r \"" + captureFileName + "\" -R \" (zbee.nwk.cmd.id==0x6)&&frame.number> " + lastPacket + "\" -Tfields -e frame.number -e frame.time -e wpan.dst_pan");
+                    // Update again the log file (use the same filter as above) !
+                    // Please note that, when Wireshark is quit, has to wait for two reasons:
+                    // 1) Save the file
+                    // 2) Call the timer from Tshark
 
-                    rejoinRespFilter = appFilter("-r \"" + captureFileName + "\" -R \" (zbee.nwk.cmd.id==0x7)&&frame.number> " + lastPacket + "\" -Tfields -e frame.number -e frame.time -e wpan.dst_pan");
+                    // To avoid bad behaviour (example: open again the log file with a new capture while closing Wireshark)
+                    // disable everything while waiting
+                    Common.CommissioningWait.PleaseWait f = new Common.CommissioningWait.PleaseWait();
+                    f.Text = "Saving .RTF file...";
 
+                    FormEnabling(false, this);
+                    f.Show();
 
+                    // Update again
+                    string updateFilter = "";
+                    string rejoinReqFilter = "";
+                    string rejoinRespFilter = "";
+                    string devAnnDstPANDstL16FilterBroadcast = "";
+                    string updateDeviceFilter = "";
 
-                    devAnnDstPANDstL16FilterBroadcast = appFilter("-r \"" + captureFileName + "\" -R \" (zbee.aps.cluster==0x0013&&zbee.aps.profile==0x0000&&zbee.aps.type==0x00&&zbee.aps.ack_req==False&&zbee.aps.dst==0&&zbee.aps.src==0&&zbee.aps.delivery==0x02)&&frame.number> " + lastPacket + "\" -Tfields -e frame.number -e frame.time -e wpan.dst_pan");
-                    updateDeviceFilter = appFilter("-r \"" + captureFileName + "\" -R \" (zbee.aps.cmd.id==0x06)&&frame.number> " + lastPacket + "\" -Tfields -e frame.number -e frame.time -e wpan.dst_pan");
+                    string associationReqFilter = "";
+                    string associationRespFilter = "";
 
+                    string leaveReqFilter = "";
+                    string leaveRespFilter = "";
+                    string leaveFilter = "";
+                    string removeFilter = "";
 
-                    // MAC Layer
-                    associationReqFilter = appFilter("-r \"" + captureFileName + "\" -R \" (wpan.cmd==0x01)&&frame.number> " + lastPacket + "\" -Tfields -e frame.number -e frame.time -e wpan.dst_pan");
-
-                    associationRespFilter = appFilter("-r \"" + captureFileName + "\" -R \" (wpan.cmd==0x02)&&frame.number> " + lastPacket + "\" -Tfields -e frame.number -e frame.time -e wpan.dst_pan");
-
-                    // NWK-APS Layer
-                    leaveReqFilter = appFilter("-r \"" + captureFileName + "\" -R \" (zbee.aps.cluster==0x0034)&&frame.number> " + lastPacket + "\" -Tfields -e frame.number -e frame.time -e wpan.dst_pan");
-
-                    leaveRespFilter = appFilter("-r \"" + captureFileName + "\" -R \" (zbee.aps.cluster==0x8034)&&frame.number> " + lastPacket + "\" -Tfields -e frame.number -e frame.time -e wpan.dst_pan");
-
-                    // NWK Layer
-                    leaveFilter = appFilter("-r \"" + captureFileName + "\" -R \" (zbee.nwk.cmd.id==0x04)&&frame.number> " + lastPacket + "\" -Tfields -e frame.number -e frame.time -e wpan.dst_pan");
-
-                    // APS Layer
-                    removeFilter = appFilter("-r \"" + captureFileName + "\" -R \" (zbee.aps.cmd.id==0x07)&&frame.number> " + lastPacket + "\" -Tfields -e frame.number -e frame.time -e wpan.dst_pan");
-                }
-                else
-                {
-                    // NWK Layer
-                    updateFilter = appFilter("-r \"" + captureFileName + "\" -R \" (" + panidfilter + ") and (zbee.aps.cluster==0x8038&&zbee.aps.profile==0x0000&&zbee.aps.type==0x00&&zbee.aps.ack_req==False&&zbee.aps.dst==0&&zbee.aps.src==0&&zbee.aps.delivery==0x00)&&frame.number> " + lastPacket + "\" -Tfields -e frame.number -e frame.time -e wpan.dst_pan");
-
-                    rejoinReqFilter = appFilter("-r \"" + captureFileName + "\" -R \" (" + panidfilter + ") and (zbee.nwk.cmd.id==0x6)&&frame.number> " + lastPacket + "\" -Tfields -e frame.number -e frame.time -e wpan.dst_pan");
-
-                    rejoinRespFilter = appFilter("-r \"" + captureFileName + "\" -R \" (" + panidfilter + ") and (zbee.nwk.cmd.id==0x7)&&frame.number> " + lastPacket + "\" -Tfields -e frame.number -e frame.time -e wpan.dst_pan");
-
-
-
-                    devAnnDstPANDstL16FilterBroadcast = appFilter("-r \"" + captureFileName + "\" -R \" (" + panidfilter + ") and (zbee.aps.cluster==0x0013&&zbee.aps.profile==0x0000&&zbee.aps.type==0x00&&zbee.aps.ack_req==False&&zbee.aps.dst==0&&zbee.aps.src==0&&zbee.aps.delivery==0x02)&&frame.number> " + lastPacket + "\" -Tfields -e frame.number -e frame.time -e wpan.dst_pan");
-
-                    updateDeviceFilter = appFilter("-r \"" + captureFileName + "\" -R \" (" + panidfilter + ") and (zbee.aps.cmd.id==0x06)&&frame.number> " + lastPacket + "\" -Tfields -e frame.number -e frame.time -e wpan.dst_pan");
-
-                    // MAC Layer
-                    associationReqFilter = appFilter("-r \"" + captureFileName + "\" -R \" (" + panidfilter + ") and (wpan.cmd==0x01)&&frame.number> " + lastPacket + "\" -Tfields -e frame.number -e frame.time -e wpan.dst_pan");
-
-                    associationRespFilter = appFilter("-r \"" + captureFileName + "\" -R \" (" + panidfilter + ") and (wpan.cmd==0x02)&&frame.number> " + lastPacket + "\" -Tfields -e frame.number -e frame.time -e wpan.dst_pan");
-
-                    // NWK-APS Layer
-                    leaveReqFilter = appFilter("-r \"" + captureFileName + "\" -R \" (" + panidfilter + ") and (zbee.aps.cluster==0x0034)&&frame.number> " + lastPacket + "\" -Tfields -e frame.number -e frame.time -e wpan.dst_pan");
-
-                    leaveRespFilter = appFilter("-r \"" + captureFileName + "\" -R \" (" + panidfilter + ") and (zbee.aps.cluster==0x8034)&&frame.number> " + lastPacket + "\" -Tfields -e frame.number -e frame.time -e wpan.dst_pan");
-
-                    // NWK Layer
-                    leaveFilter = appFilter("-r \"" + captureFileName + "\" -R \" (" + panidfilter + ") and (zbee.nwk.cmd.id==0x04)&&frame.number> " + lastPacket + "\" -Tfields -e frame.number -e frame.time -e wpan.dst_pan");
-
-                    // APS Layer
-                    removeFilter = appFilter("-r \"" + captureFileName + "\" -R \" (" + panidfilter + ") and (zbee.aps.cmd.id==0x07)&&frame.number> " + lastPacket + "\" -Tfields -e frame.number -e frame.time -e wpan.dst_pan");
-                }
-
-
-
-                // First of all delete all filters in the ArrayList if you are not in the first iteration
-                packetArrayList.Clear();
-
-                //Here places the filters in the new ArrayList.
-
-                if (updateFilter != null && updateFilter != "")
-                    addOnArrayList(updateFilter, "Network Update Modify");
-                if (rejoinReqFilter != null && rejoinReqFilter != "")
-                    addOnArrayList(rejoinReqFilter, "Rejoin Request");
-                if (rejoinRespFilter != null && rejoinRespFilter != "")
-                    addOnArrayList(rejoinRespFilter, "Rejoin Response");
-                if (devAnnDstPANDstL16FilterBroadcast != null && devAnnDstPANDstL16FilterBroadcast != "")
-                    addOnArrayList(devAnnDstPANDstL16FilterBroadcast, "Device Announcement");
-                if (updateDeviceFilter != null && updateDeviceFilter != "")
-                    addOnArrayList(updateDeviceFilter, "Update Device");
-                if (associationReqFilter != null && associationReqFilter != "")
-                    addOnArrayList(associationReqFilter, "Association Request");
-                if (associationRespFilter != null && associationRespFilter != "")
-                    addOnArrayList(associationRespFilter, "Association Response");
-                if (leaveReqFilter != null && leaveReqFilter != "")
-                    addOnArrayList(leaveReqFilter, "Leave Request");
-                if (leaveRespFilter != null && leaveRespFilter != "")
-                    addOnArrayList(leaveRespFilter, "Leave Response");
-                if (leaveFilter != null && leaveFilter != "")
-                    addOnArrayList(leaveFilter, "Leave");
-                if (removeFilter != null && removeFilter != "")
-                    addOnArrayList(removeFilter, "Remove Device");
-
-                // Now for every filter found order them (every filter is already ordered)
-                if (packetArrayList.Count != 0)
-                    writeOnLog();
-
-
-                /*** If nothing has been logged write the default message on the log file ***/
-                if (enablelog == false)
-                {
-
-                    // enablelog is false only when no filter returned anything during the whole
-                    // capture, including this final pass. In that case one "no changes" line is
-                    // written, and it replaces the alarm text.
-                    changesLogString_1 = "Info: no changes in network topology\t" + Environment.NewLine + "\n";
-                    emptyLog = true;
-                    if (alarmForm != null)
+                    // Filter on any PAN-ID if the PANID checkbox is checked
+                    if (this.checkboxPANID_ANY.Checked)
                     {
-                        alarmForm.lightSignal(emptyLog);
-                        alarmForm.string2Renew(changesLogString_1);
+                        // NWK Layer
+                        updateFilter = appFilter("-r \"" + captureFileName + "\" -R \" (zbee.aps.cluster==0x8038&&zbee.aps.profile==0x0000&&zbee.aps.type==0x00&&zbee.aps.ack_req==False&&zbee.aps.dst==0&&zbee.aps.src==0&&zbee.aps.delivery==0x00)&&frame.number> " + lastPacket + "\" -Tfields -e frame.number -e frame.time -e wpan.dst_pan");
+
+                        rejoinReqFilter = appFilter("-r \"" + captureFileName + "\" -R \" (zbee.nwk.cmd.id==0x6)&&frame.number> " + lastPacket + "\" -Tfields -e frame.number -e frame.time -e wpan.dst_pan");
+
+                        rejoinRespFilter = appFilter("-r \"" + captureFileName + "\" -R \" (zbee.nwk.cmd.id==0x7)&&frame.number> " + lastPacket + "\" -Tfields -e frame.number -e frame.time -e wpan.dst_pan");
+
+
+
+                        devAnnDstPANDstL16FilterBroadcast = appFilter("-r \"" + captureFileName + "\" -R \" (zbee.aps.cluster==0x0013&&zbee.aps.profile==0x0000&&zbee.aps.type==0x00&&zbee.aps.ack_req==False&&zbee.aps.dst==0&&zbee.aps.src==0&&zbee.aps.delivery==0x02)&&frame.number> " + lastPacket + "\" -Tfields -e frame.number -e frame.time -e wpan.dst_pan");
+                        updateDeviceFilter = appFilter("-r \"" + captureFileName + "\" -R \" (zbee.aps.cmd.id==0x06)&&frame.number> " + lastPacket + "\" -Tfields -e frame.number -e frame.time -e wpan.dst_pan");
+
+
+                        // MAC Layer
+                        associationReqFilter = appFilter("-r \"" + captureFileName + "\" -R \" (wpan.cmd==0x01)&&frame.number> " + lastPacket + "\" -Tfields -e frame.number -e frame.time -e wpan.dst_pan");
+
+                        associationRespFilter = appFilter("-r \"" + captureFileName + "\" -R \" (wpan.cmd==0x02)&&frame.number> " + lastPacket + "\" -Tfields -e frame.number -e frame.time -e wpan.dst_pan");
+
+                        // NWK-APS Layer
+                        leaveReqFilter = appFilter("-r \"" + captureFileName + "\" -R \" (zbee.aps.cluster==0x0034)&&frame.number> " + lastPacket + "\" -Tfields -e frame.number -e frame.time -e wpan.dst_pan");
+
+                        leaveRespFilter = appFilter("-r \"" + captureFileName + "\" -R \" (zbee.aps.cluster==0x8034)&&frame.number> " + lastPacket + "\" -Tfields -e frame.number -e frame.time -e wpan.dst_pan");
+
+                        // NWK Layer
+                        leaveFilter = appFilter("-r \"" + captureFileName + "\" -R \" (zbee.nwk.cmd.id==0x04)&&frame.number> " + lastPacket + "\" -Tfields -e frame.number -e frame.time -e wpan.dst_pan");
+
+                        // APS Layer
+                        removeFilter = appFilter("-r \"" + captureFileName + "\" -R \" (zbee.aps.cmd.id==0x07)&&frame.number> " + lastPacket + "\" -Tfields -e frame.number -e frame.time -e wpan.dst_pan");
                     }
-                    
-                    // Same blocking retry as in writeOnLog. The timer is already stopped here, so
-                    // its handler is not detached.
-                    try
+                    else
                     {
-                        System.IO.File.AppendAllText(topologyChangeFileName, "Info: no changes in network topology" + "\t" + Environment.NewLine + "\n");
+                        // NWK Layer
+                        updateFilter = appFilter("-r \"" + captureFileName + "\" -R \" (" + panidfilter + ") and (zbee.aps.cluster==0x8038&&zbee.aps.profile==0x0000&&zbee.aps.type==0x00&&zbee.aps.ack_req==False&&zbee.aps.dst==0&&zbee.aps.src==0&&zbee.aps.delivery==0x00)&&frame.number> " + lastPacket + "\" -Tfields -e frame.number -e frame.time -e wpan.dst_pan");
+
+                        rejoinReqFilter = appFilter("-r \"" + captureFileName + "\" -R \" (" + panidfilter + ") and (zbee.nwk.cmd.id==0x6)&&frame.number> " + lastPacket + "\" -Tfields -e frame.number -e frame.time -e wpan.dst_pan");
+
+                        rejoinRespFilter = appFilter("-r \"" + captureFileName + "\" -R \" (" + panidfilter + ") and (zbee.nwk.cmd.id==0x7)&&frame.number> " + lastPacket + "\" -Tfields -e frame.number -e frame.time -e wpan.dst_pan");
+
+
+
+                        devAnnDstPANDstL16FilterBroadcast = appFilter("-r \"" + captureFileName + "\" -R \" (" + panidfilter + ") and (zbee.aps.cluster==0x0013&&zbee.aps.profile==0x0000&&zbee.aps.type==0x00&&zbee.aps.ack_req==False&&zbee.aps.dst==0&&zbee.aps.src==0&&zbee.aps.delivery==0x02)&&frame.number> " + lastPacket + "\" -Tfields -e frame.number -e frame.time -e wpan.dst_pan");
+
+                        updateDeviceFilter = appFilter("-r \"" + captureFileName + "\" -R \" (" + panidfilter + ") and (zbee.aps.cmd.id==0x06)&&frame.number> " + lastPacket + "\" -Tfields -e frame.number -e frame.time -e wpan.dst_pan");
+
+                        // MAC Layer
+                        associationReqFilter = appFilter("-r \"" + captureFileName + "\" -R \" (" + panidfilter + ") and (wpan.cmd==0x01)&&frame.number> " + lastPacket + "\" -Tfields -e frame.number -e frame.time -e wpan.dst_pan");
+
+                        associationRespFilter = appFilter("-r \"" + captureFileName + "\" -R \" (" + panidfilter + ") and (wpan.cmd==0x02)&&frame.number> " + lastPacket + "\" -Tfields -e frame.number -e frame.time -e wpan.dst_pan");
+
+                        // NWK-APS Layer
+                        leaveReqFilter = appFilter("-r \"" + captureFileName + "\" -R \" (" + panidfilter + ") and (zbee.aps.cluster==0x0034)&&frame.number> " + lastPacket + "\" -Tfields -e frame.number -e frame.time -e wpan.dst_pan");
+
+                        leaveRespFilter = appFilter("-r \"" + captureFileName + "\" -R \" (" + panidfilter + ") and (zbee.aps.cluster==0x8034)&&frame.number> " + lastPacket + "\" -Tfields -e frame.number -e frame.time -e wpan.dst_pan");
+
+                        // NWK Layer
+                        leaveFilter = appFilter("-r \"" + captureFileName + "\" -R \" (" + panidfilter + ") and (zbee.nwk.cmd.id==0x04)&&frame.number> " + lastPacket + "\" -Tfields -e frame.number -e frame.time -e wpan.dst_pan");
+
+                        // APS Layer
+                        removeFilter = appFilter("-r \"" + captureFileName + "\" -R \" (" + panidfilter + ") and (zbee.aps.cmd.id==0x07)&&frame.number> " + lastPacket + "\" -Tfields -e frame.number -e frame.time -e wpan.dst_pan");
                     }
-                    catch
+
+
+
+                    // First of all delete all filters in the ArrayList if you are not in the first iteration
+                    packetArrayList.Clear();
+
+                    //Here places the filters in the new ArrayList.
+
+                    if (updateFilter != null && updateFilter != "")
+                        addOnArrayList(updateFilter, "Network Update Modify");
+                    if (rejoinReqFilter != null && rejoinReqFilter != "")
+                        addOnArrayList(rejoinReqFilter, "Rejoin Request");
+                    if (rejoinRespFilter != null && rejoinRespFilter != "")
+                        addOnArrayList(rejoinRespFilter, "Rejoin Response");
+                    if (devAnnDstPANDstL16FilterBroadcast != null && devAnnDstPANDstL16FilterBroadcast != "")
+                        addOnArrayList(devAnnDstPANDstL16FilterBroadcast, "Device Announcement");
+                    if (updateDeviceFilter != null && updateDeviceFilter != "")
+                        addOnArrayList(updateDeviceFilter, "Update Device");
+                    if (associationReqFilter != null && associationReqFilter != "")
+                        addOnArrayList(associationReqFilter, "Association Request");
+                    if (associationRespFilter != null && associationRespFilter != "")
+                        addOnArrayList(associationRespFilter, "Association Response");
+                    if (leaveReqFilter != null && leaveReqFilter != "")
+                        addOnArrayList(leaveReqFilter, "Leave Request");
+                    if (leaveRespFilter != null && leaveRespFilter != "")
+                        addOnArrayList(leaveRespFilter, "Leave Response");
+                    if (leaveFilter != null && leaveFilter != "")
+                        addOnArrayList(leaveFilter, "Leave");
+                    if (removeFilter != null && removeFilter != "")
+                        addOnArrayList(removeFilter, "Remove Device");
+
+                    // Now for every filter found order them (every filter is already ordered)
+                    if (packetArrayList.Count != 0)
+                        writeOnLog();
+
+
+                    /*** If nothing has been logged write the default message on the log file ***/
+                    if (enablelog == false)
                     {
-                        MessageBox.Show("Topology Change .RTF file is opened!\n\rClose the file and click OK in the popup to continue", "Warning", MessageBoxButtons.OK, MessageBoxIcon.Warning);
-                        logOpenedCondition = 1;
-                        while (logOpenedCondition == 1)
+
+                        // enablelog is false only when no filter returned anything during the whole
+                        // capture, including this final pass. In that case one "no changes" line is
+                        // written, and it replaces the alarm text.
+                        changesLogString_1 = "Info: no changes in network topology\t" + Environment.NewLine + "\n";
+                        emptyLog = true;
+                        if (alarmForm != null)
                         {
-                            try
+                            alarmForm.lightSignal(emptyLog);
+                            alarmForm.string2Renew(changesLogString_1);
+                        }
+                    
+                        // Same blocking retry as in writeOnLog. The timer is already stopped here, so
+                        // its handler is not detached.
+                        try
+                        {
+                            System.IO.File.AppendAllText(topologyChangeFileName, "Info: no changes in network topology" + "\t" + Environment.NewLine + "\n");
+                        }
+                        catch
+                        {
+                            MessageBox.Show("Topology Change .RTF file is opened!\n\rClose the file and click OK in the popup to continue", "Warning", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                            logOpenedCondition = 1;
+                            while (logOpenedCondition == 1)
                             {
-                                System.IO.File.AppendAllText(topologyChangeFileName, "Info: no changes in network topology" + "\t" + Environment.NewLine + "\n");
-                                logOpenedCondition = 0;
-                            }
-                            catch
-                            {
-                                MessageBox.Show("Topology Change .RTF file is opened!\n\rClose the file and click OK in the popup to continue", "Warning", MessageBoxButtons.OK, MessageBoxIcon.Warning);
-                                logOpenedCondition = 1;
+                                try
+                                {
+                                    System.IO.File.AppendAllText(topologyChangeFileName, "Info: no changes in network topology" + "\t" + Environment.NewLine + "\n");
+                                    logOpenedCondition = 0;
+                                }
+                                catch
+                                {
+                                    MessageBox.Show("Topology Change .RTF file is opened!\n\rClose the file and click OK in the popup to continue", "Warning", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                                    logOpenedCondition = 1;
+                                }
                             }
                         }
                     }
+
+                    updateFilter = null;
+                    rejoinReqFilter = null;
+                    rejoinRespFilter = null;
+                    devAnnDstPANDstL16FilterBroadcast = null;
+                    updateDeviceFilter = null;
+                    associationReqFilter = null;
+                    associationRespFilter = null;
+                    leaveReqFilter = null;
+                    leaveRespFilter = null;
+                    leaveFilter = null;
+                    removeFilter = null;
+
+                    // Reset so that the next capture's filters start from frame 1 of its new file.
+                    lastPacket = 0;
+                    f.EnableClose = true;
+                    f.Close();
+
+                    FormEnabling(true, this);
+                    FormActivating(this);
                 }
-
-                updateFilter = null;
-                rejoinReqFilter = null;
-                rejoinRespFilter = null;
-                devAnnDstPANDstL16FilterBroadcast = null;
-                updateDeviceFilter = null;
-                associationReqFilter = null;
-                associationRespFilter = null;
-                leaveReqFilter = null;
-                leaveRespFilter = null;
-                leaveFilter = null;
-                removeFilter = null;
-
-                // Reset so that the next capture's filters start from frame 1 of its new file.
-                lastPacket = 0;
-                f.EnableClose = true;
-                f.Close();
-
-                FormEnabling(true, this);
-                FormActivating(this);
             }
             // Monitor is disabled after every capture. Close becomes available only when no child
             // window is open.
