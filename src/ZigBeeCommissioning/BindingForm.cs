@@ -68,6 +68,8 @@ namespace ZigBeeCommissioning
             tbClustSource.Text = "";
             tbProfileSource.Text = appProfId_s;
             bClearSource.Enabled = true;
+            bBinding.Enabled = false;
+            bUnbinding.Enabled = false;
         }
 
 
@@ -87,6 +89,8 @@ namespace ZigBeeCommissioning
             tbClustDestination.Text = "";
             tbProfileDestination.Text = appProfId_d;
             bClearDestination.Enabled = true;
+            bBinding.Enabled = false;
+            bUnbinding.Enabled = false;
         }
 
         private void bClearSource_Click(object sender, EventArgs e)
