@@ -76,6 +76,9 @@ namespace ZigBeeCommissioning
             tbClustSource.Text = "";
             tbProfileSource.Text = appProfId_s;
 
+            bBinding.Enabled = false;
+            bUnbinding.Enabled = false;
+
             bClearSource.Enabled = true;
         }
 
@@ -254,7 +257,7 @@ namespace ZigBeeCommissioning
             {
                 if (rbIEEEAddr.Checked == true)
                 {
-                    if (tbDstMACAddr.Text != "" && tbDstEP.Text != "")
+                    if (tbDstMACAddr.Text.Length == 16 && tbDstEP.Text != "")
                     {
                         bBinding.Enabled = true;
                         bUnbinding.Enabled = true;
@@ -262,7 +265,7 @@ namespace ZigBeeCommissioning
                 }
                 else if (rbGrpAddr.Checked == true)
                 {
-                    if (tbGrpAddr.Text != "")
+                    if (tbGrpAddr.Text.Length == 4)
                     {
                         bBinding.Enabled = true;
                         bUnbinding.Enabled = true;
