@@ -850,6 +850,11 @@ namespace ZigBeeCommissioning
                         pConfigurations[i].AttrVal[0] = GUI_GetEDBindTimout();   
                         break;
 
+                    case 0xCB:
+                    case 0xCC:
+                        // Not associated with any GUI
+                        break;
+
                     default:
                         // No GUI for these attributes: stop reading
                         return;
