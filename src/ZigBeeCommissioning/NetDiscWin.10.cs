@@ -105,9 +105,8 @@ namespace ZigBeeCommissioning
 
                         bool flag = true;
 
-                        // The loop ends only once more than 3000 ms have elapsed; it does not wait
-                        // for Graph.png to appear. If rendering takes longer, the viewer may open
-                        // before the image exists.
+                        // The loop ends only once more than 3000 ms have elapsed and the batch
+                        // process has exited, so Graph.png is complete if rendering succeeded.
                         while (flag)
                         {
                             if (!System.IO.File.Exists(str + "\\Graph.png"))
@@ -144,7 +143,7 @@ namespace ZigBeeCommissioning
                                 LbLevel.Text = "Create .PNG graph";
                                 LbLevel.Refresh();
                             }
-                            if (stopWatch.ElapsedMilliseconds > 3000 && stopWatch.ElapsedMilliseconds < 5000)
+                            if (stopWatch.ElapsedMilliseconds > 3000 && proc.HasExited)
                             {
                                 progressBarNew.Value = 90;
                                 progressBarNew.Refresh();
