@@ -686,8 +686,11 @@ namespace ZigBeeCommissioning{
                     _arrayBackResponsePanId = a.RawData;
                     // The PAN ID is taken from bytes 5 and 6, so the reply must be at least 7
                     // bytes long.
-                    panID[0] = _arrayBackResponsePanId[5];
-                    panID[1] = _arrayBackResponsePanId[6];
+                    if (_arrayBackResponsePanId.Length >= 7)
+                    {
+                        panID[0] = _arrayBackResponsePanId[5];
+                        panID[1] = _arrayBackResponsePanId[6];
+                    }
                 }
 
 
@@ -810,7 +813,8 @@ namespace ZigBeeCommissioning{
                     _arrayBackResponseChannel = a.RawData;
 
                     // The channel is the single byte at index 5 of the reply.
-                    currentChannel[0] = _arrayBackResponseChannel[5];
+                    if (_arrayBackResponseChannel.Length >= 6)
+                        currentChannel[0] = _arrayBackResponseChannel[5];
                 }
 
                 //***************************************************************************************************
