@@ -71,6 +71,14 @@ namespace ZigBeeCommissioning
             // The context menu is built from the root node alone, so every label and command in it
             // refers to the root's addresses.
             TreeNodeZigBee root = netFromFile.get();
+            if (root == null)
+            {
+                bLoad.Enabled = true;
+                bStart.Enabled = true;
+                bSave.Enabled = true;
+                bCloseNetDiscWin.Enabled = true;
+                return;
+            }
 
             #region context menu treeView2
             this.menu3 = new System.Windows.Forms.ContextMenuStrip();
