@@ -546,7 +546,7 @@ namespace ZigBeeCommissioning
             cbCOM.Items.Clear();
             _strSerialPortArray = SerialPort.GetPortNames();
             cbCOM.Items.AddRange(_strSerialPortArray);
-            if (cbCOM.Items.Count > 0)
+            if (cbCOM.Items.Count > 0 && com < cbCOM.Items.Count)
                 cbCOM.SelectedIndex = com;
             cbZBProt.SelectedIndex = protocol;
             if (cbZBProt.SelectedIndex == 1)
@@ -1030,6 +1030,9 @@ namespace ZigBeeCommissioning
                 {
                     if (smSocket.GetIsZigBeeProtWithCKS(ref protWithCKS, ref cksEnabled) == -1)
                     {
+                        _bThreadAlive = false;
+                        _thConsole.Join();
+                        _thConsole = null;
                         MessageBox.Show("Check Platform/Protocol", "Info", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                         return;
                     }
@@ -1364,16 +1367,16 @@ namespace ZigBeeCommissioning
         
         private void SetRichTextBoxText(string pText, RichTextBox pRtb)
         {
-            // ConsoleThread calls this off the UI thread. The call is marshalled with Invoke,
+            // ConsoleThread calls this off the UI thread. The call is marshalled with BeginInvoke,
             // which re-enters this method on the UI thread.
             if (pRtb.InvokeRequired)
             {
                 SetText st = new SetText(SetRichTextBoxText);
                 try
                 {
-                    // Exceptions from Invoke are discarded. A frame arriving while the form is
+                    // Exceptions from BeginInvoke are discarded. A frame arriving while the form is
                     // closing is dropped rather than thrown on the console thread.
-                    this.Invoke(st, pText, pRtb);
+                    this.BeginInvoke(st, pText, pRtb);
                 }
                 catch { }
             }
@@ -1521,6 +1524,21 @@ namespace ZigBeeCommissioning
                 InitGui(1, cbCOM.SelectedIndex, 4);
                 bConnect.Enabled = true;
                 _bIsConnected = false;
+
+                if (_addRemGrpForm != null)
+                    _addRemGrpForm.Close();
+
+                if (_applFrameIndForm != null)
+                    _applFrameIndForm.Close();
+
+                if (_applFrameGroupForm != null)
+                    _applFrameGroupForm.Close();
+
+                if (_setInstallCodeTC != null)
+                    _setInstallCodeTC.Close();
+
+                if (_setInstallCodeOthDev != null)
+                    _setInstallCodeOthDev.Close();
                 MessageBox.Show("You need to reconnect to the module", "Info", MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
         }
