@@ -1225,12 +1225,15 @@ namespace MBusCommissioning
             InitEmptyRegisterList(ref lSConfigurations);
             GUI_ReadValues(ref lSConfigurations);
 
-            fileWriter.WriteConfigurations(lSConfigurations);
+            int nRetVal = fileWriter.WriteConfigurations(lSConfigurations);
             pleaseWait.EnableClose = true;
             pleaseWait.Close();
 
-            MessageBox.Show("Configuration Saved", "Success",
-                MessageBoxButtons.OK, MessageBoxIcon.Information);
+            if (nRetVal == -1)
+                MessageBox.Show("Configuration Saving", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            else
+                MessageBox.Show("Configuration Saved", "Success",
+                    MessageBoxButtons.OK, MessageBoxIcon.Information);
 
             Enabled = true;
             Activate();

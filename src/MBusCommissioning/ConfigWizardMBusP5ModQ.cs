@@ -444,8 +444,10 @@ namespace MBusCommissioning
                 return;
             }
 
-            new MBusP5ModQConfigurationFileWriter(sfdConfiguration.FileName).WriteConfigurations(lSConfigurations);
-            MessageBox.Show("Configuration Saved", "Success", MessageBoxButtons.OK, MessageBoxIcon.Information);
+            if (new MBusP5ModQConfigurationFileWriter(sfdConfiguration.FileName).WriteConfigurations(lSConfigurations) == -1)
+                MessageBox.Show("Configuration Saving", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            else
+                MessageBox.Show("Configuration Saved", "Success", MessageBoxButtons.OK, MessageBoxIcon.Information);
             Activate();
         }
     }

@@ -1008,12 +1008,15 @@ namespace MeshCommissioning
             // Values are read from the GUI after the dialog, so the file reflects what the fields
             // hold at this point.
             GUI_ReadValues(ref pConfigurations);
-            writer.WriteConfigurations(pConfigurations);
+            int nRetVal = writer.WriteConfigurations(pConfigurations);
 
             pleasewait_form.EnableClose = true;
             pleasewait_form.Close();
 
-            MessageBox.Show("Configuration Saved", "Success", MessageBoxButtons.OK, MessageBoxIcon.Information);
+            if (nRetVal == -1)
+                MessageBox.Show("Configuration Saving", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            else
+                MessageBox.Show("Configuration Saved", "Success", MessageBoxButtons.OK, MessageBoxIcon.Information);
 
             this.Enabled = true;
             this.Activate();

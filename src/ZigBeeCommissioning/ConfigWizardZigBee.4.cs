@@ -937,9 +937,10 @@ namespace ZigBeeCommissioning
             // hold at this point.
             GUI_ReadValues(ref listOfReg);
             ZigBeeConfigurationFileWriter writer = new ZigBeeConfigurationFileWriter(sfdConfiguration.FileName);
-            writer.WriteConfigurations(listOfReg);
-
-            MessageBox.Show("Configuration Saved", "Success", MessageBoxButtons.OK, MessageBoxIcon.Information);
+            if (writer.WriteConfigurations(listOfReg) == -1)
+                MessageBox.Show("Configuration Saving", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            else
+                MessageBox.Show("Configuration Saved", "Success", MessageBoxButtons.OK, MessageBoxIcon.Information);
             this.Activate();
         }
 

@@ -33,8 +33,17 @@ namespace Common.ConfigurationFileManager
          */
         public int WriteConfigurations(List<MeshRegister> pConfigurationRegisters)
         {
-            // Creates the file or overwrites an existing one.
-            StreamWriter sw = new StreamWriter(this._strFilePath);
+            // Creates the file or overwrites an existing one. A file that cannot be created
+            // gives -1.
+            StreamWriter sw;
+            try
+            {
+                sw = new StreamWriter(this._strFilePath);
+            }
+            catch (Exception)
+            {
+                return -1;
+            }
             //Write Title
             this.WriteTitle(sw);
 

@@ -20,8 +20,17 @@ namespace Common.ConfigurationFileManager
 
         public Int32 WriteConfigurations(List<ZigBeeRegister> pConfigurationRegisters)
         {
-            // Any existing file at the path is overwritten.
-            StreamWriter writer = new StreamWriter(_strFilePath);
+            // Any existing file at the path is overwritten. A file that cannot be created
+            // gives -1.
+            StreamWriter writer;
+            try
+            {
+                writer = new StreamWriter(_strFilePath);
+            }
+            catch (Exception)
+            {
+                return -1;
+            }
 
             //write the title
             WriteTitle(writer);
@@ -42,7 +51,6 @@ namespace Common.ConfigurationFileManager
             }
 
             writer.Close();
-            // The method always returns 0. Failures come out as exceptions.
             return 0;
         }
 
