@@ -207,10 +207,9 @@ namespace MeshCommissioning
                     int iMajMin = Convert.ToInt32(strMajMin);
                     int iBuild = Convert.ToInt32(strBuild);
 
-                    // Both tests must hold: a build of 16 or more with a major/minor of at least 3
-                    // enables the OTA and IRQ source groups. A build of 15 or less leaves them
-                    // disabled even when the major/minor value is higher.
-                    if (iMajMin >= 3 && iBuild > 15)
+                    // Versions from 3.16 on enable the OTA and IRQ source groups: a major/minor
+                    // above 3 with any build, or 3 with a build of 16 or more.
+                    if (iMajMin > 3 || (iMajMin == 3 && iBuild > 15))
                     {
                         gbOTAConfig.Enabled = true;
                         gbIRQSourceInf.Enabled = true;
