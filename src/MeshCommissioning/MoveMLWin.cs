@@ -75,8 +75,6 @@ namespace MeshCommissioning
         private void bClose_Click(object sender, EventArgs e)
         {
             this.Close();
-            if (windowClosed != null)
-                windowClosed(null, null);
         }
 
         private void bOK_Click(object sender, EventArgs e)
