@@ -4,6 +4,7 @@ using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
 using Common.ConfigurationFileManager;
+using Common.CustomQueues.ProducerConsumer.Queues;
 using Common.RegistersManager;
 using MBusCommissioning;
 using Xunit;
@@ -29,8 +30,7 @@ namespace ZentaNex.Tests
 
         /// <summary>
         /// As Click, but each message box is answered only once the console log has stopped
-        /// growing, as a user reads the reply first: the console thread's synchronous Invoke would
-        /// otherwise meet the Join of the ATO handlers (a deadlock the code leaves possible).
+        /// growing, as a user reads the reply first.
         /// </summary>
         private static string ClickLikeAUser(object form, string button, MBusCommissioningMain main)
         {
@@ -66,8 +66,7 @@ namespace ZentaNex.Tests
         }
 
         /// <summary>
-        /// Closes the console once its log has stopped growing (see ClickLikeAUser: closing a
-        /// connected console joins the console thread too).
+        /// Closes the console once its log has stopped growing, as ClickLikeAUser.
         /// </summary>
         private static void CloseLikeAUser(MBusCommissioningMain main)
         {
@@ -185,6 +184,36 @@ namespace ZentaNex.Tests
                 Assert.Equal("Disconnect: Sent ATO command", ClickLikeAUser(main, "bConnect", main));
                 Assert.Equal("Connect", Get<Button>(main, "bConnect").Text);
                 CloseLikeAUser(main);
+            }
+        }
+
+        [Fact]
+        public void DisconnectEndsWhileTheConsoleIsStillWritingFrames()
+        {
+            using (DeviceStandIn device = new DeviceStandIn("mbus", Port))
+            using (LauncherForm launcher = new LauncherForm())
+            {
+                MBusCommissioningMain main = Connect(launcher, "EN13757-4:2005");
+                MainGuiWindowQueueMBus queue = MainGuiWindowQueueMBus.Instance;
+                for (int i = 0; i < 2000; i++)
+                    queue.Produce("IN:   frame " + i);
+                // Should Disconnect's Join meet the console thread waiting on the UI thread, the
+                // watchdog ends that thread after 15 s so that the test fails instead of hanging.
+                System.Threading.Thread console = Get<System.Threading.Thread>(main, "_thConsole");
+                System.Threading.ManualResetEvent done = new System.Threading.ManualResetEvent(false);
+                bool hung = false;
+                System.Threading.Thread watchdog = new System.Threading.Thread(() =>
+                {
+                    if (!done.WaitOne(15000)) { hung = true; console.Abort(); }
+                });
+                watchdog.Start();
+                Assert.Equal("Disconnect: Sent ATO command", Click(main, "bConnect"));
+                done.Set();
+                watchdog.Join();
+                while (queue.Consume(0) != null) { }
+                Assert.False(hung);
+                Assert.Equal("Connect", Get<Button>(main, "bConnect").Text);
+                main.Close();
             }
         }
 

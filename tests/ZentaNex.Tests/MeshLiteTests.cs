@@ -270,8 +270,7 @@ namespace ZentaNex.Tests
         }
 
         /// <summary>
-        /// Disconnects once the console has shown every frame: the console thread writes through
-        /// Invoke, and Disconnect joins it on the UI thread.
+        /// Disconnects once the console has shown every frame.
         /// </summary>
         private static void Disconnect(MeshCommissioningMain main)
         {

@@ -63,8 +63,7 @@ namespace ZentaNex.Tests
 
         /// <summary>
         /// Pumps until the console has written what it was given (its text stops growing), as it
-        /// does while a user looks at it: disconnect, ATO and close join the console thread,
-        /// whose writes wait on the UI thread.
+        /// does while a user looks at it.
         /// </summary>
         private static void Settle(SOneCommissioningMain main)
         {

@@ -270,8 +270,7 @@ namespace ZentaNex.Tests
         }
 
         /// <summary>
-        /// Lets the console show the frames it holds: its thread waits on the UI thread for each,
-        /// and disconnect and reset join it while the UI thread does not pump.
+        /// Lets the console show the frames it holds.
         /// </summary>
         private static void Drain()
         {
