@@ -134,6 +134,38 @@ namespace ZentaNex.Tests
             }
         }
 
+        [Fact]
+        public void DisconnectEndsAfterTheRemoteModuleHasClosedTheLink()
+        {
+            DeviceStandIn device = new DeviceStandIn("zigbee", Port, RemotePort);
+            using (LauncherForm launcher = new LauncherForm())
+            {
+                Get<TextBox>(launcher, "tbPort").Text = RemotePort.ToString();
+                ZigBeeCommissioningMain main = (ZigBeeCommissioningMain)launcher.OpenWindow(LauncherForm.COMMISSIONING, TypeTechnology.ZIGBEE, true);
+                Get<ComboBox>(main, "cbZBProt").SelectedIndex = 1;
+                Get<Button>(main, "bConnect").PerformClick();
+                Assert.Equal("Disconnect", Get<Button>(main, "bConnect").Text);
+                Ui.WaitFor(() => false, 300);
+                device.Dispose();
+                // Should the receiver never notice the closed link, Disconnect's Join would wait
+                // for ever: the watchdog ends that thread after 15 s so that the test fails.
+                System.Threading.Thread receiver = Get<System.Threading.Thread>(Get<object>(main, "smSocket"), "_tReceiverZigBee");
+                System.Threading.ManualResetEvent done = new System.Threading.ManualResetEvent(false);
+                bool hung = false;
+                System.Threading.Thread watchdog = new System.Threading.Thread(() =>
+                {
+                    if (!done.WaitOne(15000)) { hung = true; receiver.Abort(); }
+                });
+                watchdog.Start();
+                Assert.Contains("Disconnect: Exit Configuration Mode", Ui.Answer(() => Get<Button>(main, "bConnect").PerformClick()));
+                done.Set();
+                watchdog.Join();
+                Assert.False(hung);
+                Assert.Equal("Connect", Get<Button>(main, "bConnect").Text);
+                main.Close();
+            }
+        }
+
         [Theory]
         [InlineData(false)]
         [InlineData(true)]
