@@ -252,6 +252,8 @@ namespace ZentaNex.Tests
                 string file = TempFile(".txt");
                 Assert.Equal("Success: Configuration Saved", ClickWithFile(wizard, "bSave", file));
                 Assert.Contains("431=7", File.ReadAllText(file));
+                Assert.Equal("Error: Configuration Saving", ClickWithFile(wizard, "bSave", file + "/in-a-file.txt"));
+                Assert.True(wizard.Enabled);
                 Get<TextBox>(wizard, "tbTimeout").Text = "9";
                 Assert.Equal("Success: Configuration Loaded", ClickWithFile(wizard, "bLoad", file));
                 Assert.Equal("7", Get<TextBox>(wizard, "tbTimeout").Text);
