@@ -37,22 +37,22 @@ namespace MeshCommissioning
             pConfigurations.Add(new MeshRegister("301", "0"));
 
             // Parse the two version numbers of the firmware
-            string strMinor;
             string strMajor;
-            int iMinor;
+            string strMinor;
             int iMajor;
+            int iMinor;
 
             // strVersion is read as two 2-digit fields at offsets 0 and 3, so it needs at least 5
-            // characters with digits in those places. For example, "03.16" gives iMinor 3 and
-            // iMajor 16. A shorter string makes Substring throw, and non-digits make
+            // characters with digits in those places. For example, "03.16" gives iMajor 3 and
+            // iMinor 16. A shorter string makes Substring throw, and non-digits make
             // Convert.ToInt32 throw FormatException.
-            strMinor = strVersion.Substring(0,2);
-            strMajor = strVersion.Substring(3,2);
-            iMinor = System.Convert.ToInt32(strMinor);
+            strMajor = strVersion.Substring(0,2);
+            strMinor = strVersion.Substring(3,2);
             iMajor = System.Convert.ToInt32(strMajor);
+            iMinor = System.Convert.ToInt32(strMinor);
 
             // Register only present from version 3.16 on
-            if (iMinor > 3 || (iMinor == 3 && iMajor > 15))
+            if (iMajor > 3 || (iMajor == 3 && iMinor > 15))
             {
                 pConfigurations.Add(new MeshRegister("303", "0"));
             }
@@ -131,7 +131,7 @@ namespace MeshCommissioning
             pConfigurations.Add(new MeshRegister("347", "0"));
 
             // Register only present from version 3.16 on
-            if (iMinor > 3 || (iMinor == 3 && iMajor > 15))
+            if (iMajor > 3 || (iMajor == 3 && iMinor > 15))
             {
                 pConfigurations.Add(new MeshRegister("348", "0"));
             }

@@ -27,13 +27,13 @@ namespace ZigBeeCommissioning
             string levelText = "";
             int numberOfNotActiveDevices = 0;
 
-            double waitingTimeInMilliseconds = _waitingTimeForEachDevice;
+            double waitingTimeInSeconds = _waitingTimeForEachDevice;
 
             int oneThousand = 1000;
-            // The poll count is the rounded wait value plus 3, because the divisor works out to 1.
-            // For example, a wait of 500 gives 503 polls. Only an empty poll counts toward it, so
-            // a stream of unrelated frames keeps the loop waiting.
-            int iters = (int)System.Math.Round(waitingTimeInMilliseconds / ((double)oneThousand / 1000)) + 3;
+            // The poll count is the wait in seconds, rounded, plus 3. For example, a wait of 5
+            // gives 8 polls. Only an empty poll counts toward it, so a stream of unrelated frames
+            // keeps the loop waiting.
+            int iters = (int)System.Math.Round(waitingTimeInSeconds) + 3;
 
             Byte[] devAddress = new byte[2];
             Byte[] devNwkAddr = new byte[2]; // nwkAddr: corresponds to Net address
