@@ -1252,7 +1252,7 @@ namespace ZentaNex.GUI.Commissioning.ZigBee
        private void SetUpDataGridView()
        {
            this.Controls.Add(dataGridView1);
-           dataGridView1.SendToBack();     // Mono mend: .NET sends a child added again to the back
+           dataGridView1.SendToBack();     // as .NET does with a child added again; Mono keeps it in front
 
            DataGridViewCellStyle columnHeaderStyle = dataGridView1.ColumnHeadersDefaultCellStyle;
            columnHeaderStyle.BackColor = Color.Navy;
@@ -1298,7 +1298,7 @@ namespace ZentaNex.GUI.Commissioning.ZigBee
        private void SetUpDataGridView2()
        {
            this.Controls.Add(dataGridView2);
-           dataGridView2.SendToBack();     // Mono mend: .NET sends a child added again to the back
+           dataGridView2.SendToBack();     // as .NET does with a child added again; Mono keeps it in front
 
            DataGridViewCellStyle columnHeaderStyle = dataGridView2.ColumnHeadersDefaultCellStyle;
            columnHeaderStyle.BackColor = Color.Navy;
