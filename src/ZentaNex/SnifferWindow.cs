@@ -586,6 +586,12 @@ namespace ZentaNex
 
         private void startbutton_Click(object sender, EventArgs e)
         {
+            // Checked before any control is disabled, so nothing has to be given back.
+            if (_iConnection == 0 && this.serialcombox.SelectedIndex < 0)
+            {
+                MessageBox.Show("No serial port selected", "Error", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                return;
+            }
             closebutton.Enabled = false;
             startbutton.Enabled = false;
             browserbutton.Enabled = false;
@@ -614,28 +620,7 @@ namespace ZentaNex
                 b_startPacketAnalizer.Enabled = true;
             // open
             if (_iConnection == 0)
-            {
-                if (this.serialcombox.SelectedIndex < 0)
-                {
-                    MessageBox.Show("No serial port selected", "Error", MessageBoxButtons.OK, MessageBoxIcon.Warning);
-                    this.closebutton.Enabled = true;
-                    this.startbutton.Enabled = true;
-                    this.browserbutton.Enabled = true;
-                    this.bAlarmMonitor.Enabled = false;
-                    this.textBoxPANID1.Enabled = true;
-                    this.textBoxPANID2.Enabled = true;
-                    this.textBoxPANID3.Enabled = true;
-                    this.textBoxPANID4.Enabled = true;
-                    this.textBoxPANID5.Enabled = true;
-                    this.checkboxPANID_ANY.Enabled = true;
-                    if (GetTechnology() == 1 || GetTechnology() == 0)
-                        this.b_startPacketAnalizer.Enabled = true;
-                    else if (GetTechnology() == 2)
-                        this.b_startPacketAnalizer.Enabled = false;
-                    return;
-                }
                 _strserial = this.serialcombox.Items[this.serialcombox.SelectedIndex].ToString();
-            }
             
             string fileoptions = null;
             
