@@ -197,19 +197,10 @@ namespace ZentaNex.Tests
                 MainGuiWindowQueueMBus queue = MainGuiWindowQueueMBus.Instance;
                 for (int i = 0; i < 2000; i++)
                     queue.Produce("IN:   frame " + i);
-                // Should Disconnect's Join meet the console thread waiting on the UI thread, the
-                // watchdog ends that thread after 15 s so that the test fails instead of hanging.
-                System.Threading.Thread console = Get<System.Threading.Thread>(main, "_thConsole");
-                System.Threading.ManualResetEvent done = new System.Threading.ManualResetEvent(false);
-                bool hung = false;
-                System.Threading.Thread watchdog = new System.Threading.Thread(() =>
-                {
-                    if (!done.WaitOne(15000)) { hung = true; console.Abort(); }
-                });
-                watchdog.Start();
-                Assert.Equal("Disconnect: Sent ATO command", Click(main, "bConnect"));
-                done.Set();
-                watchdog.Join();
+                // Disconnect joins the console thread, which must not be waiting on the UI thread.
+                string texts = null;
+                bool hung = Ui.HangsOn(Get<System.Threading.Thread>(main, "_thConsole"), () => texts = Click(main, "bConnect"));
+                Assert.Equal("Disconnect: Sent ATO command", texts);
                 while (queue.Consume(0) != null) { }
                 Assert.False(hung);
                 Assert.Equal("Connect", Get<Button>(main, "bConnect").Text);

@@ -64,6 +64,32 @@ namespace ZentaNex.Tests
         }
 
         /// <summary>
+        /// Runs the action, which waits for the thread given. Should it still run after 15 s, the
+        /// thread is aborted so that the action ends and the test fails instead of hanging.
+        /// Returns whether it had to be.
+        /// </summary>
+        public static bool HangsOn(System.Threading.Thread waitedFor, Action action)
+        {
+            System.Threading.ManualResetEvent done = new System.Threading.ManualResetEvent(false);
+            bool hung = false;
+            System.Threading.Thread watchdog = new System.Threading.Thread(() =>
+            {
+                if (!done.WaitOne(15000)) { hung = true; waitedFor.Abort(); }
+            });
+            watchdog.Start();
+            try
+            {
+                action();
+            }
+            finally
+            {
+                done.Set();
+                watchdog.Join();
+            }
+            return hung;
+        }
+
+        /// <summary>
         /// Runs the action and closes each message box it opens (answering with its default
         /// button); returns the texts of the boxes, title first. A box stays open up to
         /// interval ms (longer where the window goes on working while its box is open).

@@ -147,19 +147,11 @@ namespace ZentaNex.Tests
                 Assert.Equal("Disconnect", Get<Button>(main, "bConnect").Text);
                 Ui.WaitFor(() => false, 300);
                 device.Dispose();
-                // Should the receiver never notice the closed link, Disconnect's Join would wait
-                // for ever: the watchdog ends that thread after 15 s so that the test fails.
-                System.Threading.Thread receiver = Get<System.Threading.Thread>(Get<object>(main, "smSocket"), "_tReceiverZigBee");
-                System.Threading.ManualResetEvent done = new System.Threading.ManualResetEvent(false);
-                bool hung = false;
-                System.Threading.Thread watchdog = new System.Threading.Thread(() =>
-                {
-                    if (!done.WaitOne(15000)) { hung = true; receiver.Abort(); }
-                });
-                watchdog.Start();
-                Assert.Contains("Disconnect: Exit Configuration Mode", Ui.Answer(() => Get<Button>(main, "bConnect").PerformClick()));
-                done.Set();
-                watchdog.Join();
+                // Disconnect joins the receiver, which must have noticed the closed link.
+                List<string> texts = null;
+                bool hung = Ui.HangsOn(Get<System.Threading.Thread>(Get<object>(main, "smSocket"), "_tReceiverZigBee"),
+                    () => texts = Ui.Answer(() => Get<Button>(main, "bConnect").PerformClick()));
+                Assert.Contains("Disconnect: Exit Configuration Mode", texts);
                 Assert.False(hung);
                 Assert.Equal("Connect", Get<Button>(main, "bConnect").Text);
                 main.Close();
