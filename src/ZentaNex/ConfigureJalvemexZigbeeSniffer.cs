@@ -142,8 +142,8 @@ namespace ZentaNex
                 }
                 bDataToSend = new byte[] { 43, 43, 43 };
                 socketMgr.SendData(bDataToSend);
-                // count is shared across all steps and never reset, so the whole sequence allows
-                // about five null replies in total, not five per step.
+                // count is shared across the steps and reset only for the resend of "+++", so the
+                // rest of the sequence allows about five null replies in total, not five per step.
                 while (count < 5)
                 {
                     bDataReceived = socketMgr.RcvFrameJalvemexZigbee();
@@ -154,6 +154,7 @@ namespace ZentaNex
                 if (bDataReceived == null)
                 {
                     socketMgr.SendData(bDataToSend);
+                    count = 0;
                     while (count < 5)
                     {
                         bDataReceived = socketMgr.RcvFrameJalvemexZigbee();

@@ -434,7 +434,7 @@ namespace ZentaNex
 
         /// <summary>
         /// A single 0x0D byte is returned alone. Any other first byte is a count N, and the result
-        /// is that byte followed by N bytes from a single Read, which may return fewer.
+        /// is that byte followed by N bytes, read over as many Reads as they take.
         /// </summary>
         public  byte[] RcvFrameJalvemexZigbee()
         {
@@ -447,7 +447,8 @@ namespace ZentaNex
                 return MyBuffer;
             }
             byte[] MyBuffer1 = new byte[((int)temp[0])];
-            spDev.Read(MyBuffer1, 0, (int)temp[0]);
+            for (int iRead = 0; iRead < temp[0]; )
+                iRead += spDev.Read(MyBuffer1, iRead, (int)temp[0] - iRead);
             byte[] MyBuffer2 = new byte[temp[0] + 1];
             MyBuffer2[0] =temp[0];
             for (int i = 0; i < temp[0]; i++)
@@ -481,7 +482,8 @@ namespace ZentaNex
             spDev.Read(temp1, 0, 1);
             spDev.Read(myBufferLen, 0, 1);
             myBuffer1 = new byte[((int)myBufferLen[0])];
-            spDev.Read(myBuffer1, 0, (int)myBufferLen[0]);
+            for (int iRead = 0; iRead < myBufferLen[0]; )
+                iRead += spDev.Read(myBuffer1, iRead, (int)myBufferLen[0] - iRead);
             spDev.Read(myLen, 0, 1);
             // The result holds the two header bytes, the length byte and the payload. The byte
             // read after the payload is the XOR checksum over them.
@@ -532,10 +534,11 @@ namespace ZentaNex
             byte[] temp = new byte[3];
             int iReceived = 0;
             int i = 0;
-            // When nothing arrives, the read is retried up to 10 times with 500 ms between tries,
-            // and 0 is returned. Anything other than "OK" followed by a carriage return throws.
+            // Until the three bytes are in, the read is retried up to 10 times with 500 ms between
+            // tries, and then 0 is returned. Anything other than "OK" followed by a carriage
+            // return throws.
             iReceived = spDev.Read(temp, 0, 3);
-            while (iReceived == 0)
+            while (iReceived < 3)
             {
                 if (i == 10)
                 {
@@ -543,7 +546,7 @@ namespace ZentaNex
                 }
                 i++;
 
-                iReceived = spDev.Read(temp, 0, 3);
+                iReceived += spDev.Read(temp, iReceived, 3 - iReceived);
 
                 Thread.Sleep(500);
             }

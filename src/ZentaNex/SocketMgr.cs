@@ -127,7 +127,8 @@ namespace ZentaNex
 
         /// <summary>
         /// Waits up to three seconds for data. If nothing arrives, Select empties the list and the
-        /// method returns null, the same as on a socket error. Callers retry on null.
+        /// method returns null, the same as on a socket error or a link closed within the reply.
+        /// Callers retry on null.
         /// </summary>
         public byte[] RcvFrameJalvemexZigbee()
         {
@@ -156,7 +157,8 @@ namespace ZentaNex
                     // The reply is returned as length byte plus body. A length of 4 with body 00
                     // 10 00 00 gives 04 00 10 00 00, so callers read the status at index 2.
                     bFrame = new byte[(int)bLength[0]];
-                    _socket.Receive(bFrame, 0, (int)bLength[0], SocketFlags.None);
+                    if (!ReceiveAll(_socket, bFrame, bLength[0]))
+                        return null;
                     bBytes = new byte[(int)bLength[0] + 1];
                     bBytes[0] = bLength[0];
 
@@ -308,8 +310,11 @@ namespace ZentaNex
                             {
                                 // aSocketBuffer[3] is the payload length. Bytes land from offset
                                 // 4, so a length up to 255 plus the trailing FCS stays inside the
-                                // 300-byte buffer.
-                                iCount += _socket.Receive(aSocketBuffer, 4 + iCount, (int)aSocketBuffer[3] - iCount, SocketFlags.None);
+                                // 300-byte buffer. A zero-byte read means the peer has closed.
+                                int iRead = _socket.Receive(aSocketBuffer, 4 + iCount, (int)aSocketBuffer[3] - iCount, SocketFlags.None);
+                                if (iRead == 0)
+                                    break;
+                                iCount += iRead;
                             }
                             catch (System.Exception)
                             {
@@ -318,8 +323,8 @@ namespace ZentaNex
                         }
                         while (iCount != (int)aSocketBuffer[3]);
 
-                        // A receive error ends the loop early. A short frame is dropped here
-                        // instead of being passed on.
+                        // A receive error or a closed link ends the loop early. A short frame is
+                        // dropped here instead of being passed on.
                         if (iCount != (int)aSocketBuffer[3])
                         {
                             bAlive = config.ThreadAlive;
@@ -394,7 +399,11 @@ namespace ZentaNex
                             {
                                 try
                                 {
-                                    iTimeOut += _socket.Receive(aSocketBuffer, 1 + iTimeOut, (int)iCount - iTimeOut, SocketFlags.None);
+                                    // A zero-byte read means the peer has closed the link.
+                                    int iRead = _socket.Receive(aSocketBuffer, 1 + iTimeOut, (int)iCount - iTimeOut, SocketFlags.None);
+                                    if (iRead == 0)
+                                        break;
+                                    iTimeOut += iRead;
                                 }
                                 catch (System.Exception)
                                 {
@@ -402,9 +411,10 @@ namespace ZentaNex
                                 }
                             }
 
-                            // The last three payload bytes must all be 170 (0xAA). For a length of
-                            // 10, indexes 8, 9 and 10 are checked.
-                            if (aSocketBuffer[(int)iCount] != 170 ||
+                            // A short frame is dropped, and the last three payload bytes must all
+                            // be 170 (0xAA). For a length of 10, indexes 8, 9 and 10 are checked.
+                            if (iTimeOut != iCount ||
+                                aSocketBuffer[(int)iCount] != 170 ||
                                 aSocketBuffer[(int)iCount - 1] != 170 ||
                                 aSocketBuffer[(int)iCount - 2] != 170)
                             {
@@ -503,12 +513,18 @@ namespace ZentaNex
                             iTimeOut = 0;
                             while (iTimeOut != iCount)
                             {
+                                int iRead;
                                 // The body goes after the header: offset 1 in mode 4, and offset 2
                                 // otherwise, where two header bytes sit.
                                 if (_infosniffer.Mode == 4)
-                                    iTimeOut += _socket.Receive(aSocketBuffer, 1 + iTimeOut, iCount - iTimeOut, SocketFlags.None);
+                                    iRead = _socket.Receive(aSocketBuffer, 1 + iTimeOut, iCount - iTimeOut, SocketFlags.None);
                                 else
-                                    iTimeOut += _socket.Receive(aSocketBuffer, 2 + iTimeOut, iCount - iTimeOut, SocketFlags.None);
+                                    iRead = _socket.Receive(aSocketBuffer, 2 + iTimeOut, iCount - iTimeOut, SocketFlags.None);
+                                // A zero-byte read means the peer has closed the link, and the
+                                // catch drops the frame.
+                                if (iRead == 0)
+                                    throw new SocketException((int)SocketError.ConnectionReset);
+                                iTimeOut += iRead;
                             }
 
                             if (_infosniffer.Source == 0)
@@ -586,8 +602,8 @@ namespace ZentaNex
             byte[] bPayload, bFCS = new byte[1];
             byte byFCS = 0x00;
 
-            // A zero-byte read means the connection closed. That returns null; any other start
-            // byte throws.
+            // A zero-byte read means the connection closed. That returns null, also within the
+            // payload; any other start byte throws.
             if (RcvStx() == 0)
                 return null;
 
@@ -595,7 +611,8 @@ namespace ZentaNex
             _socket.Receive(bAdress, 0, 1, SocketFlags.None);
             _socket.Receive(bTelLen, 0, 1, SocketFlags.None);
             bPayload = new byte[bTelLen[0]];
-            _socket.Receive(bPayload, 0, (int)bTelLen[0], SocketFlags.None);
+            if (!ReceiveAll(_socket, bPayload, bTelLen[0]))
+                return null;
             _socket.Receive(bFCS, 0, 1, SocketFlags.None);
             byte[] bBytes = new byte[bTelLen[0] + 3];
             bBytes[0] = bComType[0];
@@ -659,7 +676,8 @@ namespace ZentaNex
 
         /// <summary>
         /// Returns 1 for "OK\r", -1 for any other reply, and 0 on a socket error. If nothing
-        /// arrives within three seconds, the zeroed buffer also gives -1.
+        /// arrives within three seconds, or the link closes within the reply, the zeroed rest of
+        /// the buffer also gives -1.
         /// </summary>
         public int RcvOK()
         {
@@ -673,7 +691,7 @@ namespace ZentaNex
             {
                 try
                 {
-                    socket.Receive(bResponse, 0, 3, SocketFlags.None);
+                    ReceiveAll(socket, bResponse, 3);
                 }
                 catch (SocketException)
                 {
@@ -684,6 +702,22 @@ namespace ZentaNex
             if (bResponse[0] != (byte)'O' || bResponse[1] != (byte)'K' || bResponse[2] != 13)
                 return -1;
             return 1;
+        }
+
+        /// <summary>
+        /// Receives count bytes into buffer over as many reads as they take. Returns false when
+        /// the peer closes the link first.
+        /// </summary>
+        private bool ReceiveAll(Socket socket, byte[] buffer, int count)
+        {
+            for (int iRead = 0; iRead < count; )
+            {
+                int iChunk = socket.Receive(buffer, iRead, count - iRead, SocketFlags.None);
+                if (iChunk == 0)
+                    return false;
+                iRead += iChunk;
+            }
+            return true;
         }
     }
 }

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Reflection;
+using System.Text;
 using System.Windows.Forms;
 using Xunit;
 
@@ -11,6 +12,7 @@ namespace ZentaNex.Tests
     public class SnifferTests
     {
         private const string Port = "/dev/ttyUSB8";
+        private const int GatewayPort = 5008;       // a scripted gateway's, beside the stand-in's 5000
 
         private static object Get(object o, string name)
         {
@@ -87,6 +89,12 @@ namespace ZentaNex.Tests
             Assert.True(Ui.WaitFor(() => Control<Button>(window, "startbutton").Enabled, 60000));
         }
 
+        /// <summary>The thread that reads a REMOTE capture's link.</summary>
+        private static System.Threading.Thread Reader(SnifferWindow window)
+        {
+            return (System.Threading.Thread)Get(Get(Get(window, "smSniffer"), "_socketMgr"), "thSocketRead");
+        }
+
         private static string Capture(string folder)
         {
             return Directory.GetFiles(folder, "*_Captured.PCAP")[0];
@@ -134,7 +142,7 @@ namespace ZentaNex.Tests
         {
             string folder = NewFolder();
             string[] modeAndExtra = mode.Split(new[] { ' ' }, 2);
-            using (new DeviceStandIn(modeAndExtra[0], Port, 5000, modeAndExtra.Length > 1 ? modeAndExtra[1] : ""))
+            using (DeviceStandIn device = new DeviceStandIn(modeAndExtra[0], Port, 5000, modeAndExtra.Length > 1 ? modeAndExtra[1] : ""))
             using (LauncherForm launcher = new LauncherForm())
             {
                 SnifferWindow window = Open(launcher, tech, remote);
@@ -142,7 +150,11 @@ namespace ZentaNex.Tests
                 Control<ComboBox>(window, tech == TypeTechnology.MESHLITE ? "cb4" : "cb3").SelectedItem = option;
                 Assert.Empty(AnswerFolderDialog(folder, () => Control<Button>(window, "startbutton").PerformClick()));
                 Ui.WaitFor(() => false, 4000);
+                if (remote)
+                    device.Dispose();                   // the gateway closes the link within the capture
                 CloseWireshark(window);
+                if (remote)
+                    Assert.True(Ui.WaitFor(() => !Reader(window).IsAlive, 5000));
                 Assert.Equal("", Tshark(Capture(folder), "!(" + every + ")", "-e frame.number"));
                 Assert.NotEqual("", Tshark(Capture(folder), some, "-e frame.number"));
                 Control<Button>(window, "closebutton").PerformClick();
@@ -165,6 +177,70 @@ namespace ZentaNex.Tests
                 string log = File.ReadAllText((string)Get(window, "topologyChangeFileName"));
                 Assert.StartsWith("Info: no changes in network topology", log);
                 Assert.NotEqual("", Tshark(Capture(folder), "wpan.cmd==0x01 || zbee.nwk.cmd.id==0x04 || zbee.aps.cluster==0x8038", "-e frame.number"));
+                Control<Button>(window, "closebutton").PerformClick();
+            }
+            Directory.Delete(folder, true);
+        }
+
+        /// <summary>
+        /// A ZigBee gateway that answers only the second "+++", sends each reply in two pieces and
+        /// closes the link within a frame: the capture starts, and ends when Wireshark closes.
+        /// </summary>
+        [Fact]
+        public void ZigBeeCaptureStartsOverAnUnevenGatewayAndEndsAfterItsLinkCloses()
+        {
+            string folder = NewFolder();
+            using (new ScriptedPeer(GatewayPort, link =>
+            {
+                ScriptedPeer.Read(link, 3);                             // "+++", left unanswered
+                ScriptedPeer.Read(link, 3);
+                link.Send(new byte[] { 0x0D });
+                foreach (int length in new[] { 3, 5, 6, 2 })            // init, radio, channel, run
+                {
+                    ScriptedPeer.Read(link, length);
+                    link.Send(new byte[] { 4, 0x10 });
+                    System.Threading.Thread.Sleep(200);
+                    link.Send(new byte[] { 0, 0, 0 });                  // status 0 at index 2
+                }
+                link.Send(new byte[] { 2, 0x86, 3, 10, 1, 2, 3 });      // 3 of 10 bytes, then the close
+            }))
+            using (LauncherForm launcher = new LauncherForm())
+            {
+                Control<TextBox>(launcher, "tbPort").Text = GatewayPort.ToString();
+                SnifferWindow window = Open(launcher, TypeTechnology.ZIGBEE, true);
+                Assert.Empty(AnswerFolderDialog(folder, () => Control<Button>(window, "startbutton").PerformClick()));
+                Ui.WaitFor(() => false, 4000);
+                CloseWireshark(window);
+                Assert.True(Ui.WaitFor(() => !Reader(window).IsAlive, 5000));
+                Control<Button>(window, "closebutton").PerformClick();
+            }
+            Directory.Delete(folder, true);
+        }
+
+        /// <summary>An M-Bus sniffer whose "OK" replies come in two pieces is started all the same.</summary>
+        [Theory]
+        [InlineData(false)]
+        [InlineData(true)]
+        public void MBusSnifferAnsweringInPiecesIsStarted(bool remote)
+        {
+            string folder = NewFolder();
+            using (new ScriptedPeer(GatewayPort, link =>
+            {
+                for (int i = 0; i < 4; i++)                             // enter, mode, channel, run
+                {
+                    ScriptedPeer.Command(link);
+                    link.Send(Encoding.ASCII.GetBytes("O"));
+                    System.Threading.Thread.Sleep(400);
+                    link.Send(Encoding.ASCII.GetBytes("K\r"));
+                }
+                ScriptedPeer.Read(link, 1);                             // until the test ends
+            }, remote ? null : Port))
+            using (LauncherForm launcher = new LauncherForm())
+            {
+                Control<TextBox>(launcher, "tbPort").Text = GatewayPort.ToString();
+                SnifferWindow window = Open(launcher, TypeTechnology.MBUS, remote);
+                Assert.Empty(AnswerFolderDialog(folder, () => Control<Button>(window, "startbutton").PerformClick()));
+                CloseWireshark(window);
                 Control<Button>(window, "closebutton").PerformClick();
             }
             Directory.Delete(folder, true);

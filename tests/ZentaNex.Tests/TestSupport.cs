@@ -2,6 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
+using System.Net;
+using System.Net.Sockets;
 using System.Reflection;
 using System.Windows.Forms;
 
@@ -41,6 +43,78 @@ namespace ZentaNex.Tests
             while (!Directory.Exists(Path.Combine(dir, "stubs")))
                 dir = Path.GetDirectoryName(dir);
             return dir;
+        }
+    }
+
+    /// <summary>
+    /// A module or gateway that the test scripts, for replies the stand-in gives in one burst: it
+    /// listens on a loopback port, takes one connection and runs the script on it in the
+    /// background. Given a serial port name, socat links that name to it.
+    /// </summary>
+    public sealed class ScriptedPeer : IDisposable
+    {
+        private readonly TcpListener _listener;
+        private readonly Process _socat;
+        private Socket _link;
+
+        public ScriptedPeer(int tcp, Action<Socket> script, string serialPort = null)
+        {
+            _listener = new TcpListener(IPAddress.Loopback, tcp);
+            _listener.Start();
+            System.Threading.Thread thread = new System.Threading.Thread(() =>
+            {
+                try
+                {
+                    using (_link = _listener.AcceptSocket())
+                        script(_link);
+                }
+                catch (Exception)
+                {
+                    // the test has ended the link
+                }
+            });
+            thread.IsBackground = true;
+            thread.Start();
+            if (serialPort != null)
+            {
+                _socat = Process.Start("socat", "pty,raw,echo=0,link=" + serialPort + " tcp:127.0.0.1:" + tcp);
+                Ui.WaitFor(() => File.Exists(serialPort), 5000);
+            }
+        }
+
+        /// <summary>Reads count bytes; the script's wait for a command of that length.</summary>
+        public static byte[] Read(Socket link, int count)
+        {
+            byte[] data = new byte[count];
+            for (int n = 0; n < count; )
+            {
+                int read = link.Receive(data, n, count - n, SocketFlags.None);
+                if (read == 0)
+                    throw new SocketException((int)SocketError.ConnectionReset);
+                n += read;
+            }
+            return data;
+        }
+
+        /// <summary>Reads one Hayes command: "+++", or the bytes up to a carriage return.</summary>
+        public static string Command(Socket link)
+        {
+            string command = "";
+            while (command != "+++" && !command.EndsWith("\r"))
+                command += (char)Read(link, 1)[0];
+            return command;
+        }
+
+        public void Dispose()
+        {
+            if (_socat != null)
+            {
+                Process.Start("kill", _socat.Id.ToString()).WaitForExit();
+                _socat.WaitForExit(3000);
+            }
+            if (_link != null)
+                _link.Close();
+            _listener.Stop();
         }
     }
 
