@@ -158,6 +158,29 @@ namespace ZentaNex.Tests
             }
         }
 
+        /// <summary>A remote module that does not answer "+++" is reported, and is asked nothing more.</summary>
+        [Fact]
+        public void ARemoteModuleThatDoesNotAnswerIsReported()
+        {
+            List<byte> heard = new List<byte>();
+            using (new ScriptedPeer(RemotePort, link =>
+            {
+                while (true)
+                    heard.Add(ScriptedPeer.Read(link, 1)[0]);
+            }))
+            using (LauncherForm launcher = new LauncherForm())
+            {
+                Get<TextBox>(launcher, "tbPort").Text = RemotePort.ToString();
+                ZigBeeCommissioningMain main = (ZigBeeCommissioningMain)launcher.OpenWindow(LauncherForm.COMMISSIONING, TypeTechnology.ZIGBEE, true);
+                Get<ComboBox>(main, "cbZBProt").SelectedIndex = 1;
+                Assert.Equal(new[] { "Error: No Response", "Info: Check Platform/Protocol" },
+                    Ui.Answer(() => Get<Button>(main, "bConnect").PerformClick()));
+                Assert.Equal("+++", System.Text.Encoding.ASCII.GetString(heard.ToArray()));
+                Assert.True(Get<Button>(main, "bConnect").Enabled);
+                main.Close();
+            }
+        }
+
         [Theory]
         [InlineData(false)]
         [InlineData(true)]

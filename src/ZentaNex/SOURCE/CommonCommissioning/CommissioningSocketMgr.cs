@@ -108,7 +108,7 @@ namespace ZentaNex.SOURCE.CommonCommissioning
         /// </summary>
         /// <returns>
         /// 0 - if response by the module is CommandMod is successful
-        /// -1 - Error Response by module (ERROR)
+        /// -1 - Error Response by module (ERROR), or no response
         /// </returns>
         public int SendCmdModeZigBee()
         {
@@ -123,7 +123,8 @@ namespace ZentaNex.SOURCE.CommonCommissioning
             readSockets.Add(_socket);
             
             // Select strips the socket from the list if nothing arrives within 4,000,000
-            // microseconds (4 seconds); the loop then runs zero times and bytesRead stays 0.
+            // microseconds (4 seconds); the loop then runs zero times, bytesRead stays 0 and the
+            // missing reply is reported as an error.
             Socket.Select(readSockets, null, null, 4000000);
             try
             {
@@ -151,6 +152,8 @@ namespace ZentaNex.SOURCE.CommonCommissioning
                         bytesRead += iChunk;
                     }
                 }
+                else
+                    throw new Exception("No Response");
 
                 if (bytesRead != 0)
                 {
