@@ -4,6 +4,7 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
+using ZentaNex.SOURCE.CommonCommissioning;
 using ZigBeeCommissioning;
 
 namespace ZentaNex.Tests
@@ -195,6 +196,11 @@ namespace ZentaNex.Tests
                 Assert.Equal("Devices discovered: 7", Get<Label>(disc, "labelDiscoveredSx").Text);
 
                 AnswerFileDialogs(() => Call(disc, "bSave_Click", null, EventArgs.Empty), topology);
+                // The graph of the saved topology joins each of the 6 other devices to its father.
+                Graph graph = new Graph("graph.txt", System.IO.Path.GetTempPath());
+                graph.createGraph(graph.getPath(), graph.readGraph(topology));
+                string dot = System.IO.File.ReadAllText(graph.getPath());
+                Assert.Equal(6, System.Text.RegularExpressions.Regex.Matches(dot, "(?<=;)[1-7]--[1-7];").Count);
                 AnswerFileDialogs(() => Call(disc, "bLoad_Click", null, EventArgs.Empty), topology);
                 Assert.Equal(7, Get<TreeView>(disc, "treeView2").GetNodeCount(true));
                 Assert.Equal(Get<Label>(disc, "labelPANIDSx").Text, Get<Label>(disc, "labelPANIDDx").Text);

@@ -119,7 +119,9 @@ namespace ZentaNex.SOURCE.CommonCommissioning
            {
                if (Arraystring[i] != null)
                {
-                   int app = ControlIndex(Arraystring, Arraystring[i]);
+                   // The father is stored as "address nothing", so only its first word is looked
+                   // up.
+                   int app = ControlIndex(Arraystring, Arraystring[i].Split(' ')[0]);
                    txt.Write(app + "--");
                    // For the last even slot, i+1 falls past the end of the array.
                    int appo = ControlIndex(Arraystring,Arraystring[i+1]);
