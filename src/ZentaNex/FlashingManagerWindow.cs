@@ -859,6 +859,12 @@ namespace ZentaNex
                 System.Windows.Forms.MessageBox.Show("Please Select Platform", "Error", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
                 return;
             }
+            // Checked before any control is disabled, so nothing has to be given back.
+            if (_iConnection == 0 && comportbox.SelectedIndex < 0)
+            {
+                System.Windows.Forms.MessageBox.Show("No serial port selected", "Error", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
+                return;
+            }
 
             ProgressBar(0, flashingprogressBar);
 
@@ -1745,12 +1751,12 @@ namespace ZentaNex
                                 {
                                     result_poll = _socket.Receive(poll, 0, 1, SocketFlags.None);
                                 }
-                                catch (SocketException ex)
+                                catch (SocketException)
                                 {
-                                    if (ex.SocketErrorCode == SocketError.WouldBlock || ex.SocketErrorCode == SocketError.IOPending || ex.SocketErrorCode == SocketError.NoBufferSpaceAvailable || ex.SocketErrorCode == SocketError.TimedOut)
-                                    {
-                                        break;
-                                    }
+                                    // Would-block, pending I/O, no buffer space and timeout mean
+                                    // the socket is drained; any other error means the link is
+                                    // gone, and the next step fails.
+                                    break;
                                 }
                             }
                             bData = getBootloaderVersion(_socket);
@@ -2101,12 +2107,12 @@ namespace ZentaNex
                                 {
                                     result_poll = _socket.Receive(poll, 0, 1, SocketFlags.None);
                                 }
-                                catch (SocketException ex)
+                                catch (SocketException)
                                 {
-                                    if (ex.SocketErrorCode == SocketError.WouldBlock || ex.SocketErrorCode == SocketError.IOPending || ex.SocketErrorCode == SocketError.NoBufferSpaceAvailable || ex.SocketErrorCode == SocketError.TimedOut)
-                                    {
-                                        break;
-                                    }
+                                    // Would-block, pending I/O, no buffer space and timeout mean
+                                    // the socket is drained; any other error means the link is
+                                    // gone, and the next step fails.
+                                    break;
                                 }
                             }
                             bData = getBootloaderVersion(_socket);
@@ -4041,12 +4047,12 @@ namespace ZentaNex
                         {
                             result = socket.Receive(poll, 0, 1, SocketFlags.None);
                         }
-                        catch (SocketException ex)
+                        catch (SocketException)
                         {
-                            if (ex.SocketErrorCode == SocketError.WouldBlock || ex.SocketErrorCode == SocketError.IOPending || ex.SocketErrorCode == SocketError.NoBufferSpaceAvailable || ex.SocketErrorCode == SocketError.TimedOut)
-                            {
-                                break;
-                            }
+                            // Would-block, pending I/O, no buffer space and timeout mean the socket
+                            // is drained; any other error means the link is gone, and the next step
+                            // fails.
+                            break;
                         }
                     }
 
@@ -4063,12 +4069,12 @@ namespace ZentaNex
                         {
                             result = socket.Receive(poll, 0, 1, SocketFlags.None);
                         }
-                        catch (SocketException ex)
+                        catch (SocketException)
                         {
-                            if (ex.SocketErrorCode == SocketError.WouldBlock || ex.SocketErrorCode == SocketError.IOPending || ex.SocketErrorCode == SocketError.NoBufferSpaceAvailable || ex.SocketErrorCode == SocketError.TimedOut)
-                            {
-                                break;
-                            }
+                            // Would-block, pending I/O, no buffer space and timeout mean the socket
+                            // is drained; any other error means the link is gone, and the next step
+                            // fails.
+                            break;
                         }
                     }
                 }
@@ -4108,20 +4114,18 @@ namespace ZentaNex
             ArrayList OKReadList = new ArrayList();
             OKReadList.Add(_socket);
             // Bytes already pending on the socket are discarded before the command sequence
-            // starts. The loop ends on a zero-byte read, or when the socket reports would-block,
-            // pending I/O, no buffer space or timeout; any other socket error repeats the read.
+            // starts. The loop ends on a zero-byte read or on any socket error.
             while (result_poll != 0) // wait for socket answer
             {
                 try
                 {
                     result_poll = socket.Receive(poll, 0, 1, SocketFlags.None);
                 }
-                catch (SocketException ex)
+                catch (SocketException)
                 {
-                    if (ex.SocketErrorCode == SocketError.WouldBlock || ex.SocketErrorCode == SocketError.IOPending || ex.SocketErrorCode == SocketError.NoBufferSpaceAvailable || ex.SocketErrorCode == SocketError.TimedOut)
-                    {
-                        break;
-                    }
+                    // Would-block, pending I/O, no buffer space and timeout mean the socket is
+                    // drained; any other error means the link is gone, and the next step fails.
+                    break;
                 }
             }
 
@@ -4414,12 +4418,11 @@ namespace ZentaNex
                 {
                     result_poll = _socket.Receive(poll, 0, 1, SocketFlags.None);
                 }
-                catch (SocketException ex)
+                catch (SocketException)
                 {
-                    if (ex.SocketErrorCode == SocketError.WouldBlock || ex.SocketErrorCode == SocketError.IOPending || ex.SocketErrorCode == SocketError.NoBufferSpaceAvailable || ex.SocketErrorCode == SocketError.TimedOut)
-                    {
-                        break;
-                    }
+                    // Would-block, pending I/O, no buffer space and timeout mean the socket is
+                    // drained; any other error means the link is gone, and the next step fails.
+                    break;
                 }
             }
 

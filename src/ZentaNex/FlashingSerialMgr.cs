@@ -30,7 +30,7 @@ namespace ZentaNex
 
 
         [DllImport("SrSerialFlash.dll", CallingConvention = CallingConvention.StdCall, CharSet = CharSet.Ansi)]
-        public static extern string SR_get_dll_version();
+        public static extern IntPtr SR_get_dll_version();
 
         [DllImport("SrSerialFlash.dll", CallingConvention = CallingConvention.StdCall, CharSet = CharSet.Ansi)]
         public static extern int SR_init_COM(int com, ref SafeFileHandle hComm);
@@ -171,7 +171,7 @@ namespace ZentaNex
         public string SR_GetDllVersion()
         {
 
-            return SR_get_dll_version();
+            return Marshal.PtrToStringAnsi(SR_get_dll_version());
         }
 
         public int SR_GetSerialFlashingPercentage()

@@ -23,7 +23,7 @@ namespace ZentaNex
 		bool _automSwPr;
 
 		[DllImport("SrXE50Flash.dll", CallingConvention = CallingConvention.StdCall, CharSet = CharSet.Ansi, EntryPoint = "SR_get_dll_version", ExactSpelling = true)]
-		public static extern string SR_get_dll_version();
+		public static extern IntPtr SR_get_dll_version();
 
 		[DllImport("SrXE50Flash.dll", CallingConvention = CallingConvention.StdCall, CharSet = CharSet.Ansi, EntryPoint = "SR_init_COM", ExactSpelling = true)]
 		public static extern int SR_init_COM(int com, ref SafeFileHandle hComm);
@@ -613,7 +613,7 @@ namespace ZentaNex
 
 		public string SR_GetDllVersion()
 		{
-			return SR_get_dll_version();
+			return Marshal.PtrToStringAnsi(SR_get_dll_version());
 		}
 
 		public int SR_GetXE50FlashingPercentage()

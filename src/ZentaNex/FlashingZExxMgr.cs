@@ -62,7 +62,7 @@ namespace ZentaNex
 
         #region DLL Imports
         [DllImport("SrZExxFlash.dll", CallingConvention = CallingConvention.StdCall, CharSet = CharSet.Ansi, ExactSpelling = true)]
-        public static extern String SR_get_dll_version();
+        public static extern IntPtr SR_get_dll_version();
 
         [DllImport("SrZExxFlash.dll", CallingConvention = CallingConvention.StdCall, CharSet = CharSet.Ansi, ExactSpelling = true)]
         public static extern Int32 SR_init_COM(Int32 com, ref SafeFileHandle hComm);
@@ -241,7 +241,8 @@ namespace ZentaNex
         public String SR_GetDllVersion()
         {
             String version = new String('\0', 255);
-            version = SR_get_dll_version();
+            // The library keeps the text it returns, so it is copied and not freed.
+            version = Marshal.PtrToStringAnsi(SR_get_dll_version());
             return version;
         }
 

@@ -641,10 +641,10 @@ int SR_program_ZExx_OTA_sck(const uint8_t *dst, const uint8_t *src, const char *
 
 /* ---- imported but not called by the managers today ---- */
 
-/* Mono frees a returned string with free(): a fresh copy each call. */
-char *SR_get_dll_version(void)
+/* The text stays the library's: the caller copies it and frees nothing. */
+const char *SR_get_dll_version(void)
 {
-    return strdup("srflash stand-in 1.0");
+    return "srflash stand-in 1.0";
 }
 
 /* The attached XE module, already in its bootloader, flashed alone (no records). */

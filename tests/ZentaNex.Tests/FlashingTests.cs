@@ -258,6 +258,19 @@ namespace ZentaNex.Tests
         }
 
         [Fact]
+        public void NoSerialPortSelectedIsReportedBeforeAnyControlIsDisabled()
+        {
+            Run run = Flash("--kind tiny", TypeTechnology.MESHLITE, false, "Tiny Mesh", SrecFile("tiny.s19", 1),
+                window =>
+                {
+                    ((ComboBox)Field(window, "comportbox")).SelectedIndex = -1;
+                    ((Button)Field(window, "flashingbutton")).Enabled = true;      // as a chosen file leaves it
+                });
+            Assert.Equal(new[] { "Error: No serial port selected" }, run.Boxes);
+            Assert.Empty(run.Done);
+        }
+
+        [Fact]
         public void XeModuleNotInItsBootloaderDoesNotAnswer()
         {
             Run run = Flash("--kind xe --family GC", TypeTechnology.MESHLITE, false, "NE50-868 Mesh", HexFile("GC.B00.01.06.hex", 1));
